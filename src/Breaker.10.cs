@@ -32,10 +32,10 @@ namespace Temcurve
                 }
                 // Index 0 requests the long-time base current. It is used only for the nominal
                 // start point. The band curves further down start at Ir instead.
-                baseCurrent = this.GetBaseCurrentValue(breakerData, 0);
+                baseCurrent = GetBaseCurrentValue(breakerData, 0);
                 ratedCurrent = breakerData.data1.Ir;
                 // The instantaneous pickup is used as the cap when no short-time stage exists.
-                instCurrent = this.getRealI3Current(breakerData, breakerData.data1.I3_DI);
+                instCurrent = getRealI3Current(breakerData, breakerData.data1.I3_DI);
                 delayValue = 0f;
                 // Nominal curve. The lower and upper band curves are drawn only when bandType is
                 // set. Each band curve is drawn only if its bit in showType is set.
@@ -304,9 +304,9 @@ namespace Temcurve
                 }
                 // Index 0 gives the long-time base current and index 1 the short-time base
                 // current. The two can differ, so they are kept separate.
-                baseCurrent = this.GetBaseCurrentValue(breakerData, 0);
-                shortTimeBaseCurrent = this.GetBaseCurrentValue(breakerData, 1);
-                instCurrent = this.getRealI3Current(breakerData, breakerData.data1.I3_DI);
+                baseCurrent = GetBaseCurrentValue(breakerData, 0);
+                shortTimeBaseCurrent = GetBaseCurrentValue(breakerData, 1);
+                instCurrent = getRealI3Current(breakerData, breakerData.data1.I3_DI);
                 delayValue = 0f;
                 // I1_DI and T1_DI must be non-negative before they are used to index the setting
                 // arrays.
@@ -525,11 +525,11 @@ namespace Temcurve
             try
             {
                 BreakerData breakerData = this.m_arrDatas[idx];
-                ratedCurrent = this.GetBaseCurrentValue(breakerData, 1);
+                ratedCurrent = GetBaseCurrentValue(breakerData, 1);
                 // The pickup is computed from Ir. The value from GetBaseCurrentValue on the line
                 // above is overwritten here.
                 ratedCurrent = breakerData.data1.Ir;
-                instCurrent = this.getRealI3Current(breakerData, breakerData.data1.I3_DI);
+                instCurrent = getRealI3Current(breakerData, breakerData.data1.I3_DI);
                 // Negative indices are excluded before indexing the I2 and T2 arrays.
                 if (breakerData.data1.valid2 && breakerData.data1.I2_DI >= 0 && breakerData.data1.T2_DI >= 0)
                 {

@@ -20,9 +20,9 @@ namespace Temcurve
 			try
 			{
 				BreakerData d = this.m_arrDatas[idx];
-				float baseCurrent = (float)this.GetBaseCurrentValue(d, 1);
+				float baseCurrent = (float)GetBaseCurrentValue(d, 1);
 				baseCurrent = d.data1.Ir;
-				float realI3Current = this.getRealI3Current(d, d.data1.I3_DI);
+				float realI3Current = getRealI3Current(d, d.data1.I3_DI);
 				// The time tolerances depend on the selected T2 step. They must be set before any
 				// band edge below reads Tmins2 or Tmaxs2. The check is an exact float comparison,
 				// so it only matches a stored value of exactly 0.05f.
@@ -585,7 +585,7 @@ namespace Temcurve
 				{
 					if (!d.bandType)
 					{
-						float current = this.getRealI3Current(d, d.data1.I3_DI);
+						float current = getRealI3Current(d, d.data1.I3_DI);
 						// The top of the vertical drop is the delay of the section before it. That
 						// is the short-time delay or T2 if short-time is enabled, otherwise the
 						// long-time delay, otherwise the top of the time axis.
@@ -617,7 +617,7 @@ namespace Temcurve
 					}
 					if (d.bandType && (d.showType & 2) == 2)
 					{
-						float current = this.getRealI3Current(d, d.data1.I3_DI) * (1f - d.data1.Imin3 / 100f);
+						float current = getRealI3Current(d, d.data1.I3_DI) * (1f - d.data1.Imin3 / 100f);
 						if (d.data1.valid2)
 						{
 							float delay;
@@ -646,7 +646,7 @@ namespace Temcurve
 					}
 					if (d.bandType && (d.showType & 1) == 1)
 					{
-						float x = this.getRealI3Current(d, d.data1.I3_DI) * (1f + d.data1.Imax3 / 100f);
+						float x = getRealI3Current(d, d.data1.I3_DI) * (1f + d.data1.Imax3 / 100f);
 						if (d.data1.valid2)
 						{
 							float delay;
@@ -694,7 +694,7 @@ namespace Temcurve
 				{
 					if (!d.bandType)
 					{
-						float current = this.getRealI3Current(d, d.data1.I3_DI);
+						float current = getRealI3Current(d, d.data1.I3_DI);
 						if (d.data1.valid2)
 						{
 							float delay;
@@ -731,7 +731,7 @@ namespace Temcurve
 					}
 					if (d.bandType && (d.showType & 2) == 2)
 					{
-						float current = this.getRealI3Current(d, d.data1.I3_DI) * (1f - d.data1.Imin3 / 100f);
+						float current = getRealI3Current(d, d.data1.I3_DI) * (1f - d.data1.Imin3 / 100f);
 						if (d.data1.valid2)
 						{
 							// The tolerance is set again here with the same rule as the short-time
@@ -779,7 +779,7 @@ namespace Temcurve
 					}
 					if (d.bandType && (d.showType & 1) == 1)
 					{
-						float x = this.getRealI3Current(d, d.data1.I3_DI) * (1f + d.data1.Imax3 / 100f);
+						float x = getRealI3Current(d, d.data1.I3_DI) * (1f + d.data1.Imax3 / 100f);
 						if (d.data1.valid2)
 						{
 							// The upper tolerance follows the same T2 rule, 0.03 for a T2 of 0.05

@@ -41,7 +41,7 @@ namespace Temcurve
 						switch (prop)
 						{
 						case 0:
-							baseCurrentValue = this.GetBaseCurrentValue(breakerData, 0);
+							baseCurrentValue = GetBaseCurrentValue(breakerData, 0);
 							if (ttype == 0)
 							{
 								// Log form t = f11·T1·ln(1 − (f12·Ip/cur)²), with Ip = base
@@ -90,8 +90,8 @@ namespace Temcurve
 							}
 							break;
 						case 1:
-							baseCurrentValue = this.GetBaseCurrentValue(breakerData, 0);
-							baseCurrentValue2 = this.GetBaseCurrentValue(breakerData, 1);
+							baseCurrentValue = GetBaseCurrentValue(breakerData, 0);
+							baseCurrentValue2 = GetBaseCurrentValue(breakerData, 1);
 							if (ttype == 0)
 							{
 								// I²t section: delay falls with the square of cur. For example,
@@ -110,7 +110,7 @@ namespace Temcurve
 						case 3:
 							// This section uses base index 3 and has no f41 factor, unlike
 							// subtypes 6–9 of type 1.
-							baseCurrentValue4 = this.GetBaseCurrentValue(breakerData, 3);
+							baseCurrentValue4 = GetBaseCurrentValue(breakerData, 3);
 							if (ttype == 0)
 							{
 								num = (float)(breakerData.data1.T4[timeidx] * Math.Pow((double)(baseCurrentValue4 / cur), 2.0));
@@ -153,7 +153,7 @@ namespace Temcurve
 								exponent = 4f;
 								break;
 							}
-							baseCurrentValue = this.GetBaseCurrentValue(breakerData, 0);
+							baseCurrentValue = GetBaseCurrentValue(breakerData, 0);
 							if (ttype == 0)
 							{
 								// Power form t = f11·T1 / ((cur/Ip)^k − 1). For example, k = 0.02
@@ -196,8 +196,8 @@ namespace Temcurve
 							}
 							break;
 						case 1:
-							baseCurrentValue = this.GetBaseCurrentValue(breakerData, 0);
-							baseCurrentValue2 = this.GetBaseCurrentValue(breakerData, 1);
+							baseCurrentValue = GetBaseCurrentValue(breakerData, 0);
+							baseCurrentValue2 = GetBaseCurrentValue(breakerData, 1);
 							if (ttype == 0)
 							{
 								num = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow((double)(baseCurrentValue / cur), 2.0));
@@ -212,7 +212,7 @@ namespace Temcurve
 							}
 							break;
 						case 3:
-							baseCurrentValue4 = this.GetBaseCurrentValue(breakerData, 3);
+							baseCurrentValue4 = GetBaseCurrentValue(breakerData, 3);
 							if (ttype == 0)
 							{
 								num = (float)(breakerData.data1.T4[timeidx] * Math.Pow((double)(baseCurrentValue4 / cur), 2.0));
@@ -231,8 +231,8 @@ namespace Temcurve
 					case 4:
 						// Both base currents are read before prop is checked, so
 						// GetBaseCurrentValue runs even for a prop this subtype does not handle.
-						baseCurrentValue = this.GetBaseCurrentValue(breakerData, 0);
-						baseCurrentValue2 = this.GetBaseCurrentValue(breakerData, 1);
+						baseCurrentValue = GetBaseCurrentValue(breakerData, 0);
+						baseCurrentValue2 = GetBaseCurrentValue(breakerData, 1);
 						switch (prop)
 						{
 						case 0:
@@ -270,7 +270,7 @@ namespace Temcurve
 						break;
 					case 5:
 					case 6:
-						baseCurrentValue = this.GetBaseCurrentValue(breakerData, 0);
+						baseCurrentValue = GetBaseCurrentValue(breakerData, 0);
 						if (prop == 0)
 						{
 							if (ttype == 0)
@@ -327,12 +327,12 @@ namespace Temcurve
 						if (breakerData.subtype >= 14 && breakerData.subtype <= 15)
 						{
 							delayTime = breakerData.data1.Tr0[breakerData.data1.Tr0_DI] * breakerData.data1.Trp[breakerData.data1.Trp_DI] / 100f;
-							pickupCurrent = this.GetBaseCurrentValue(breakerData, 0) * breakerData.data1.I1[curidx] / 100f;
+							pickupCurrent = GetBaseCurrentValue(breakerData, 0) * breakerData.data1.I1[curidx] / 100f;
 						}
 						else
 						{
 							delayTime = breakerData.data1.T1[timeidx];
-							pickupCurrent = this.GetBaseCurrentValue(breakerData, 0) * breakerData.data1.I1[curidx] / 100f;
+							pickupCurrent = GetBaseCurrentValue(breakerData, 0) * breakerData.data1.I1[curidx] / 100f;
 						}
 						switch (prop)
 						{
@@ -427,8 +427,8 @@ namespace Temcurve
 							}
 							break;
 						case 1:
-							baseCurrentValue = this.GetBaseCurrentValue(breakerData, 0);
-							baseCurrentValue2 = this.GetBaseCurrentValue(breakerData, 1);
+							baseCurrentValue = GetBaseCurrentValue(breakerData, 0);
+							baseCurrentValue2 = GetBaseCurrentValue(breakerData, 1);
 							// Worked example: base 100 and cur 800 give (400/800)² = 0.25, so T2 =
 							// 0.1 yields 0.025 nominally.
 							factor = (float)Math.Pow((double)(4f * baseCurrentValue / cur), 2.0);
@@ -463,7 +463,7 @@ namespace Temcurve
 						switch (prop)
 						{
 						case 0:
-							baseCurrentValue = this.GetBaseCurrentValue(breakerData, 0);
+							baseCurrentValue = GetBaseCurrentValue(breakerData, 0);
 							if (ttype == 0)
 							{
 								// Pickup here is scaling factor × Ir. baseCurrentValue is read but
@@ -540,8 +540,8 @@ namespace Temcurve
 							}
 							break;
 						case 1:
-							baseCurrentValue = this.GetBaseCurrentValue(breakerData, 0);
-							baseCurrentValue2 = this.GetBaseCurrentValue(breakerData, 1);
+							baseCurrentValue = GetBaseCurrentValue(breakerData, 0);
+							baseCurrentValue2 = GetBaseCurrentValue(breakerData, 1);
 							// Under these settings the input current is replaced by 9 × Ir, so the
 							// delay below no longer depends on the requested current.
 							if (breakerData.data1.p160 && breakerData.data1.Ir >= 144f && breakerData.data1.T1[breakerData.data1.T1_DI] == 16f && breakerData.data1.I2[breakerData.data1.I2_DI] > 900f)
@@ -602,7 +602,7 @@ namespace Temcurve
 							}
 							break;
 						case 3:
-							baseCurrentValue4 = this.GetBaseCurrentValue(breakerData, 3);
+							baseCurrentValue4 = GetBaseCurrentValue(breakerData, 3);
 							limitedCurrent = cur;
 							// With lampvalid4, the current is limited to the selected In, so the
 							// delay stops falling beyond it.
@@ -634,7 +634,7 @@ namespace Temcurve
 						switch (prop)
 						{
 						case 0:
-							baseCurrentValue = this.GetBaseCurrentValue(breakerData, 0);
+							baseCurrentValue = GetBaseCurrentValue(breakerData, 0);
 							if (ttype == 0)
 							{
 								num3 = (float)Math.Pow((double)(breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f) / cur), 2.0);
@@ -673,8 +673,8 @@ namespace Temcurve
 							}
 							break;
 						case 1:
-							baseCurrentValue = this.GetBaseCurrentValue(breakerData, 0);
-							baseCurrentValue2 = this.GetBaseCurrentValue(breakerData, 1);
+							baseCurrentValue = GetBaseCurrentValue(breakerData, 0);
+							baseCurrentValue2 = GetBaseCurrentValue(breakerData, 1);
 							if (ttype == 0)
 							{
 								num = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow((double)(baseCurrentValue / cur), 2.0));
@@ -689,7 +689,7 @@ namespace Temcurve
 							}
 							break;
 						case 3:
-							baseCurrentValue4 = this.GetBaseCurrentValue(breakerData, 3);
+							baseCurrentValue4 = GetBaseCurrentValue(breakerData, 3);
 							if (ttype == 0)
 							{
 								// Unlike type 0, the band is scaled by Tmin4 or Tmax4 as well as
@@ -713,7 +713,7 @@ namespace Temcurve
 					case 5:
 						if (prop == 0)
 						{
-							baseCurrentValue = this.GetBaseCurrentValue(breakerData, 0);
+							baseCurrentValue = GetBaseCurrentValue(breakerData, 0);
 							if (ttype == 0)
 							{
 								num3 = (float)Math.Pow((double)(breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f) / cur), 2.0);
@@ -759,7 +759,7 @@ namespace Temcurve
 						switch (prop)
 						{
 						case 0:
-							baseCurrentValue = this.GetBaseCurrentValue(breakerData, 0);
+							baseCurrentValue = GetBaseCurrentValue(breakerData, 0);
 							if (ttype == 0)
 							{
 								// Squared-power form f11·T1 / ((cur/(f12·Ip))² − 1). This form has
@@ -777,8 +777,8 @@ namespace Temcurve
 							}
 							break;
 						case 1:
-							baseCurrentValue = this.GetBaseCurrentValue(breakerData, 0);
-							baseCurrentValue2 = this.GetBaseCurrentValue(breakerData, 1);
+							baseCurrentValue = GetBaseCurrentValue(breakerData, 0);
+							baseCurrentValue2 = GetBaseCurrentValue(breakerData, 1);
 							if (ttype == 0)
 							{
 								// Pickup here uses the current I1 setting (I1_DI), not curidx.
@@ -802,7 +802,7 @@ namespace Temcurve
 					switch (breakerData.subtype)
 					{
 					case 0:
-						baseCurrentValue = this.GetBaseCurrentValue(breakerData, 0);
+						baseCurrentValue = GetBaseCurrentValue(breakerData, 0);
 						if (ttype == 0)
 						{
 							// M = cur / (I1 × base), with I1 not divided by 100 here. The delay is
