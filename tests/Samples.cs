@@ -44,6 +44,8 @@ namespace Temcurve.Tests
             d.rFrom = d.rTo = 400F;
             d.color = Color.Green; d.middleThick = 3; d.showType = 3; d.bandType = true;
             d.data2.I1_Count = 1; d.data2.I1[0] = 100F;
+            // No magnetic list: the dialog leaves I3_DI at the empty combo's -1.
+            d.data2.I3_DI = -1;
             PointF[] min = { new PointF(113, 3600), new PointF(200, 40), new PointF(500, 5), new PointF(1000, 0.01F) };
             PointF[] max = { new PointF(145, 3600), new PointF(300, 60), new PointF(700, 8), new PointF(1500, 0.01F) };
             for (int i = 0; i < min.Length; i++)
