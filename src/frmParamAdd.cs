@@ -198,6 +198,18 @@ namespace Temcurve
 		}
 
 		/// <summary>
+		/// The callers set a fixed size before ShowDialog; when the dialog font scales the panel up,
+		/// grow the height so that the buttons stay below the data panel.
+		/// </summary>
+		protected override void OnLoad( EventArgs e )
+		{
+			base.OnLoad( e );
+			int overlap = this.pnlData.Bottom + 6 - this.btnSave.Top;
+			if( overlap > 0 )
+				this.Height += overlap;
+		}
+
+		/// <summary>
 		/// 代入イベント
 		/// </summary>
 		/// <param name="sender">送出したメソッド名</param>
