@@ -567,11 +567,11 @@ namespace Temcurve
 						}
 						// Both point arrays are sorted before the middle curve is built from them.
 						// MakeMiddlePointArray depends on that order.
+						m_Breaker.data2.mincount[0] = i;
+						m_Breaker.data2.maxcount[0] = j;
 						Breaker.SortPointArray(ref m_Breaker, 0);
 						Breaker.SortPointArray(ref m_Breaker, 1);
 						Breaker.MakeMiddlePointArray(ref m_Breaker);
-						m_Breaker.data2.mincount[0] = i;
-						m_Breaker.data2.maxcount[0] = j;
 						// Reaching MAX_DATA_SIZE on either curve means later rows may have been
 						// dropped, so the user is warned that the data was cut.
 						if (i >= BreakerData.MAX_DATA_SIZE || j >= BreakerData.MAX_DATA_SIZE)

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 /// 遮断器データ追加画面
 /// </summary>
 
-namespace Evvatia
+namespace Temcurve
 {
     public partial class frmBreakerAdd : Form
     {

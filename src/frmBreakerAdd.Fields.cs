@@ -1,0 +1,194 @@
+using System.Windows.Forms;
+
+namespace Temcurve
+{
+    public partial class frmBreakerAdd : Form
+    {
+        /// <summary>
+        /// The entry as saved; valid only when SavedState is true.
+        /// </summary>
+        private BreakerData m_Breaker;
+        /// <summary>
+        /// The entry being edited; every array is allocated full size.
+        /// </summary>
+        private BreakerData m_tmpBreaker;
+        private bool m_bSavedState;
+        /// <summary>
+        /// True when the chosen type and subtype are drawn from formulas (data1), false when
+        /// drawn from point tables (data2).
+        /// </summary>
+        private bool m_bIsFormulated;
+
+        private System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.CheckBox chkProperty4;
+        private System.Windows.Forms.CheckBox chkLampProperty4;
+        private System.Windows.Forms.Label lblI4;
+        private System.Windows.Forms.ComboBox cmbI4;
+        private System.Windows.Forms.Button btnI4;
+        private System.Windows.Forms.Label lblT4;
+        private System.Windows.Forms.ComboBox cmbT4;
+        private System.Windows.Forms.Button btnT4;
+        private System.Windows.Forms.Button btnExpression4;
+        private System.Windows.Forms.GroupBox grbP1;
+        private System.Windows.Forms.Panel pnlTr0;
+        private System.Windows.Forms.ComboBox cmbTrp;
+        private System.Windows.Forms.Label lblTrp;
+        private System.Windows.Forms.Button btnTrp;
+        private System.Windows.Forms.Panel pnlTrp;
+        private System.Windows.Forms.ComboBox cmbTr0;
+        private System.Windows.Forms.Label lblTr0;
+        private System.Windows.Forms.Button btnTr0;
+        private System.Windows.Forms.Panel pnlTr;
+        private System.Windows.Forms.ComboBox cmbT1;
+        private System.Windows.Forms.Label lblT1;
+        private System.Windows.Forms.Button btnT1;
+        private System.Windows.Forms.Panel pnlIr1;
+        private System.Windows.Forms.Label lblIr1;
+        private System.Windows.Forms.ComboBox cmbIr1;
+        private System.Windows.Forms.Button btnIr1;
+        private System.Windows.Forms.Panel pnlIr;
+        private System.Windows.Forms.Label lblI1;
+        private System.Windows.Forms.ComboBox cmbI1;
+        private System.Windows.Forms.Button btnI1;
+        private System.Windows.Forms.Panel pnlIr2;
+        private System.Windows.Forms.Button btnIr2;
+        private System.Windows.Forms.ComboBox cmbIr2;
+        private System.Windows.Forms.Label lblIr2;
+        private System.Windows.Forms.Button btnExpression1;
+        private System.Windows.Forms.CheckBox chkProperty1;
+        private System.Windows.Forms.GroupBox grbP4;
+        private System.Windows.Forms.GroupBox grbP2;
+        private System.Windows.Forms.Button btnInverse;
+        private System.Windows.Forms.CheckBox chkP250;
+        private System.Windows.Forms.CheckBox chkP160;
+        private System.Windows.Forms.Button btnExpression2;
+        private System.Windows.Forms.Button btnT2;
+        private System.Windows.Forms.ComboBox cmbT2;
+        private System.Windows.Forms.Label lblT2;
+        private System.Windows.Forms.Button btnI2;
+        private System.Windows.Forms.ComboBox cmbI2;
+        private System.Windows.Forms.Label lblI2;
+        private System.Windows.Forms.CheckBox chkLampProperty2;
+        private System.Windows.Forms.CheckBox chkProperty2;
+        private System.Windows.Forms.GroupBox grbP3;
+        private System.Windows.Forms.TextBox txtI3Max;
+        private System.Windows.Forms.Label lblI3MAX;
+        private System.Windows.Forms.Button btnExpression3;
+        private System.Windows.Forms.Button btnI3;
+        private System.Windows.Forms.ComboBox cmbI3;
+        private System.Windows.Forms.Label lblI3;
+        private System.Windows.Forms.CheckBox chkProperty3;
+        private System.Windows.Forms.GroupBox groupBox4;
+        private System.Windows.Forms.Panel pnlOCR2;
+        private System.Windows.Forms.Label lblOCR2Step;
+        private System.Windows.Forms.Label lblOCR2Seitei;
+        private System.Windows.Forms.Label lblOCR2Hito;
+        private System.Windows.Forms.ComboBox cmbOCR2Hito;
+        private System.Windows.Forms.ComboBox cmbOCR2Step;
+        private System.Windows.Forms.ComboBox cmbOCR2Seitei;
+        private System.Windows.Forms.Button btnOCR2;
+        private System.Windows.Forms.Button btnICT;
+        private System.Windows.Forms.ComboBox cmbICT;
+        private System.Windows.Forms.Label lblCTCurrent;
+        private System.Windows.Forms.TextBox txtMin;
+        private System.Windows.Forms.Label lblMin;
+        private System.Windows.Forms.TextBox txtMax;
+        private System.Windows.Forms.Label lblMax;
+        private System.Windows.Forms.Button btnIn;
+        private System.Windows.Forms.TextBox txtBreakerDescC;
+        private System.Windows.Forms.Label lblBreakerDescC;
+        private System.Windows.Forms.ComboBox cmbIn;
+        private System.Windows.Forms.TextBox txtBreakerDescE;
+        private System.Windows.Forms.Label lblBreakerDescE;
+        private System.Windows.Forms.TextBox txtBreakerDescJ;
+        private System.Windows.Forms.Label lblBreakerDescJ;
+        private System.Windows.Forms.Label lblInCurrent;
+        private System.Windows.Forms.TextBox txtBreakerName;
+        private System.Windows.Forms.Label lblBreakerName;
+        private System.Windows.Forms.ComboBox cmbBreakerSubType;
+        private System.Windows.Forms.Label lblBreakerSubType;
+        private System.Windows.Forms.ComboBox cmbBreakerType;
+        private System.Windows.Forms.Label lblBreakerType;
+        private System.Windows.Forms.Label lblInExp;
+        private System.Windows.Forms.GroupBox grbCSV;
+        private System.Windows.Forms.Button btnThermal;
+        private System.Windows.Forms.ComboBox cmbThermal;
+        private System.Windows.Forms.Label lblThermal;
+        private System.Windows.Forms.Button btnMagnetic;
+        private System.Windows.Forms.ComboBox cmbMagnetic;
+        private System.Windows.Forms.Label lblMagnetic;
+        private System.Windows.Forms.TextBox txtFileName;
+        private System.Windows.Forms.Label lblFileName;
+        private System.Windows.Forms.Button btnHandInput;
+        private System.Windows.Forms.Button btnBrowse;
+        private System.Windows.Forms.RadioButton rdbHandInput;
+        private System.Windows.Forms.RadioButton rdbCSV;
+        private System.Windows.Forms.GroupBox grbDial;
+        private System.Windows.Forms.Label lblDial;
+        private System.Windows.Forms.Label lblT2D;
+        private System.Windows.Forms.Label lblI2D;
+        private System.Windows.Forms.Label lblLTExp;
+        private System.Windows.Forms.Label lblT1D;
+        private System.Windows.Forms.ComboBox cmbLTF7;
+        private System.Windows.Forms.ComboBox cmbLTF6;
+        private System.Windows.Forms.ComboBox cmbLTF5;
+        private System.Windows.Forms.ComboBox cmbLTF4;
+        private System.Windows.Forms.ComboBox cmbLTF3;
+        private System.Windows.Forms.ComboBox cmbLTF2;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.ComboBox cmbLTF1;
+        private System.Windows.Forms.TextBox txtT27;
+        private System.Windows.Forms.TextBox txtT26;
+        private System.Windows.Forms.TextBox txtT25;
+        private System.Windows.Forms.TextBox txtT24;
+        private System.Windows.Forms.TextBox txtT23;
+        private System.Windows.Forms.TextBox txtT22;
+        private System.Windows.Forms.TextBox txtT21;
+        private System.Windows.Forms.TextBox txtI27;
+        private System.Windows.Forms.TextBox txtI26;
+        private System.Windows.Forms.TextBox txtI25;
+        private System.Windows.Forms.TextBox txtI24;
+        private System.Windows.Forms.TextBox txtI23;
+        private System.Windows.Forms.TextBox txtI22;
+        private System.Windows.Forms.TextBox txtI21;
+        private System.Windows.Forms.TextBox txtT17;
+        private System.Windows.Forms.TextBox txtT16;
+        private System.Windows.Forms.TextBox txtT15;
+        private System.Windows.Forms.TextBox txtT14;
+        private System.Windows.Forms.TextBox txtT13;
+        private System.Windows.Forms.TextBox txtT12;
+        private System.Windows.Forms.TextBox txtT11;
+        private System.Windows.Forms.ComboBox cmbDialNum;
+        private System.Windows.Forms.Label lblDialNum;
+        private System.Windows.Forms.GroupBox grbOCR1;
+        private System.Windows.Forms.TextBox txtTMStep;
+        private System.Windows.Forms.Label lblStep2;
+        private System.Windows.Forms.TextBox txtMaxTM;
+        private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.TextBox txtMinTM;
+        private System.Windows.Forms.TextBox txtIMStep;
+        private System.Windows.Forms.Label lblStep1;
+        private System.Windows.Forms.TextBox txtMaxIM;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.TextBox txtMinIM;
+        private System.Windows.Forms.Label lblCurrentMulti;
+        private System.Windows.Forms.Label lblTimeMulti;
+        private System.Windows.Forms.Button btnOCRExp;
+        private System.Windows.Forms.GroupBox grbOCR2;
+        private System.Windows.Forms.CheckBox chkDefinite;
+        private System.Windows.Forms.Button btnMaximum;
+        private System.Windows.Forms.ComboBox cmbMaximum;
+        private System.Windows.Forms.Label lblMaximum;
+        private System.Windows.Forms.Button btnMinimum;
+        private System.Windows.Forms.ComboBox cmbMinimum;
+        private System.Windows.Forms.Label lblMinimum;
+        private System.Windows.Forms.NumericUpDown txtIn;
+    }
+}
