@@ -726,7 +726,7 @@ namespace Temcurve
 			try {
 				// This relative path resolves against the current directory. That is why the
 				// browse dialog sets RestoreDirectory.
-				picAlsatroLogo.Image = System.Drawing.Image.FromFile(@"Resource\logo-ab.bmp");
+				picAlsatroLogo.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine("Resource", "logo-ab.bmp"));
 			}
 			catch (Exception ex)
 			{
@@ -737,7 +737,7 @@ namespace Temcurve
 		private void rdbFull_OnClick(object sender, System.EventArgs e)
 		{
 			try {
-				picAlsatroLogo.Image = System.Drawing.Image.FromFile(@"Resource\logo-full.bmp");
+				picAlsatroLogo.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine("Resource", "logo-full.bmp"));
 			}
 			catch (Exception ex)
 			{
