@@ -236,9 +236,9 @@ namespace Temcurve
                     }
                     // The OCR2 count and the selected index are both written before the per-entry
                     // values. Each entry then writes four values in a fixed order.
-                    binWriter.Write(m_arrDatas[nIdx].data2.OCR2_Count);
+                    binWriter.Write(m_arrDatas[nIdx].In_Count);
                     binWriter.Write(m_arrDatas[nIdx].data2.OCR2HitoIndex);
-                    for (int i = 0; i < m_arrDatas[nIdx].data2.OCR2_Count; i++)
+                    for (int i = 0; i < m_arrDatas[nIdx].In_Count; i++)
                     {
                         binWriter.Write(m_arrDatas[nIdx].data2.OCR2Hito[i]);
                         binWriter.Write(m_arrDatas[nIdx].data2.OCR2SeiteiMin[i]);
