@@ -35,7 +35,6 @@ namespace Temcurve
             this.menuCircuit.DropDownItems.Add(NewMenuItem("MENU_CIRCUIT_ADD", this.menuCircuitAdd_OnClick));
             this.menuMain.Items.Add(menuFile);
             this.menuMain.Items.Add(this.menuCircuit);
-            this.FormClosing += new FormClosingEventHandler(this.Main_OnFormClosing);
             UpdateSaveState();
         }
 
@@ -110,28 +109,14 @@ namespace Temcurve
             this.Invalidate();
         }
 
-        /// <summary>
-        /// True when there are no unsaved changes or the user lets them go.
-        /// </summary>
-        private bool ConfirmDiscard()
-        {
-            return !m_Project.StateChanged ||
-                MessageBox.Show(ResManager.GetString("MB_PROJECT_DISCARD"), "Temcurve Lite",
-                    MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK;
-        }
-
         private void menuNew_OnClick(object sender, EventArgs e)
         {
-            if (!ConfirmDiscard())
-                return;
             m_Project = new Project();
             ProjectReplaced(null);
         }
 
         private void menuOpen_OnClick(object sender, EventArgs e)
         {
-            if (!ConfirmDiscard())
-                return;
             using (OpenFileDialog dialog = new OpenFileDialog())
             {
                 dialog.Filter = ResManager.GetString("PROJECT_FILE_FILTER");
@@ -162,12 +147,6 @@ namespace Temcurve
         private void menuExit_OnClick(object sender, EventArgs e)
         {
             this.Close();
-        }
-
-        private void Main_OnFormClosing(object sender, FormClosingEventArgs e)
-        {
-            if (e.CloseReason == CloseReason.UserClosing && !ConfirmDiscard())
-                e.Cancel = true;
         }
 
         private void menuProjectDetails_OnClick(object sender, EventArgs e)
