@@ -380,8 +380,9 @@ namespace Temcurve
 					continue;
 				// Projects the click back onto the line along the unit normal (A, B); the foot
 				// must fall inside the segment's bounding box, otherwise a click near the
-				// extension of a segment would count.
-				float pretendX = x - Dist * A;
+				// extension of a segment would count. A vertical segment's foot takes its own X, as
+				// float rounding would otherwise put it just outside the zero-width box.
+				float pretendX = B == 0 ? points[i].X : x - Dist * A;
 				float pretendY;
 				if (A == 0)
 					pretendY = points[i].Y;

@@ -540,11 +540,12 @@ namespace Temcurve
 				//行と列を求める
 				int col = decimal.ToInt32( System.Math.Floor( (decimal)j / (decimal)rowCount ) );
 				int row = j % rowCount ;
-				// Selecting the stored element's cell raises SelectionChanged, which fills the
-				// range and step labels. If no index matches, they stay empty from Clear.
+				// Making the stored element's cell current (Set reads the current cell) selects it
+				// and raises SelectionChanged, which fills the range and step labels. If no index
+				// matches, they stay empty from Clear.
 				if( m_Breaker.data2.OCR2HitoIndex == j )
 				{
-					this.dgHito.Rows[row].Cells[col].Selected = true;
+					this.dgHito.CurrentCell = this.dgHito.Rows[row].Cells[col];
 				}
 			}
 		}
