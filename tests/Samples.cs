@@ -34,6 +34,26 @@ namespace Temcurve.Tests
         }
 
         /// <summary>
+        /// The ACB with lists to choose from, as the add dialog stores it: I1 50/80/100 %,
+        /// I2 200/400/600 % (400 set), T2 0.1/0.2/0.4 s (0.2 set), I3 800/1000/1200 % (1000 set);
+        /// the empty ground-fault lists select -1.
+        /// </summary>
+        public static BreakerData AcbSettings()
+        {
+            BreakerData d = Acb();
+            float[] i1 = { 50, 80, 100 }, i2 = { 200, 400, 600 }, t2 = { 0.1F, 0.2F, 0.4F }, i3 = { 800, 1000, 1200 };
+            for (int i = 0; i < 3; i++)
+            {
+                d.data1.I1[i] = i1[i]; d.data1.I2[i] = i2[i]; d.data1.T2[i] = t2[i]; d.data1.I3[i] = i3[i];
+            }
+            d.data1.I1_Count = d.data1.I2_Count = d.data1.T2_Count = d.data1.I3_Count = 3;
+            d.data1.I1_DI = 2;
+            d.data1.I2_DI = d.data1.T2_DI = d.data1.I3_DI = 1;
+            d.data1.I4_DI = d.data1.T4_DI = -1;
+            return d;
+        }
+
+        /// <summary>
         /// A non-formulated MCB given as a min/max point table in percent of In (100 A).
         /// </summary>
         public static BreakerData Mcb()
@@ -46,6 +66,70 @@ namespace Temcurve.Tests
             d.data2.I1_Count = 1; d.data2.I1[0] = 100F;
             PointF[] min = { new PointF(113, 3600), new PointF(200, 40), new PointF(500, 5), new PointF(1000, 0.01F) };
             PointF[] max = { new PointF(145, 3600), new PointF(300, 60), new PointF(700, 8), new PointF(1500, 0.01F) };
+            for (int i = 0; i < min.Length; i++)
+            {
+                d.data2.minpoints[0, i] = min[i];
+                d.data2.maxpoints[0, i] = max[i];
+            }
+            d.data2.mincount[0] = min.Length;
+            d.data2.maxcount[0] = max.Length;
+            Breaker.MakeMiddlePointArray(ref d);
+            return d;
+        }
+
+        /// <summary>
+        /// A formulated OCR1 relay (IEC standard inverse, 0.14 / (M^0.02 - 1) x TMS) on the
+        /// add dialog's fixed base of 100 A: current multipliers 1..5 (3 set), time multipliers
+        /// 0.1..1.0 (0.5 set), ending at 20 x the start current, then definite up to 100 x.
+        /// </summary>
+        public static BreakerData Relay()
+        {
+            BreakerData d = BreakerData.Create();
+            d.type = 4; d.subtype = 0; d.name = "OCR1"; d.isFormulated = true;
+            d.In_Count = 1; d.In[0] = 100F;
+            d.rFrom = d.rTo = 400F;
+            d.color = Color.Magenta; d.middleThick = 3; d.showType = 3;
+            d.data1.f11[0] = 0.14F; d.data1.Tmin1[0] = 0.02F; d.data1.f12[0] = 0.1F; d.data1.Imin1[0] = 0.05F;
+            d.data1.I1_Count = 5;
+            for (int i = 0; i < 5; i++)
+                d.data1.I1[i] = 1F + i;
+            d.data1.I1_DI = 2;
+            d.data1.T1_Count = 10;
+            for (int i = 0; i < 10; i++)
+                d.data1.T1[i] = 0.1F * (i + 1);
+            d.data1.T1_DI = 4;
+            d.data1.I2_Count = 1; d.data1.I2[0] = 1F;
+            d.data1.T2_Count = 1; d.data1.T2[0] = 20F;
+            d.data1.valid1 = true;
+            return d;
+        }
+
+        /// <summary>
+        /// A non-formulated OCR2 relay: three elements (100, 400, 1000 A) with their setting
+        /// ranges and steps, the second chosen and set to 300 A; a min/max point table in
+        /// percent of the setting, drawn as a band.
+        /// </summary>
+        public static BreakerData Ocr2()
+        {
+            BreakerData d = BreakerData.Create();
+            d.type = 4; d.subtype = 2; d.name = "OCR2"; d.isFormulated = false;
+            float[,] rows = { { 100, 50, 200, 10 }, { 400, 200, 800, 50 }, { 1000, 500, 2000, 100 } };
+            d.In_Count = 3;
+            for (int i = 0; i < 3; i++)
+            {
+                d.In[i] = d.data2.OCR2Hito[i] = rows[i, 0];
+                d.data2.OCR2SeiteiMin[i] = rows[i, 1];
+                d.data2.OCR2SeiteiMax[i] = rows[i, 2];
+                d.data2.OCR2Step[i] = rows[i, 3];
+            }
+            d.In[0] = 300F;
+            d.data2.OCR2HitoIndex = 1;
+            d.rFrom = d.rTo = 400F;
+            d.color = Color.DarkCyan; d.middleThick = 3; d.showType = 3; d.bandType = true;
+            d.data2.I1_Count = 1; d.data2.I1[0] = 100F;
+            d.data2.I3_DI = -1;
+            PointF[] min = { new PointF(110, 100), new PointF(200, 8), new PointF(500, 1.5F), new PointF(1000, 0.6F), new PointF(2000, 0.3F) };
+            PointF[] max = { new PointF(130, 100), new PointF(250, 12), new PointF(600, 2.5F), new PointF(1200, 1F), new PointF(2500, 0.5F) };
             for (int i = 0; i < min.Length; i++)
             {
                 d.data2.minpoints[0, i] = min[i];

@@ -1,0 +1,143 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Temcurve.Tests
+{
+    /// <summary>
+    /// A click on a curve of the main window opens that entry's property dialog; Set stores the
+    /// changed settings into the entry.
+    /// </summary>
+    public class PropertyTests
+    {
+        class ClickableMain : Main
+        {
+            public void ClickAt(PointF p)
+            {
+                OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round(p.X), (int)Math.Round(p.Y), 0));
+            }
+        }
+
+        static Breaker Entries { get { return Main.m_Project.CurrentCircuit.Breakers; } }
+
+        static PointF At(float current, float time)
+        {
+            return new PointF(Coordinate.ConvertValueToScreenPos(current, true), Coordinate.ConvertValueToScreenPos(time, false));
+        }
+
+        static ClickableMain ShowChart()
+        {
+            Main.m_Project = new Project();
+            Entries.Add(Samples.AcbSettings());
+            Entries.Add(Samples.Relay());
+            Entries.Add(Samples.Ocr2());
+            Entries.Add(Samples.Mcb());
+            ClickableMain main = new ClickableMain();
+            main.Show();
+            return main;
+        }
+
+        /// <summary>
+        /// Clicks the chart; if a dialog opens, applies the change in it, presses Set and closes
+        /// it from a timer. Returns the dialog that opened, or null.
+        /// </summary>
+        static Form ClickAndSet(ClickableMain main, PointF at, Action<Form> change)
+        {
+            Form dialog = null;
+            Exception error = null;
+            Timer timer = new Timer { Interval = 10 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Stop();
+                foreach (Form f in Application.OpenForms)
+                    if (f != main)
+                        dialog = f;
+                try
+                {
+                    change(dialog);
+                    ((Button)dialog.Controls.Find("btnSave", true)[0]).PerformClick();
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+                finally
+                {
+                    dialog.Close();
+                }
+            };
+            timer.Start();
+            main.ClickAt(at);
+            timer.Stop();
+            main.Close();
+            if (error != null)
+                throw error;
+            return dialog;
+        }
+
+        static T Find<T>(Form f, string name) where T : Control
+        {
+            return (T)f.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void ShortTimePickupMovesWithItsSetting()
+        {
+            ClickableMain main = ShowChart();
+            BreakerData d = Entries.Datas[0];
+            float ir = d.Ict[d.Ict_DI] * d.data1.I1[d.data1.I1_DI] / 100F;
+            PointF at = At(ir * d.data1.I2[d.data1.I2_DI] / 100F, 0.25F);
+            Form dialog = ClickAndSet(main, at, f => Find<ComboBox>(f, "cmbI2").SelectedIndex = 2);
+            Assert.IsType<frmProperty>(dialog);
+            Assert.Equal(2, Entries.Datas[0].data1.I2_DI);
+            Assert.Equal(0, Entries.PtInCurve(0, at.X, at.Y));
+            PointF moved = At(ir * d.data1.I2[2] / 100F, 0.25F);
+            Assert.NotEqual(0, Entries.PtInCurve(0, (int)moved.X, (int)moved.Y));
+        }
+
+        [Fact]
+        public void RelayTakesTimeMultiplierAndColour()
+        {
+            ClickableMain main = ShowChart();
+            FormulatedData r = Entries.Datas[1].data1;
+            float definite = (float)(r.T1[r.T1_DI] * (r.f11[0] / (Math.Pow(r.T2[0], r.Tmin1[0]) - 1) + r.Tmins1[0]));
+            Form dialog = ClickAndSet(main, At(15000F, definite), f =>
+            {
+                Find<ComboBox>(f, "cmbTime").SelectedIndex = 9;
+                Find<Button>(f, "btnColor").BackColor = Color.Red;
+            });
+            Assert.IsType<frmProperty_Relay>(dialog);
+            Assert.Equal(9, Entries.Datas[1].data1.T1_DI);
+            Assert.Equal(Color.Red.ToArgb(), Entries.Datas[1].color.ToArgb());
+        }
+
+        [Fact]
+        public void Ocr2SettingIsRoundedToTheStoredElementsStep()
+        {
+            ClickableMain main = ShowChart();
+            BreakerData d = Entries.Datas[2];
+            Form dialog = ClickAndSet(main, At(d.In[d.In_DI] * 1.2F, 1000F), f => Find<TextBox>(f, "txtRC").Text = "512");
+            Assert.IsType<frmProperty_Ocr2>(dialog);
+            Assert.Equal(1, Entries.Datas[2].data2.OCR2HitoIndex);
+            Assert.Equal(500F, Entries.Datas[2].In[0]);
+        }
+
+        [Fact]
+        public void TableCurveSwitchesToNarrowBand()
+        {
+            ClickableMain main = ShowChart();
+            BreakerData d = Entries.Datas[3];
+            Form dialog = ClickAndSet(main, At(d.In[d.In_DI] * 1.3F, 5000F), f => Find<RadioButton>(f, "rdbSmall").Checked = true);
+            Assert.IsType<frmProperty_Magnetic>(dialog);
+            Assert.False(Entries.Datas[3].bandType);
+        }
+
+        [Fact]
+        public void ClickAwayFromEveryCurveOpensNothing()
+        {
+            ClickableMain main = ShowChart();
+            Assert.Null(ClickAndSet(main, At(30F, 0.05F), f => { }));
+        }
+    }
+}
