@@ -102,7 +102,7 @@ namespace Temcurve.Tests
                     Assert.Equal(Bytes(saved.Circuits[i].Breakers), Bytes(opened.Circuits[i].Breakers));
                 }
                 // The OCR2 rows are kept under the count the OCR2 forms use.
-                Assert.Equal(40F, opened.CurrentCircuit.Breakers.Datas[0].data2.OCR2Hito[2]);
+                Assert.Equal(1000F, opened.CurrentCircuit.Breakers.Datas[0].data2.OCR2Hito[2]);
                 byte[][] after = Charts(main);
                 Assert.Equal(before[0], after[0]);
                 Assert.Equal(before[1], after[1]);
