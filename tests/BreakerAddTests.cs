@@ -19,6 +19,8 @@ namespace Temcurve.Tests
             { "145,3600,113,3600", "300,60,200,40", "700,8,500,5", "1500,0.01,1000,0.01" };
 
         private static Exception s_Failure;
+        // Timers still waiting for their dialog; stopped after each test so none drives another's.
+        private static readonly System.Collections.Generic.List<Timer> s_Pending = new System.Collections.Generic.List<Timer>();
 
         private static T Find<T>(Form form, string name) where T : Control
         {
@@ -38,6 +40,7 @@ namespace Temcurve.Tests
         {
             Timer timer = new Timer();
             timer.Interval = 20;
+            s_Pending.Add(timer);
             timer.Tick += delegate
             {
                 T form = null;
@@ -47,6 +50,7 @@ namespace Temcurve.Tests
                 if (form == null)
                     return;
                 timer.Dispose();
+                s_Pending.Remove(timer);
                 try
                 {
                     act(form);
@@ -84,6 +88,27 @@ namespace Temcurve.Tests
             return path;
         }
 
+        private static void StopPending()
+        {
+            foreach (Timer timer in s_Pending)
+                timer.Dispose();
+            s_Pending.Clear();
+        }
+
+        private static ToolStripItem MenuItem(ToolStripItemCollection items, string key)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                if ((string)item.Tag == key)
+                    return item;
+                ToolStripMenuItem menu = item as ToolStripMenuItem;
+                ToolStripItem found = menu == null ? null : MenuItem(menu.DropDownItems, key);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
         /// <summary>
         /// Opens Add breaker from Main's menu with the dialog filled in by fill, then draws the
         /// chart; the drawn bitmap is checked by the caller.
@@ -100,10 +125,14 @@ namespace Temcurve.Tests
                     fill(dlg);
                     Click(dlg, "btnSave");
                 });
-                ToolStripMenuItem menu = (ToolStripMenuItem)main.MainMenuStrip.Items[main.MainMenuStrip.Items.Count - 1];
-                foreach (ToolStripItem item in menu.DropDownItems)
-                    if ((string)item.Tag == "MENU_BREAKER_ADD")
-                        item.PerformClick();
+                try
+                {
+                    MenuItem(main.MainMenuStrip.Items, "MENU_BREAKER_ADD").PerformClick();
+                }
+                finally
+                {
+                    StopPending();
+                }
                 if (s_Failure != null)
                     throw new Exception("dialog step failed", s_Failure);
                 Assert.Equal(1, Main.m_Project.CurrentCircuit.Breakers.Count);
@@ -237,6 +266,7 @@ namespace Temcurve.Tests
                     box.Close();
                 }, f => f.GetType().Name == "MessageBoxForm");
                 Click(dlg, "btnSave");
+                StopPending();
                 Assert.Null(s_Failure);
                 Assert.Equal(Main.ResManager.GetString("MB_BREAKERNAME_EMPTY"), message);
                 Assert.False(dlg.SavedState);
