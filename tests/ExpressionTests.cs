@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -27,7 +28,7 @@ namespace Temcurve.Tests
         /// <summary>
         /// Runs act on the next shown form of type T; a failure closes it and fails the test.
         /// </summary>
-        private static void OnShown<T>(Action<T> act) where T : Form
+        private static Timer OnShown<T>(Action<T> act) where T : Form
         {
             Timer timer = new Timer();
             timer.Interval = 20;
@@ -51,6 +52,7 @@ namespace Temcurve.Tests
                 }
             };
             timer.Start();
+            return timer;
         }
 
         /// <summary>
@@ -59,7 +61,7 @@ namespace Temcurve.Tests
         private static void List(Form dlg, string button, params string[] values)
         {
             bool shown = false;
-            OnShown<frmParamArea>(p =>
+            Timer timer = OnShown<frmParamArea>(p =>
             {
                 shown = true;
                 foreach (string v in values)
@@ -70,6 +72,8 @@ namespace Temcurve.Tests
                 Click(p, "btnSave");
             });
             Click(dlg, button);
+            // A dialog that never came must not leave its timer to drive a later one.
+            timer.Dispose();
             Assert.True(shown, button);
         }
 
@@ -80,7 +84,7 @@ namespace Temcurve.Tests
         private static void Factors<T>(Form dlg, string button, params string[] entries) where T : Form
         {
             bool shown = false;
-            OnShown<T>(f =>
+            Timer timer = OnShown<T>(f =>
             {
                 shown = true;
                 foreach (string entry in entries)
@@ -91,6 +95,8 @@ namespace Temcurve.Tests
                 Click(f, "btnSave");
             });
             Click(dlg, button);
+            // A dialog that never came must not leave its timer to drive a later one.
+            timer.Dispose();
             Assert.True(shown, button);
         }
 
@@ -105,7 +111,7 @@ namespace Temcurve.Tests
             using (Main main = new Main())
             {
                 main.Show();
-                OnShown<frmBreakerAdd>(dlg =>
+                Timer timer = OnShown<frmBreakerAdd>(dlg =>
                 {
                     Find<ComboBox>(dlg, "cmbBreakerType").SelectedItem = type;
                     Find<ComboBox>(dlg, "cmbBreakerSubType").SelectedIndex = subtype;
@@ -113,10 +119,11 @@ namespace Temcurve.Tests
                     fill(dlg);
                     Click(dlg, "btnSave");
                 });
-                ToolStripMenuItem menu = (ToolStripMenuItem)main.MainMenuStrip.Items[main.MainMenuStrip.Items.Count - 1];
-                foreach (ToolStripItem item in menu.DropDownItems)
-                    if ((string)item.Tag == "MENU_BREAKER_ADD")
-                        item.PerformClick();
+                foreach (ToolStripMenuItem menu in main.MainMenuStrip.Items.OfType<ToolStripMenuItem>())
+                    foreach (ToolStripItem item in menu.DropDownItems)
+                        if ((string)item.Tag == "MENU_BREAKER_ADD")
+                            item.PerformClick();
+                timer.Dispose();
                 if (s_Failure != null)
                     throw new Exception("dialog step failed", s_Failure);
                 Assert.Equal(1, Main.m_Project.CurrentCircuit.Breakers.Count);
