@@ -189,10 +189,10 @@ namespace Temcurve
         }
 
         /// <summary>
-        /// data1.Ir is not in the file: work it out from the settings read, as the property
-        /// dialog's Set does for type 1 subtypes 11 to 15.
+        /// data1.Ir is neither in the file nor set by the add dialog: work it out from the
+        /// settings, as the property dialog's Set does for type 1 subtypes 11 to 15.
         /// </summary>
-        private static void RestoreIr(ref BreakerData d)
+        internal static void RestoreIr(ref BreakerData d)
         {
             if (d.type != 1 || d.subtype < 11 || d.subtype > 15)
                 return;

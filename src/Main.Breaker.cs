@@ -15,7 +15,7 @@ namespace Temcurve
 
         /// <summary>
         /// Opens the add dialog; a saved entry joins the current circuit with the colour of its
-        /// kind, the default voltage as its ratio and one ACB.
+        /// kind, the default voltage as its ratio, one ACB and the Ir its settings give.
         /// </summary>
         private void mnuAddBreaker_OnClick(object sender, EventArgs e)
         {
@@ -31,6 +31,7 @@ namespace Temcurve
             data.rFrom = DevData.defVoltage;
             data.rTo = DevData.defVoltage;
             data.acbCount = 1;
+            Breaker.RestoreIr(ref data);
             m_Project.CurrentCircuit.Breakers.Add(data);
             m_Project.StateChanged = true;
             EnableSaveProject();

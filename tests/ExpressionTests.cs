@@ -104,7 +104,7 @@ namespace Temcurve.Tests
         /// Adds one entry through Main's Breaker > Add breaker, filled in by fill, and returns the
         /// entry and the drawn chart.
         /// </summary>
-        private static Bitmap AddFromMenu(string type, int subtype, Action<frmBreakerAdd> fill, out BreakerData entry, float ir = 0)
+        private static Bitmap AddFromMenu(string type, int subtype, Action<frmBreakerAdd> fill, out BreakerData entry)
         {
             s_Failure = null;
             Main.m_Project = new Project();
@@ -132,8 +132,6 @@ namespace Temcurve.Tests
                 Main.m_Project.CurrentCircuit.Breakers.Datas[0].bandType = true;
                 Main.m_Project.CurrentCircuit.Breakers.Datas[0].data1.lampvalid2 = true;
                 Main.m_Project.CurrentCircuit.Breakers.Datas[0].data1.lampvalid4 = true;
-                if (ir > 0)
-                    Main.m_Project.CurrentCircuit.Breakers.Datas[0].data1.Ir = ir;
                 entry = Main.m_Project.CurrentCircuit.Breakers.Datas[0];
                 Bitmap bmp = new Bitmap(main.ClientSize.Width, main.ClientSize.Height);
                 using (Graphics grp = Graphics.FromImage(bmp))
@@ -288,7 +286,7 @@ namespace Temcurve.Tests
                 List(dlg, "btnT4", "0.2");
                 Check(dlg, "chkLampProperty4");
                 Factors<frmExpressionAddTPGF>(dlg, "btnExpression4", "f41_0=1", "Imin4_0=0.1", "Tmin4_0=0.9", "Tmins4_0=0.02", "Imax4_0=0.1", "Tmax4_0=1.1", "Tmaxs4_0=0.03");
-            }, out d, 400))
+            }, out d))
             {
                 Assert.Equal(new[] { -1F, 1F, 0.1F, 0.9F, 0.02F, 0.1F, 1.1F, 0.03F },
                     new[] { d.data1.f11[0], d.data1.f12[0], d.data1.Imin1[0], d.data1.Tmin1[0], d.data1.Tmins1[0], d.data1.Imax1[0], d.data1.Tmax1[0], d.data1.Tmaxs1[0] });
@@ -297,8 +295,8 @@ namespace Temcurve.Tests
                 Assert.Equal(new[] { 1F, 0.1F, 0.9F, 0.02F, 0.1F, 1.1F, 0.03F },
                     new[] { d.data1.f41, d.data1.Imin4, d.data1.Tmin4, d.data1.Tmins4, d.data1.Imax4, d.data1.Tmax4, d.data1.Tmaxs4 });
                 Color c = Main.DevData.clrElecAMCB;
-                // Long time from the fixed constants of Breaker.6 with Ir 400 A (frmProperty sets it
-                // to Ir1 for this subtype) and T1 1, at 1000 A.
+                // Long time from the fixed constants of Breaker.6 with Ir 400 A (Ir1, as the add
+                // path works it out for this subtype) and T1 1, at 1000 A.
                 Band(bmp, false, 1000, 1, 50, -26.008 * Math.Log(1 - Math.Pow(1.05 * 400 / 1000, 2)) - 0.02, -25 * Math.Log(1 - Math.Pow(1.2 * 400 / 1000, 2)) + 0.03, c);
                 // Short-time pickup Ir * I2 = 2400 A -+ Imin2/Imax2, at 0.5 s.
                 Band(bmp, true, 0.5, 1500, 3500, 2400 * 0.9, 2400 * 1.2, c);
