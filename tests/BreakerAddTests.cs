@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Temcurve.Tests.Ui;
 
 namespace Temcurve.Tests
 {
@@ -17,52 +18,6 @@ namespace Temcurve.Tests
         // Rows maxX,maxY,minX,minY (percent of the rating, seconds), after two header lines.
         private static readonly string[] CsvRows =
             { "145,3600,113,3600", "300,60,200,40", "700,8,500,5", "1500,0.01,1000,0.01" };
-
-        private static Exception s_Failure;
-        // Timers still waiting for their dialog; stopped after each test so none drives another's.
-        private static readonly System.Collections.Generic.List<Timer> s_Pending = new System.Collections.Generic.List<Timer>();
-
-        private static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
-        private static void Click(Form form, string name)
-        {
-            Find<Button>(form, name).PerformClick();
-        }
-
-        /// <summary>
-        /// Runs act on the next shown form of type T, so a modal dialog can be filled in; a
-        /// failure closes the form and is rethrown by the test.
-        /// </summary>
-        private static void OnShown<T>(Action<T> act, Func<T, bool> match = null) where T : Form
-        {
-            Timer timer = new Timer();
-            timer.Interval = 20;
-            s_Pending.Add(timer);
-            timer.Tick += delegate
-            {
-                T form = null;
-                foreach (Form f in Application.OpenForms)
-                    if (f is T && f.Visible && (match == null || match((T)f)))
-                        form = (T)f;
-                if (form == null)
-                    return;
-                timer.Dispose();
-                s_Pending.Remove(timer);
-                try
-                {
-                    act(form);
-                }
-                catch (Exception ex)
-                {
-                    s_Failure = s_Failure ?? ex;
-                    form.Close();
-                }
-            };
-            timer.Start();
-        }
 
         /// <summary>
         /// Fills the list of a frmParamArea that the next click opens, then saves it.
@@ -88,34 +43,13 @@ namespace Temcurve.Tests
             return path;
         }
 
-        private static void StopPending()
-        {
-            foreach (Timer timer in s_Pending)
-                timer.Dispose();
-            s_Pending.Clear();
-        }
-
-        private static ToolStripItem MenuItem(ToolStripItemCollection items, string key)
-        {
-            foreach (ToolStripItem item in items)
-            {
-                if ((string)item.Tag == key)
-                    return item;
-                ToolStripMenuItem menu = item as ToolStripMenuItem;
-                ToolStripItem found = menu == null ? null : MenuItem(menu.DropDownItems, key);
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
-
         /// <summary>
         /// Opens Add breaker from Main's menu with the dialog filled in by fill, then draws the
         /// chart; the drawn bitmap is checked by the caller.
         /// </summary>
         private static Bitmap AddFromMenu(Action<frmBreakerAdd> fill)
         {
-            s_Failure = null;
+            Failure = null;
             Main.m_Project = new Project();
             using (Main main = new Main())
             {
@@ -133,8 +67,8 @@ namespace Temcurve.Tests
                 {
                     StopPending();
                 }
-                if (s_Failure != null)
-                    throw new Exception("dialog step failed", s_Failure);
+                if (Failure != null)
+                    throw new Exception("dialog step failed", Failure);
                 Assert.Equal(1, Main.m_Project.CurrentCircuit.Breakers.Count);
                 Assert.True(Main.m_Project.StateChanged);
                 Bitmap bmp = new Bitmap(main.ClientSize.Width, main.ClientSize.Height);
@@ -253,7 +187,7 @@ namespace Temcurve.Tests
         [Fact]
         public void EmptyNameShowsItsMessageAndKeepsTheDialogOpen()
         {
-            s_Failure = null;
+            Failure = null;
             using (frmBreakerAdd dlg = new frmBreakerAdd())
             {
                 dlg.Show();
@@ -267,7 +201,7 @@ namespace Temcurve.Tests
                 }, f => f.GetType().Name == "MessageBoxForm");
                 Click(dlg, "btnSave");
                 StopPending();
-                Assert.Null(s_Failure);
+                Assert.Null(Failure);
                 Assert.Equal(Main.ResManager.GetString("MB_BREAKERNAME_EMPTY"), message);
                 Assert.False(dlg.SavedState);
                 Assert.True(dlg.Visible);

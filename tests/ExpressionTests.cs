@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Temcurve.Tests.Ui;
 
 namespace Temcurve.Tests
 {
@@ -13,48 +14,6 @@ namespace Temcurve.Tests
     /// </summary>
     public class ExpressionTests
     {
-        private static Exception s_Failure;
-
-        private static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
-        private static void Click(Form form, string name)
-        {
-            Find<Button>(form, name).PerformClick();
-        }
-
-        /// <summary>
-        /// Runs act on the next shown form of type T; a failure closes it and fails the test.
-        /// </summary>
-        private static Timer OnShown<T>(Action<T> act) where T : Form
-        {
-            Timer timer = new Timer();
-            timer.Interval = 20;
-            timer.Tick += delegate
-            {
-                T form = null;
-                foreach (Form f in Application.OpenForms)
-                    if (f is T && f.Visible)
-                        form = (T)f;
-                if (form == null)
-                    return;
-                timer.Dispose();
-                try
-                {
-                    act(form);
-                }
-                catch (Exception ex)
-                {
-                    s_Failure = s_Failure ?? ex;
-                    form.Close();
-                }
-            };
-            timer.Start();
-            return timer;
-        }
-
         /// <summary>
         /// Clicks the button, enters the values into the list dialog it opens and saves it.
         /// </summary>
@@ -106,7 +65,7 @@ namespace Temcurve.Tests
         /// </summary>
         private static Bitmap AddFromMenu(string type, int subtype, Action<frmBreakerAdd> fill, out BreakerData entry)
         {
-            s_Failure = null;
+            Failure = null;
             Main.m_Project = new Project();
             using (Main main = new Main())
             {
@@ -119,13 +78,10 @@ namespace Temcurve.Tests
                     fill(dlg);
                     Click(dlg, "btnSave");
                 });
-                foreach (ToolStripMenuItem menu in main.MainMenuStrip.Items.OfType<ToolStripMenuItem>())
-                    foreach (ToolStripItem item in menu.DropDownItems)
-                        if ((string)item.Tag == "MENU_BREAKER_ADD")
-                            item.PerformClick();
+                MenuItem(main.MainMenuStrip.Items, "MENU_BREAKER_ADD").PerformClick();
                 timer.Dispose();
-                if (s_Failure != null)
-                    throw new Exception("dialog step failed", s_Failure);
+                if (Failure != null)
+                    throw new Exception("dialog step failed", Failure);
                 Assert.Equal(1, Main.m_Project.CurrentCircuit.Breakers.Count);
                 // The band (ttype 1 and 2 of the formulas) and the I2t ramps of parts 2 and 4
                 // are switched on as the property dialog does.
@@ -306,7 +262,7 @@ namespace Temcurve.Tests
         [Fact]
         public void ShortDialogOfIcbMccbFillsItsShortTimeFactorsAndShowsThemAgain()
         {
-            s_Failure = null;
+            Failure = null;
             using (frmBreakerAdd dlg = new frmBreakerAdd())
             {
                 dlg.Show();
@@ -324,7 +280,7 @@ namespace Temcurve.Tests
                     Click(f, "btnCancel");
                 });
                 Click(dlg, "btnExpression2");
-                Assert.Null(s_Failure);
+                Assert.Null(Failure);
                 Assert.Equal(0.15F.ToString(), shown);
                 BreakerData d = (BreakerData)typeof(frmBreakerAdd).GetField("m_tmpBreaker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
                 Assert.Equal(new[] { 2F, 0.1F, 0.02F, 0.15F, 0.05F }, new[] { d.data1.f21, d.data1.Imin2, d.data1.Tmins2, d.data1.Imax2, d.data1.Tmaxs2 });

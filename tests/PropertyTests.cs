@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
+using static Temcurve.Tests.Ui;
 
 namespace Temcurve.Tests
 {
@@ -74,11 +75,6 @@ namespace Temcurve.Tests
             if (error != null)
                 throw error;
             return dialog;
-        }
-
-        static T Find<T>(Form f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true)[0];
         }
 
         [Fact]
