@@ -55,7 +55,7 @@ namespace Temcurve
                         OFFSETPOS = Math.Max(s_MaxX, OFFSETPOS + Coordinate.WindowRect.Width) + SECTION_GAP;
                     }
                 }
-                File.WriteAllText(fileName, Document(), Encoding.UTF8);
+                File.WriteAllText(fileName, Document(), new UTF8Encoding(false));
             }
             finally
             {
@@ -106,6 +106,25 @@ namespace Temcurve
             Pair(s_Entities, 8, Layer);
         }
 
+        private static void Entity(string type, Color color)
+        {
+            Entity(type);
+            Pair(s_Entities, 62, ColorIndex(color).ToString());
+        }
+
+        /// <summary>
+        /// The nearest of the drawing's basic colours: 1 red, 2 yellow, 3 green, 4 cyan, 5 blue,
+        /// 6 magenta by hue, 8 and 9 for mid and light greys, 7 (black on paper) otherwise.
+        /// </summary>
+        private static int ColorIndex(Color color)
+        {
+            int max = Math.Max(color.R, Math.Max(color.G, color.B));
+            int min = Math.Min(color.R, Math.Min(color.G, color.B));
+            if (max - min >= 48)
+                return 1 + (int)Math.Round(color.GetHue() / 60F) % 6;
+            return max < 96 || max > 240 ? 7 : max < 180 ? 8 : 9;
+        }
+
         /// <summary>
         /// Writes a point: the section's offset added to X, and Y turned upwards.
         /// </summary>
@@ -117,16 +136,16 @@ namespace Temcurve
             Pair(s_Entities, code + 10, Num(-y));
         }
 
-        public static void AddLine(float x1, float y1, float x2, float y2)
+        public static void AddLine(float x1, float y1, float x2, float y2, Color color)
         {
-            Entity("LINE");
+            Entity("LINE", color);
             Point(10, x1, y1);
             Point(11, x2, y2);
         }
 
-        public static void AddPolyline(PointF[] points, int count, bool closed)
+        public static void AddPolyline(PointF[] points, int count, bool closed, Color color)
         {
-            Entity("POLYLINE");
+            Entity("POLYLINE", color);
             Pair(s_Entities, 66, "1");
             Point(10, 0, 0);
             Pair(s_Entities, 70, closed ? "1" : "0");
@@ -138,16 +157,16 @@ namespace Temcurve
             Entity("SEQEND");
         }
 
-        public static void AddCircle(float cx, float cy, float radius)
+        public static void AddCircle(float cx, float cy, float radius, Color color)
         {
-            Entity("CIRCLE");
+            Entity("CIRCLE", color);
             Point(10, cx, cy);
             Pair(s_Entities, 40, Num(radius));
         }
 
-        public static void AddSolid(float x, float y, float w, float h)
+        public static void AddSolid(float x, float y, float w, float h, Color color)
         {
-            Entity("SOLID");
+            Entity("SOLID", color);
             Point(10, x, y);
             Point(11, x + w, y);
             Point(12, x, y + h);
@@ -157,9 +176,9 @@ namespace Temcurve
         /// <summary>
         /// A text whose left, middle or right point is (x, y), centred on y.
         /// </summary>
-        public static void AddText(float x, float y, string text, TEXTHALIGN align)
+        public static void AddText(float x, float y, string text, TEXTHALIGN align, Color color)
         {
-            Entity("TEXT");
+            Entity("TEXT", color);
             Point(10, x, y + TEXT_HEIGHT / 2);
             Pair(s_Entities, 40, Num(TEXT_HEIGHT));
             Pair(s_Entities, 1, text.Replace("\r", " ").Replace("\n", " "));
@@ -171,13 +190,14 @@ namespace Temcurve
         }
 
         /// <summary>
-        /// A picture stands in the drawing as its frame, with its file's name when it has one.
+        /// A picture stands in the drawing as its frame, with its file's name when it has one
+        /// (the report joins its paths with backslashes, so either separator ends the folder part).
         /// </summary>
         public static void AddImage(float x, float y, float w, float h, string fileName)
         {
-            AddPolyline(new[] { new PointF(x, y), new PointF(x + w, y), new PointF(x + w, y + h), new PointF(x, y + h) }, 4, true);
+            AddPolyline(new[] { new PointF(x, y), new PointF(x + w, y), new PointF(x + w, y + h), new PointF(x, y + h) }, 4, true, ImageColor);
             if (!string.IsNullOrEmpty(fileName))
-                AddText(x + w / 2, y + h / 2, Path.GetFileName(fileName), TEXTHALIGN.MIDDLE);
+                AddText(x + w / 2, y + h / 2, fileName.Substring(fileName.LastIndexOfAny(new[] { '/', '\\' }) + 1), TEXTHALIGN.MIDDLE, ImageColor);
         }
     }
 }

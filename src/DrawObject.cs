@@ -13,6 +13,7 @@ namespace Temcurve
         private const float REFERENCE_WIDTH = 1150F;
         private const float REFERENCE_HEIGHT = 805F;
         private const float FONT_SIZE = 8F;
+        private const float PIXELS_PER_MM = 3.78F;
 
         public static PointF scale = new PointF(1F, 1F);
         public static bool Monochrome = false;
@@ -43,7 +44,7 @@ namespace Temcurve
                 return;
             if (frmReport.IsDXFPrinting)
             {
-                DXFObject.AddText(x, y, text, TEXTHALIGN.LEFT);
+                DXFObject.AddText(x, y, text, TEXTHALIGN.LEFT, color);
                 return;
             }
             using (Font font = TextFont())
@@ -58,7 +59,7 @@ namespace Temcurve
             if (frmReport.IsDXFPrinting)
             {
                 float tx = hAlign == TEXTHALIGN.LEFT ? x : hAlign == TEXTHALIGN.MIDDLE ? x + w / 2 : x + w;
-                DXFObject.AddText(tx, y + h / 2, text, hAlign);
+                DXFObject.AddText(tx, y + h / 2, text, hAlign, color);
                 return;
             }
             using (Font font = TextFont())
@@ -75,7 +76,7 @@ namespace Temcurve
         {
             if (frmReport.IsDXFPrinting)
             {
-                DXFObject.AddPolyline(new[] { new PointF(x, y), new PointF(x + w, y), new PointF(x + w, y + h), new PointF(x, y + h) }, 4, true);
+                DXFObject.AddPolyline(new[] { new PointF(x, y), new PointF(x + w, y), new PointF(x + w, y + h), new PointF(x, y + h) }, 4, true, color);
                 return;
             }
             using (Pen pen = new Pen(Ink(color)))
@@ -88,7 +89,7 @@ namespace Temcurve
             {
                 // White fills only mask the screen; the drawing's paper is already blank.
                 if (color.ToArgb() != Color.White.ToArgb())
-                    DXFObject.AddSolid(x, y, w, h);
+                    DXFObject.AddSolid(x, y, w, h, color);
                 return;
             }
             using (Brush brush = new SolidBrush(Ink(color)))
@@ -99,7 +100,7 @@ namespace Temcurve
         {
             if (frmReport.IsDXFPrinting)
             {
-                DXFObject.AddLine(x1, y1, x2, y2);
+                DXFObject.AddLine(x1, y1, x2, y2, color);
                 return;
             }
             using (Pen pen = new Pen(Ink(color)))
@@ -110,7 +111,7 @@ namespace Temcurve
         {
             if (frmReport.IsDXFPrinting)
             {
-                DXFObject.AddCircle(x + w / 2, y + h / 2, w / 2);
+                DXFObject.AddCircle(x + w / 2, y + h / 2, w / 2, color);
                 return;
             }
             using (Pen pen = new Pen(Ink(color)))
@@ -121,7 +122,8 @@ namespace Temcurve
         {
             if (frmReport.IsDXFPrinting)
             {
-                DXFObject.AddImage(x, y, w, h, null);
+                // The report gives its symbols' size in pixels here (96 dpi); the drawing is in mm.
+                DXFObject.AddImage(x, y, w / PIXELS_PER_MM, h / PIXELS_PER_MM, null);
                 return;
             }
             if (image == null)
@@ -153,7 +155,7 @@ namespace Temcurve
                 return;
             if (frmReport.IsDXFPrinting)
             {
-                DXFObject.AddPolyline(points, count, false);
+                DXFObject.AddPolyline(points, count, false, color);
                 return;
             }
             using (Pen pen = new Pen(Ink(color), Math.Max(1, thick)))
@@ -166,7 +168,7 @@ namespace Temcurve
                 return;
             if (frmReport.IsDXFPrinting)
             {
-                DXFObject.AddPolyline(points, count, true);
+                DXFObject.AddPolyline(points, count, true, color);
                 return;
             }
             using (Pen pen = new Pen(Ink(color)))

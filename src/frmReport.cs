@@ -381,19 +381,19 @@ namespace Temcurve
 				// to the working directory. If a load throws, the error is logged and the
 				// remaining slots keep null images.
 				this.m_arrSymbols[0].filename = Application.StartupPath + "\\Resource\\Symbol_Breaker.bmp";
-				this.m_arrSymbols[0].image = Image.FromFile("Resource\\Symbol_Breaker.bmp");
+				this.m_arrSymbols[0].image = Image.FromFile(Path.Combine("Resource", "Symbol_Breaker.bmp"));
 				
 				this.m_arrSymbols[1].filename = Application.StartupPath + "\\Resource\\Symbol_Fuse.bmp";
-				this.m_arrSymbols[1].image = Image.FromFile("Resource\\Symbol_Fuse.bmp");
+				this.m_arrSymbols[1].image = Image.FromFile(Path.Combine("Resource", "Symbol_Fuse.bmp"));
 				
 				this.m_arrSymbols[2].filename = Application.StartupPath + "\\Resource\\Symbol_Relay.bmp";
-				this.m_arrSymbols[2].image = Image.FromFile("Resource\\Symbol_Relay.bmp");				
+				this.m_arrSymbols[2].image = Image.FromFile(Path.Combine("Resource", "Symbol_Relay.bmp"));				
 
 				this.m_arrSymbols[3].filename = Application.StartupPath + "\\Resource\\Symbol_Generator.bmp";
-				this.m_arrSymbols[3].image = Image.FromFile("Resource\\Symbol_Generator.bmp");				
+				this.m_arrSymbols[3].image = Image.FromFile(Path.Combine("Resource", "Symbol_Generator.bmp"));				
 
 				this.m_arrSymbols[4].filename = Application.StartupPath + "\\Resource\\Symbol_Transformer.bmp";
-				this.m_arrSymbols[4].image = Image.FromFile("Resource\\Symbol_Transformer.bmp");				
+				this.m_arrSymbols[4].image = Image.FromFile(Path.Combine("Resource", "Symbol_Transformer.bmp"));				
 			}
 			catch (Exception ex)
 			{
@@ -421,12 +421,12 @@ namespace Temcurve
 				if (Main.DetailData.alsatroLogo == 0)
 				{
 					this.m_imgAlsatroLogo.filename = Application.StartupPath + "\\Resource\\logo-ab.bmp";
-					this.m_imgAlsatroLogo.image = Image.FromFile("Resource\\logo-ab.bmp");
+					this.m_imgAlsatroLogo.image = Image.FromFile(Path.Combine("Resource", "logo-ab.bmp"));
 				}
 				else if (Main.DetailData.alsatroLogo == 1)
 				{
 					this.m_imgAlsatroLogo.filename = Application.StartupPath + "\\Resource\\logo-full.bmp";
-					this.m_imgAlsatroLogo.image = Image.FromFile("Resource\\logo-full.bmp");
+					this.m_imgAlsatroLogo.image = Image.FromFile(Path.Combine("Resource", "logo-full.bmp"));
 				}
 				else
 				{
@@ -2628,7 +2628,7 @@ namespace Temcurve
                     // Draw reads m_nPageNumber, so it is incremented only after the file is
                     // written.
                     WriteImageFile("a" + m_nPageNumber + ".jpg");
-                    iTextSharp.text.Image img = iTextSharp.text.Image.GetInstance("a" + m_nPageNumber + ".jpg");
+                    iTextSharp.text.Image img = iTextSharp.text.Image.GetInstance(Path.GetFullPath("a" + m_nPageNumber + ".jpg"));
                     m_nPageNumber++;
                     img.ScaleAbsolute(pdfDoc.PageSize.Width, pdfDoc.PageSize.Height);
                     pdfDoc.Add(img);
@@ -2637,7 +2637,7 @@ namespace Temcurve
                     if (this.m_nCheckedItemCount > 1)
                     {
                         WriteImageFile("a" + m_nPageNumber + ".jpg");
-                        iTextSharp.text.Image img2 = iTextSharp.text.Image.GetInstance("a" + m_nPageNumber + ".jpg");
+                        iTextSharp.text.Image img2 = iTextSharp.text.Image.GetInstance(Path.GetFullPath("a" + m_nPageNumber + ".jpg"));
                         m_nPageNumber++;
                         img2.ScaleAbsolute(pdfDoc.PageSize.Width, pdfDoc.PageSize.Height);
                         pdfDoc.Add(img2);
@@ -2646,7 +2646,7 @@ namespace Temcurve
                     if (this.m_nCheckedItemCount > 2)
                     {
                         WriteImageFile("a" + m_nPageNumber + ".jpg");
-                        iTextSharp.text.Image img3 = iTextSharp.text.Image.GetInstance("a" + m_nPageNumber + ".jpg");
+                        iTextSharp.text.Image img3 = iTextSharp.text.Image.GetInstance(Path.GetFullPath("a" + m_nPageNumber + ".jpg"));
                         m_nPageNumber++;
                         img3.ScaleAbsolute(pdfDoc.PageSize.Width, pdfDoc.PageSize.Height);
                         pdfDoc.Add(img3);

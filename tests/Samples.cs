@@ -56,5 +56,52 @@ namespace Temcurve.Tests
             Breaker.MakeMiddlePointArray(ref d);
             return d;
         }
+
+        /// <summary>
+        /// A non-formulated thermal-magnetic MCCB, In 250 A: thermal point table in percent of
+        /// the thermal setting (100 %), magnetic trip at 2500 A (+/- 20 %).
+        /// </summary>
+        public static BreakerData Mccb()
+        {
+            BreakerData d = BreakerData.Create();
+            d.type = 1; d.subtype = 0; d.name = "MCCB"; d.isFormulated = false;
+            d.In_Count = 1; d.In[0] = 250F;
+            d.rFrom = d.rTo = 400F;
+            d.color = Color.Red; d.middleThick = 3; d.showType = 3; d.bandType = true;
+            d.data2.I1_Count = 1; d.data2.I1[0] = 100F;
+            d.data2.I3_Type = 0; d.data2.I3_Count = 1; d.data2.I3[0] = 2500F;
+            d.data2.I3_mins[0] = 20F; d.data2.I3_maxs[0] = 20F;
+            PointF[] min = { new PointF(105, 7200), new PointF(200, 60), new PointF(600, 5), new PointF(1500, 1) };
+            PointF[] max = { new PointF(130, 7200), new PointF(200, 200), new PointF(600, 20), new PointF(1500, 4) };
+            for (int i = 0; i < min.Length; i++)
+            {
+                d.data2.minpoints[0, i] = min[i];
+                d.data2.maxpoints[0, i] = max[i];
+            }
+            d.data2.mincount[0] = min.Length;
+            d.data2.maxcount[0] = max.Length;
+            Breaker.MakeMiddlePointArray(ref d);
+            return d;
+        }
+
+        /// <summary>
+        /// A formulated OCR1 relay on a 400/5 CT (In 5 A): IEC standard inverse
+        /// (0.14 / (M^0.02 - 1)), pickup 1.0 x In, time multiplier 0.5, curve up to 20 x pickup.
+        /// </summary>
+        public static BreakerData Relay()
+        {
+            BreakerData d = BreakerData.Create();
+            d.type = 4; d.subtype = 0; d.name = "OCR"; d.isFormulated = true;
+            d.In_Count = 1; d.In[0] = 5F;
+            d.rFrom = 5F; d.rTo = 400F;
+            d.color = Color.Magenta; d.middleThick = 3; d.showType = 3; d.bandType = true;
+            d.data1.Fm_Count = 1; d.data1.Dial_Count = 1;
+            d.data1.f11[0] = 0.14F; d.data1.Tmin1[0] = 0.02F; d.data1.f12[0] = 0.05F; d.data1.Imin1[0] = 0.05F;
+            d.data1.valid1 = true;
+            d.data1.I1_Count = 1; d.data1.I1[0] = 1F;
+            d.data1.T1_Count = 1; d.data1.T1[0] = 0.5F;
+            d.data1.T2_Count = 1; d.data1.T2[0] = 20F;
+            return d;
+        }
     }
 }
