@@ -17,6 +17,13 @@ namespace Temcurve
 
         public static PointF scale = new PointF(1F, 1F);
         public static bool Monochrome = false;
+        /// <summary>
+        /// Set while a print job draws its pages. On a printer page Mono's libgdiplus places a
+        /// string in points (1/72 inch) while all else keeps the page unit (1/100 inch), and clips
+        /// it to its box in the page unit, so text coordinates are scaled to points there.
+        /// </summary>
+        public static bool Printing = false;
+        private const float PRINTER_TEXT_SCALE = 72F / 100F;
 
         /// <summary>
         /// Scales the report's layout units to a surface of the given size.
@@ -31,6 +38,11 @@ namespace Temcurve
             if (Monochrome && color.ToArgb() != Color.White.ToArgb())
                 return Color.Black;
             return color;
+        }
+
+        private static float TextScale()
+        {
+            return Printing ? PRINTER_TEXT_SCALE : 1F;
         }
 
         private static Font TextFont()
@@ -49,7 +61,7 @@ namespace Temcurve
             }
             using (Font font = TextFont())
             using (Brush brush = new SolidBrush(Ink(color)))
-                grp.DrawString(text, font, brush, x * scale.X, y * scale.Y);
+                grp.DrawString(text, font, brush, x * scale.X * TextScale(), y * scale.Y * TextScale());
         }
 
         public static void DrawText(Graphics grp, float x, float y, float w, float h, string text, Color color, TEXTHALIGN hAlign, TEXTVALIGN vAlign)
@@ -64,11 +76,12 @@ namespace Temcurve
             }
             using (Font font = TextFont())
             using (Brush brush = new SolidBrush(Ink(color)))
-            using (StringFormat format = new StringFormat())
+            using (StringFormat format = new StringFormat(Printing ? StringFormatFlags.NoClip : 0))
             {
                 format.Alignment = hAlign == TEXTHALIGN.LEFT ? StringAlignment.Near : hAlign == TEXTHALIGN.MIDDLE ? StringAlignment.Center : StringAlignment.Far;
                 format.LineAlignment = vAlign == TEXTVALIGN.TOP ? StringAlignment.Near : vAlign == TEXTVALIGN.MIDDLE ? StringAlignment.Center : StringAlignment.Far;
-                grp.DrawString(text, font, brush, new RectangleF(x * scale.X, y * scale.Y, w * scale.X, h * scale.Y), format);
+                float k = TextScale();
+                grp.DrawString(text, font, brush, new RectangleF(x * scale.X * k, y * scale.Y * k, w * scale.X * k, h * scale.Y * k), format);
             }
         }
 

@@ -2353,11 +2353,12 @@ namespace Temcurve
 			// apply.
 			this.PrintDocument.DefaultPageSettings = this.PrintDialog.PrinterSettings.DefaultPageSettings;
 			this.m_nPageNumber = 1;
-			// PrintableArea is in hundredths of an inch and may come back in either orientation.
+			// PaperSize is in hundredths of an inch (Mono leaves PrintableArea empty) and may come
+			// back in either orientation.
 			// The swap makes width at least height in landscape and at most height otherwise.
 			// Example: 800 × 1100 in landscape becomes 1100 × 800.
-			this.m_nPrintWidth = (int)this.PrintDocument.DefaultPageSettings.PrintableArea.Width;
-			this.m_nPrintHeight = (int)this.PrintDocument.DefaultPageSettings.PrintableArea.Height;
+			this.m_nPrintWidth = this.PrintDocument.DefaultPageSettings.PaperSize.Width;
+			this.m_nPrintHeight = this.PrintDocument.DefaultPageSettings.PaperSize.Height;
 			if (this.PrintDocument.DefaultPageSettings.Landscape)
 			{
 				if (this.m_nPrintWidth < this.m_nPrintHeight)
@@ -2385,6 +2386,7 @@ namespace Temcurve
 
 			// Monochrome applies only during the job and is switched off afterwards.
 			DrawObject.Monochrome = Main.DetailData.monochrome;
+			DrawObject.Printing = true;
 
 			this.m_nCheckedItemCount = 0;
 			if (this.chkCurves.Checked)
@@ -2411,6 +2413,7 @@ namespace Temcurve
 				MessageBox.Show(ex.Message);
 			}
 			DrawObject.Monochrome = false;
+			DrawObject.Printing = false;
 
 			// Back to preview mode. Invalidate repaints with the screen layout.
 			this.m_nPageNumber = 0;

@@ -11,7 +11,7 @@ namespace Temcurve.Tests
     /// <summary>
     /// The report opened from the main window's menu for a circuit holding an ACB with a
     /// ground-fault part, an MCCB and a relay, with separate ground-fault curves: its preview and
-    /// its PDF and DXF exports. The export dialogs are answered from a timer.
+    /// its PDF, DXF and print exports. The export dialogs are answered from a timer.
     /// </summary>
     public class ReportTests : IDisposable
     {
@@ -175,6 +175,44 @@ namespace Temcurve.Tests
                     starts.Add(float.Parse(pairs.Take(i).Last(p => p.Key == "10").Value, System.Globalization.CultureInfo.InvariantCulture));
             Assert.Equal(3, starts.Count);
             Assert.True(starts[0] < starts[1] && starts[1] < starts[2]);
+        }
+
+        /// <summary>
+        /// Needs the CUPS PDF printer (cups-pdf) as the default printer; it writes to ~/PDF.
+        /// </summary>
+        [Fact]
+        public void PrintSendsOnePagePerCheckedItemToThePrinter()
+        {
+            Main main = NewMain();
+            string outDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            List<string> messages = null;
+            List<float> widths = new List<float>();
+            WithReport(main, report =>
+            {
+                // Runs after the report has drawn each page: the graph spans the page.
+                Field<System.Drawing.Printing.PrintDocument>(report, "PrintDocument").PrintPage += (s, e) =>
+                    widths.Add(Coordinate.ClientRect.Right / (float)e.PageBounds.Width);
+                messages = Export(report, "btnPrint", null);
+            });
+            Assert.Empty(messages);
+            Assert.Equal(3, widths.Count);
+            Assert.InRange(widths[0], 0.8F, 1F);
+            // cups-pdf writes the file some time after the job is sent; it is whole once it ends
+            // with its %%EOF mark.
+            string printed = null;
+            for (int i = 0; i < 300 && printed == null; i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                if (Directory.Exists(outDir))
+                    printed = new DirectoryInfo(outDir).GetFiles("*.pdf").Where(f => f.LastWriteTime >= start)
+                        .Select(f => f.FullName).FirstOrDefault(f => File.ReadAllText(f).TrimEnd().EndsWith("%%EOF"));
+            }
+            Assert.NotNull(printed);
+            iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(printed);
+            Assert.Equal(3, reader.NumberOfPages);
+            reader.Close();
+            File.Delete(printed);
         }
     }
 }
