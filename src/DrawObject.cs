@@ -13,9 +13,17 @@ namespace Temcurve
         private const float REFERENCE_WIDTH = 1150F;
         private const float REFERENCE_HEIGHT = 805F;
         private const float FONT_SIZE = 8F;
+        private const float PIXELS_PER_MM = 3.78F;
 
         public static PointF scale = new PointF(1F, 1F);
         public static bool Monochrome = false;
+        /// <summary>
+        /// Set while a print job draws its pages. On a printer page Mono's libgdiplus places a
+        /// string in points (1/72 inch) while all else keeps the page unit (1/100 inch), and clips
+        /// it to its box in the page unit, so text coordinates are scaled to points there.
+        /// </summary>
+        public static bool Printing = false;
+        private const float PRINTER_TEXT_SCALE = 72F / 100F;
 
         /// <summary>
         /// Scales the report's layout units to a surface of the given size.
@@ -32,6 +40,11 @@ namespace Temcurve
             return color;
         }
 
+        private static float TextScale()
+        {
+            return Printing ? PRINTER_TEXT_SCALE : 1F;
+        }
+
         private static Font TextFont()
         {
             return new Font(Main.g_CurrentFontName, FONT_SIZE);
@@ -43,12 +56,12 @@ namespace Temcurve
                 return;
             if (frmReport.IsDXFPrinting)
             {
-                DXFObject.AddText(x, y, text, TEXTHALIGN.LEFT);
+                DXFObject.AddText(x, y, text, TEXTHALIGN.LEFT, color);
                 return;
             }
             using (Font font = TextFont())
             using (Brush brush = new SolidBrush(Ink(color)))
-                grp.DrawString(text, font, brush, x * scale.X, y * scale.Y);
+                grp.DrawString(text, font, brush, x * scale.X * TextScale(), y * scale.Y * TextScale());
         }
 
         public static void DrawText(Graphics grp, float x, float y, float w, float h, string text, Color color, TEXTHALIGN hAlign, TEXTVALIGN vAlign)
@@ -58,16 +71,17 @@ namespace Temcurve
             if (frmReport.IsDXFPrinting)
             {
                 float tx = hAlign == TEXTHALIGN.LEFT ? x : hAlign == TEXTHALIGN.MIDDLE ? x + w / 2 : x + w;
-                DXFObject.AddText(tx, y + h / 2, text, hAlign);
+                DXFObject.AddText(tx, y + h / 2, text, hAlign, color);
                 return;
             }
             using (Font font = TextFont())
             using (Brush brush = new SolidBrush(Ink(color)))
-            using (StringFormat format = new StringFormat())
+            using (StringFormat format = new StringFormat(Printing ? StringFormatFlags.NoClip : 0))
             {
                 format.Alignment = hAlign == TEXTHALIGN.LEFT ? StringAlignment.Near : hAlign == TEXTHALIGN.MIDDLE ? StringAlignment.Center : StringAlignment.Far;
                 format.LineAlignment = vAlign == TEXTVALIGN.TOP ? StringAlignment.Near : vAlign == TEXTVALIGN.MIDDLE ? StringAlignment.Center : StringAlignment.Far;
-                grp.DrawString(text, font, brush, new RectangleF(x * scale.X, y * scale.Y, w * scale.X, h * scale.Y), format);
+                float k = TextScale();
+                grp.DrawString(text, font, brush, new RectangleF(x * scale.X * k, y * scale.Y * k, w * scale.X * k, h * scale.Y * k), format);
             }
         }
 
@@ -75,7 +89,7 @@ namespace Temcurve
         {
             if (frmReport.IsDXFPrinting)
             {
-                DXFObject.AddPolyline(new[] { new PointF(x, y), new PointF(x + w, y), new PointF(x + w, y + h), new PointF(x, y + h) }, 4, true);
+                DXFObject.AddPolyline(new[] { new PointF(x, y), new PointF(x + w, y), new PointF(x + w, y + h), new PointF(x, y + h) }, 4, true, color);
                 return;
             }
             using (Pen pen = new Pen(Ink(color)))
@@ -88,7 +102,7 @@ namespace Temcurve
             {
                 // White fills only mask the screen; the drawing's paper is already blank.
                 if (color.ToArgb() != Color.White.ToArgb())
-                    DXFObject.AddSolid(x, y, w, h);
+                    DXFObject.AddSolid(x, y, w, h, color);
                 return;
             }
             using (Brush brush = new SolidBrush(Ink(color)))
@@ -99,7 +113,7 @@ namespace Temcurve
         {
             if (frmReport.IsDXFPrinting)
             {
-                DXFObject.AddLine(x1, y1, x2, y2);
+                DXFObject.AddLine(x1, y1, x2, y2, color);
                 return;
             }
             using (Pen pen = new Pen(Ink(color)))
@@ -110,7 +124,7 @@ namespace Temcurve
         {
             if (frmReport.IsDXFPrinting)
             {
-                DXFObject.AddCircle(x + w / 2, y + h / 2, w / 2);
+                DXFObject.AddCircle(x + w / 2, y + h / 2, w / 2, color);
                 return;
             }
             using (Pen pen = new Pen(Ink(color)))
@@ -121,7 +135,8 @@ namespace Temcurve
         {
             if (frmReport.IsDXFPrinting)
             {
-                DXFObject.AddImage(x, y, w, h, null);
+                // The report gives its symbols' size in pixels here (96 dpi); the drawing is in mm.
+                DXFObject.AddImage(x, y, w / PIXELS_PER_MM, h / PIXELS_PER_MM, null);
                 return;
             }
             if (image == null)
@@ -153,7 +168,7 @@ namespace Temcurve
                 return;
             if (frmReport.IsDXFPrinting)
             {
-                DXFObject.AddPolyline(points, count, false);
+                DXFObject.AddPolyline(points, count, false, color);
                 return;
             }
             using (Pen pen = new Pen(Ink(color), Math.Max(1, thick)))
@@ -166,7 +181,7 @@ namespace Temcurve
                 return;
             if (frmReport.IsDXFPrinting)
             {
-                DXFObject.AddPolyline(points, count, true);
+                DXFObject.AddPolyline(points, count, true, color);
                 return;
             }
             using (Pen pen = new Pen(Ink(color)))

@@ -381,19 +381,19 @@ namespace Temcurve
 				// to the working directory. If a load throws, the error is logged and the
 				// remaining slots keep null images.
 				this.m_arrSymbols[0].filename = Application.StartupPath + "\\Resource\\Symbol_Breaker.bmp";
-				this.m_arrSymbols[0].image = Image.FromFile("Resource\\Symbol_Breaker.bmp");
+				this.m_arrSymbols[0].image = Image.FromFile(Path.Combine("Resource", "Symbol_Breaker.bmp"));
 				
 				this.m_arrSymbols[1].filename = Application.StartupPath + "\\Resource\\Symbol_Fuse.bmp";
-				this.m_arrSymbols[1].image = Image.FromFile("Resource\\Symbol_Fuse.bmp");
+				this.m_arrSymbols[1].image = Image.FromFile(Path.Combine("Resource", "Symbol_Fuse.bmp"));
 				
 				this.m_arrSymbols[2].filename = Application.StartupPath + "\\Resource\\Symbol_Relay.bmp";
-				this.m_arrSymbols[2].image = Image.FromFile("Resource\\Symbol_Relay.bmp");				
+				this.m_arrSymbols[2].image = Image.FromFile(Path.Combine("Resource", "Symbol_Relay.bmp"));				
 
 				this.m_arrSymbols[3].filename = Application.StartupPath + "\\Resource\\Symbol_Generator.bmp";
-				this.m_arrSymbols[3].image = Image.FromFile("Resource\\Symbol_Generator.bmp");				
+				this.m_arrSymbols[3].image = Image.FromFile(Path.Combine("Resource", "Symbol_Generator.bmp"));				
 
 				this.m_arrSymbols[4].filename = Application.StartupPath + "\\Resource\\Symbol_Transformer.bmp";
-				this.m_arrSymbols[4].image = Image.FromFile("Resource\\Symbol_Transformer.bmp");				
+				this.m_arrSymbols[4].image = Image.FromFile(Path.Combine("Resource", "Symbol_Transformer.bmp"));				
 			}
 			catch (Exception ex)
 			{
@@ -421,12 +421,12 @@ namespace Temcurve
 				if (Main.DetailData.alsatroLogo == 0)
 				{
 					this.m_imgAlsatroLogo.filename = Application.StartupPath + "\\Resource\\logo-ab.bmp";
-					this.m_imgAlsatroLogo.image = Image.FromFile("Resource\\logo-ab.bmp");
+					this.m_imgAlsatroLogo.image = Image.FromFile(Path.Combine("Resource", "logo-ab.bmp"));
 				}
 				else if (Main.DetailData.alsatroLogo == 1)
 				{
 					this.m_imgAlsatroLogo.filename = Application.StartupPath + "\\Resource\\logo-full.bmp";
-					this.m_imgAlsatroLogo.image = Image.FromFile("Resource\\logo-full.bmp");
+					this.m_imgAlsatroLogo.image = Image.FromFile(Path.Combine("Resource", "logo-full.bmp"));
 				}
 				else
 				{
@@ -2353,11 +2353,12 @@ namespace Temcurve
 			// apply.
 			this.PrintDocument.DefaultPageSettings = this.PrintDialog.PrinterSettings.DefaultPageSettings;
 			this.m_nPageNumber = 1;
-			// PrintableArea is in hundredths of an inch and may come back in either orientation.
+			// PaperSize is in hundredths of an inch (Mono leaves PrintableArea empty) and may come
+			// back in either orientation.
 			// The swap makes width at least height in landscape and at most height otherwise.
 			// Example: 800 × 1100 in landscape becomes 1100 × 800.
-			this.m_nPrintWidth = (int)this.PrintDocument.DefaultPageSettings.PrintableArea.Width;
-			this.m_nPrintHeight = (int)this.PrintDocument.DefaultPageSettings.PrintableArea.Height;
+			this.m_nPrintWidth = this.PrintDocument.DefaultPageSettings.PaperSize.Width;
+			this.m_nPrintHeight = this.PrintDocument.DefaultPageSettings.PaperSize.Height;
 			if (this.PrintDocument.DefaultPageSettings.Landscape)
 			{
 				if (this.m_nPrintWidth < this.m_nPrintHeight)
@@ -2385,6 +2386,7 @@ namespace Temcurve
 
 			// Monochrome applies only during the job and is switched off afterwards.
 			DrawObject.Monochrome = Main.DetailData.monochrome;
+			DrawObject.Printing = true;
 
 			this.m_nCheckedItemCount = 0;
 			if (this.chkCurves.Checked)
@@ -2411,6 +2413,7 @@ namespace Temcurve
 				MessageBox.Show(ex.Message);
 			}
 			DrawObject.Monochrome = false;
+			DrawObject.Printing = false;
 
 			// Back to preview mode. Invalidate repaints with the screen layout.
 			this.m_nPageNumber = 0;
@@ -2628,7 +2631,7 @@ namespace Temcurve
                     // Draw reads m_nPageNumber, so it is incremented only after the file is
                     // written.
                     WriteImageFile("a" + m_nPageNumber + ".jpg");
-                    iTextSharp.text.Image img = iTextSharp.text.Image.GetInstance("a" + m_nPageNumber + ".jpg");
+                    iTextSharp.text.Image img = iTextSharp.text.Image.GetInstance(Path.GetFullPath("a" + m_nPageNumber + ".jpg"));
                     m_nPageNumber++;
                     img.ScaleAbsolute(pdfDoc.PageSize.Width, pdfDoc.PageSize.Height);
                     pdfDoc.Add(img);
@@ -2637,7 +2640,7 @@ namespace Temcurve
                     if (this.m_nCheckedItemCount > 1)
                     {
                         WriteImageFile("a" + m_nPageNumber + ".jpg");
-                        iTextSharp.text.Image img2 = iTextSharp.text.Image.GetInstance("a" + m_nPageNumber + ".jpg");
+                        iTextSharp.text.Image img2 = iTextSharp.text.Image.GetInstance(Path.GetFullPath("a" + m_nPageNumber + ".jpg"));
                         m_nPageNumber++;
                         img2.ScaleAbsolute(pdfDoc.PageSize.Width, pdfDoc.PageSize.Height);
                         pdfDoc.Add(img2);
@@ -2646,7 +2649,7 @@ namespace Temcurve
                     if (this.m_nCheckedItemCount > 2)
                     {
                         WriteImageFile("a" + m_nPageNumber + ".jpg");
-                        iTextSharp.text.Image img3 = iTextSharp.text.Image.GetInstance("a" + m_nPageNumber + ".jpg");
+                        iTextSharp.text.Image img3 = iTextSharp.text.Image.GetInstance(Path.GetFullPath("a" + m_nPageNumber + ".jpg"));
                         m_nPageNumber++;
                         img3.ScaleAbsolute(pdfDoc.PageSize.Width, pdfDoc.PageSize.Height);
                         pdfDoc.Add(img3);
