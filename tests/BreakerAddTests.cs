@@ -71,10 +71,7 @@ namespace Temcurve.Tests
                     throw new Exception("dialog step failed", Failure);
                 Assert.Equal(1, Main.m_Project.CurrentCircuit.Breakers.Count);
                 Assert.True(Main.m_Project.StateChanged);
-                Bitmap bmp = new Bitmap(main.ClientSize.Width, main.ClientSize.Height);
-                using (Graphics grp = Graphics.FromImage(bmp))
-                    main.Draw(grp);
-                return bmp;
+                return Chart(main);
             }
         }
 

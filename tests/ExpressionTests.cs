@@ -89,10 +89,7 @@ namespace Temcurve.Tests
                 Main.m_Project.CurrentCircuit.Breakers.Datas[0].data1.lampvalid2 = true;
                 Main.m_Project.CurrentCircuit.Breakers.Datas[0].data1.lampvalid4 = true;
                 entry = Main.m_Project.CurrentCircuit.Breakers.Datas[0];
-                Bitmap bmp = new Bitmap(main.ClientSize.Width, main.ClientSize.Height);
-                using (Graphics grp = Graphics.FromImage(bmp))
-                    main.Draw(grp);
-                return bmp;
+                return Chart(main);
             }
         }
 

@@ -26,10 +26,8 @@ namespace Temcurve.Tests
                 Breaker breakers = Main.m_Project.CurrentCircuit.Breakers;
                 breakers.Add(Samples.Acb());
                 breakers.Add(Samples.Mcb());
-                using (Bitmap bmp = new Bitmap(main.ClientSize.Width, main.ClientSize.Height))
+                using (Bitmap bmp = Ui.Chart(main))
                 {
-                    using (Graphics grp = Graphics.FromImage(bmp))
-                        main.Draw(grp);
                     // Long time: t = f11 * T1 * ln(1 - (Ir / I)^2) = -100 * ln(0.75) at 2000 A.
                     float t = (float)(-100 * System.Math.Log(0.75));
                     Assert.True(HasColorNear(bmp, Coordinate.ConvertValueToScreenPos(2000F, true), Coordinate.ConvertValueToScreenPos(t, false), Color.Blue));

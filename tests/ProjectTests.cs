@@ -48,11 +48,9 @@ namespace Temcurve.Tests
                 menuCircuit.ShowDropDown();
                 menuCircuit.DropDownItems[2 + i].PerformClick();
                 Assert.Same(Main.m_Project.Circuits[i], Main.m_Project.CurrentCircuit);
-                using (Bitmap bmp = new Bitmap(main.ClientSize.Width, main.ClientSize.Height))
+                using (Bitmap bmp = Ui.Chart(main))
                 using (MemoryStream stream = new MemoryStream())
                 {
-                    using (Graphics grp = Graphics.FromImage(bmp))
-                        main.Draw(grp);
                     bmp.Save(stream, ImageFormat.Png);
                     charts[i] = stream.ToArray();
                 }
@@ -156,18 +154,12 @@ namespace Temcurve.Tests
                 stream.SetLength(stream.Length / 2);
             Project open = Main.m_Project;
             using (Main main = new Main())
-            using (Timer timer = new Timer())
             {
                 // Closes the message box that tells the user.
                 bool told = false;
-                timer.Interval = 100;
-                timer.Tick += delegate
-                {
-                    foreach (Form form in Application.OpenForms)
-                        if (form != main) { told = true; form.Close(); break; }
-                };
-                timer.Start();
+                Ui.OnShown<Form>(box => { told = true; box.Close(); }, f => f.GetType().Name == "MessageBoxForm");
                 Assert.False(main.OpenProject(file));
+                Ui.StopPending();
                 Assert.True(told);
             }
             Assert.Same(open, Main.m_Project);

@@ -52,7 +52,7 @@ namespace Temcurve.Tests
             {
                 timer.Stop();
                 foreach (Form f in Application.OpenForms)
-                    if (f != main)
+                    if (f != main && f.Visible)
                         dialog = f;
                 try
                 {

@@ -118,9 +118,7 @@ namespace Temcurve.Tests
             Assert.Equal(0F, Main.DevData.minCurrent);
             Assert.True(Coordinate.Current.minValue > 0);
             Assert.True(Coordinate.Current.decade > 0);
-            using (Bitmap bitmap = new Bitmap(main.ClientSize.Width, main.ClientSize.Height))
-            using (Graphics grp = Graphics.FromImage(bitmap))
-                main.Draw(grp);
+            Ui.Chart(main).Dispose();
         }
 
         [Fact]

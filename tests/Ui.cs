@@ -68,6 +68,19 @@ namespace Temcurve.Tests
         }
 
         /// <summary>
+        /// The main window's chart as its paint draws it: both kinds of curve (a report leaves
+        /// GFTInfo at 0), in the window's layout.
+        /// </summary>
+        public static System.Drawing.Bitmap Chart(Main main)
+        {
+            Main.GFTInfo = 3;
+            System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(main.ClientSize.Width, main.ClientSize.Height);
+            using (System.Drawing.Graphics grp = System.Drawing.Graphics.FromImage(bmp))
+                main.Draw(grp);
+            return bmp;
+        }
+
+        /// <summary>
         /// The menu item tagged with a string key, at any depth.
         /// </summary>
         public static ToolStripItem MenuItem(ToolStripItemCollection items, string key)
