@@ -20,9 +20,10 @@ namespace Temcurve
         /// <summary>
         /// Set while a print job draws its pages. On a printer page Mono's libgdiplus places a
         /// string in points (1/72 inch) while all else keeps the page unit (1/100 inch), and clips
-        /// it to its box in the page unit, so text coordinates are scaled to points there.
+        /// it to its box in the page unit, so there text coordinates are scaled to points.
         /// </summary>
         public static bool Printing = false;
+        private static readonly bool s_OnMono = Type.GetType("Mono.Runtime") != null;
         private const float PRINTER_TEXT_SCALE = 72F / 100F;
 
         /// <summary>
@@ -42,7 +43,7 @@ namespace Temcurve
 
         private static float TextScale()
         {
-            return Printing ? PRINTER_TEXT_SCALE : 1F;
+            return Printing && s_OnMono ? PRINTER_TEXT_SCALE : 1F;
         }
 
         private static Font TextFont()
@@ -76,7 +77,7 @@ namespace Temcurve
             }
             using (Font font = TextFont())
             using (Brush brush = new SolidBrush(Ink(color)))
-            using (StringFormat format = new StringFormat(Printing ? StringFormatFlags.NoClip : 0))
+            using (StringFormat format = new StringFormat(Printing && s_OnMono ? StringFormatFlags.NoClip : 0))
             {
                 format.Alignment = hAlign == TEXTHALIGN.LEFT ? StringAlignment.Near : hAlign == TEXTHALIGN.MIDDLE ? StringAlignment.Center : StringAlignment.Far;
                 format.LineAlignment = vAlign == TEXTVALIGN.TOP ? StringAlignment.Near : vAlign == TEXTVALIGN.MIDDLE ? StringAlignment.Center : StringAlignment.Far;
