@@ -70,15 +70,7 @@ namespace Temcurve.Tests
             d.data2.I3_DI = -1;
             PointF[] min = { new PointF(113, 3600), new PointF(200, 40), new PointF(500, 5), new PointF(1000, 0.01F) };
             PointF[] max = { new PointF(145, 3600), new PointF(300, 60), new PointF(700, 8), new PointF(1500, 0.01F) };
-            for (int i = 0; i < min.Length; i++)
-            {
-                d.data2.minpoints[0, i] = min[i];
-                d.data2.maxpoints[0, i] = max[i];
-            }
-            d.data2.mincount[0] = min.Length;
-            d.data2.maxcount[0] = max.Length;
-            Breaker.MakeMiddlePointArray(ref d);
-            return d;
+            return WithPoints(d, min, max);
         }
 
         /// <summary>
@@ -164,15 +156,7 @@ namespace Temcurve.Tests
             d.data2.I3_DI = -1;
             PointF[] min = { new PointF(110, 100), new PointF(200, 8), new PointF(500, 1.5F), new PointF(1000, 0.6F), new PointF(2000, 0.3F) };
             PointF[] max = { new PointF(130, 100), new PointF(250, 12), new PointF(600, 2.5F), new PointF(1200, 1F), new PointF(2500, 0.5F) };
-            for (int i = 0; i < min.Length; i++)
-            {
-                d.data2.minpoints[0, i] = min[i];
-                d.data2.maxpoints[0, i] = max[i];
-            }
-            d.data2.mincount[0] = min.Length;
-            d.data2.maxcount[0] = max.Length;
-            Breaker.MakeMiddlePointArray(ref d);
-            return d;
+            return WithPoints(d, min, max);
         }
 
         /// <summary>
@@ -191,15 +175,7 @@ namespace Temcurve.Tests
             d.data2.I3_mins[0] = 20F; d.data2.I3_maxs[0] = 20F;
             PointF[] min = { new PointF(105, 7200), new PointF(200, 60), new PointF(600, 5), new PointF(1500, 1) };
             PointF[] max = { new PointF(130, 7200), new PointF(200, 200), new PointF(600, 20), new PointF(1500, 4) };
-            for (int i = 0; i < min.Length; i++)
-            {
-                d.data2.minpoints[0, i] = min[i];
-                d.data2.maxpoints[0, i] = max[i];
-            }
-            d.data2.mincount[0] = min.Length;
-            d.data2.maxcount[0] = max.Length;
-            Breaker.MakeMiddlePointArray(ref d);
-            return d;
+            return WithPoints(d, min, max);
         }
 
         /// <summary>
@@ -219,6 +195,23 @@ namespace Temcurve.Tests
             d.data1.I1_Count = 1; d.data1.I1[0] = 1F;
             d.data1.T1_Count = 1; d.data1.T1[0] = 0.5F;
             d.data1.T2_Count = 1; d.data1.T2[0] = 20F;
+            return d;
+        }
+
+        /// <summary>
+        /// Puts the min/max point tables into the entry and builds the middle curve from them,
+        /// as the CSV import and hand input do.
+        /// </summary>
+        private static BreakerData WithPoints(BreakerData d, PointF[] min, PointF[] max)
+        {
+            for (int i = 0; i < min.Length; i++)
+            {
+                d.data2.minpoints[0, i] = min[i];
+                d.data2.maxpoints[0, i] = max[i];
+            }
+            d.data2.mincount[0] = min.Length;
+            d.data2.maxcount[0] = max.Length;
+            Breaker.MakeMiddlePointArray(ref d);
             return d;
         }
     }
