@@ -21,12 +21,15 @@ namespace Temcurve
         {
             if (m_Project.CurrentCircuit == null)
                 return;
-            frmBreakerAdd dialog = new frmBreakerAdd();
-            dialog.ShowDialog(this);
-            if (!dialog.SavedState)
-                return;
+            BreakerData data;
+            using (frmBreakerAdd dialog = new frmBreakerAdd())
+            {
+                dialog.ShowDialog(this);
+                if (!dialog.SavedState)
+                    return;
+                data = dialog.Data;
+            }
 
-            BreakerData data = dialog.Data;
             data.color = KindColor(data);
             data.rFrom = DevData.defVoltage;
             data.rTo = DevData.defVoltage;

@@ -23,17 +23,21 @@ namespace Temcurve
 
         private void mnuSystemSettings_OnClick(object sender, EventArgs e)
         {
-            frmSystemSettings dialog = new frmSystemSettings(DevData);
-            dialog.MainObject = This;
-            dialog.ShowDialog(this);
-            ApplySystemSettings(dialog);
+            using (frmSystemSettings dialog = new frmSystemSettings(DevData))
+            {
+                dialog.MainObject = This;
+                dialog.ShowDialog(this);
+                ApplySystemSettings(dialog);
+            }
         }
 
         private void mnuOwnDetails_OnClick(object sender, EventArgs e)
         {
-            frmOwnDetails dialog = new frmOwnDetails(DetailData);
-            dialog.ShowDialog(this);
-            ApplyOwnDetails(dialog);
+            using (frmOwnDetails dialog = new frmOwnDetails(DetailData))
+            {
+                dialog.ShowDialog(this);
+                ApplyOwnDetails(dialog);
+            }
         }
 
         /// <summary>

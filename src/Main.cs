@@ -218,7 +218,7 @@ namespace Temcurve
         /// <summary>
         /// The property dialog for an entry's kind.
         /// </summary>
-        public Form OpenPropertyDialog(int index)
+        public void OpenPropertyDialog(int index)
         {
             BreakerData data = m_Project.CurrentCircuit.Breakers.Datas[index];
             Form dialog;
@@ -236,8 +236,8 @@ namespace Temcurve
             finally
             {
                 m_nEditIndex = -1;
+                dialog.Dispose();
             }
-            return dialog;
         }
 
         private static string CultureName(string langInfo)

@@ -143,6 +143,7 @@ namespace Temcurve
                     this.m_tmpBreaker.data1.Tmax1[0] = longx.Values[6];
                     this.m_tmpBreaker.data1.Tmaxs1[0] = longx.Values[7];
                 }
+                longx.Dispose();
             }
             else
             {
@@ -324,6 +325,7 @@ namespace Temcurve
                             break;
                     }
                 }
+                add2.Dispose();
             }
         }
 
@@ -367,6 +369,7 @@ namespace Temcurve
                                         this.m_tmpBreaker.data1.Tmaxs2 = add.Values[4];
                                     }
                                 }
+                                add.Dispose();
                             }
                             else
                             {
@@ -381,6 +384,7 @@ namespace Temcurve
                                     this.m_tmpBreaker.data1.Tlmins2 = fadd.Values[2];
                                     this.m_tmpBreaker.data1.Tlmaxs2 = fadd.Values[3];
                                 }
+                                fadd.Dispose();
                             }
                             break;
 
@@ -395,6 +399,7 @@ namespace Temcurve
                                 this.m_tmpBreaker.data1.Tlmins2 = tmpParamAdd.Values[2];
                                 this.m_tmpBreaker.data1.Tlmaxs2 = tmpParamAdd.Values[3];
                             }
+                            tmpParamAdd.Dispose();
                             break;
                     }
                     break;
@@ -417,6 +422,7 @@ namespace Temcurve
                                 this.m_tmpBreaker.data1.Imax2 = tmpParamAdd3.Values[3];
                                 this.m_tmpBreaker.data1.Tmaxs2 = tmpParamAdd3.Values[4];
                             }
+                            tmpParamAdd3.Dispose();
                         }
                         else if (this.m_tmpBreaker.subtype >= 14 && this.m_tmpBreaker.subtype <= 15)
                         {
@@ -430,6 +436,7 @@ namespace Temcurve
                                 this.m_tmpBreaker.data1.Imax2 = tmpParamAdd4.Values[3];
                                 this.m_tmpBreaker.data1.Tmaxs2 = tmpParamAdd4.Values[4];
                             }
+                            tmpParamAdd4.Dispose();
                         }
                         else
                         {
@@ -443,6 +450,7 @@ namespace Temcurve
                                 this.m_tmpBreaker.data1.Imax2 = add2.Values[3];
                                 this.m_tmpBreaker.data1.Tmaxs2 = add2.Values[4];
                             }
+                            add2.Dispose();
                         }
                     }
                     else
@@ -483,6 +491,7 @@ namespace Temcurve
                                 }
                             }
                         }
+                        tmpParamAdd2.Dispose();
                     }
                     break;
 
@@ -502,6 +511,7 @@ namespace Temcurve
                 this.m_tmpBreaker.data1.Imin3 = add.Values[0];
                 this.m_tmpBreaker.data1.Imax3 = add.Values[1];
             }
+            add.Dispose();
         }
 
         private void btnExpression4_OnClick(object sender, EventArgs e)
@@ -528,6 +538,7 @@ namespace Temcurve
                                     this.m_tmpBreaker.data1.Imax4 = add.Values[2];
                                     this.m_tmpBreaker.data1.Tmaxs4 = add.Values[3];
                                 }
+                                add.Dispose();
                             }
                             else
                             {
@@ -544,6 +555,7 @@ namespace Temcurve
                                     this.m_tmpBreaker.data1.Tlmins4 = fadd.Values[2];
                                     this.m_tmpBreaker.data1.Tlmaxs4 = fadd.Values[3];
                                 }
+                                fadd.Dispose();
                             }
                             break;
 
@@ -578,6 +590,7 @@ namespace Temcurve
                                         this.m_tmpBreaker.data1.Tmax4 = add3.Values[5];
                                         this.m_tmpBreaker.data1.Tmaxs4 = add3.Values[6];
                                     }
+                                    add3.Dispose();
                                     break;
                                 }
                             case 8:
@@ -600,6 +613,7 @@ namespace Temcurve
                                         this.m_tmpBreaker.data1.Tmax4 = fadd2.Values[5];
                                         this.m_tmpBreaker.data1.Tmaxs4 = fadd2.Values[6];
                                     }
+                                    fadd2.Dispose();
                                     break;
                                 }
                             default:
@@ -621,6 +635,7 @@ namespace Temcurve
                             this.m_tmpBreaker.data1.Tlmins4 = tmpParamAdd.Values[2];
                             this.m_tmpBreaker.data1.Tlmaxs4 = tmpParamAdd.Values[3];
                         }
+                        tmpParamAdd.Dispose();
                     }
                     break;
 
@@ -659,6 +674,7 @@ namespace Temcurve
                     this.m_tmpBreaker.data1.Imin1[0] = add.Values[2];
                 }
             }
+            add.Dispose();
         }
     }
 }

@@ -296,6 +296,7 @@ namespace Temcurve
 					LogUtils.Error(ex);
 				}
 			}
+			frm.Dispose();
 		}
 		/// <summary>
 		/// P160チェック状態変更イベント
@@ -374,6 +375,7 @@ namespace Temcurve
 					LogUtils.Error(ex);
 				}
 			}
+			frm.Dispose();
 		}
 		/// <summary>
 		/// Ir2設定ボタンクリックイベント
@@ -410,6 +412,7 @@ namespace Temcurve
 					LogUtils.Error(ex);
 				}
 			}
+			frm.Dispose();
 		}
 		/// <summary>
 		/// 限時特性複数ボタンクリックイベント
@@ -420,6 +423,7 @@ namespace Temcurve
 			// visible only when one box is checked, so 2 here means P250.
 			var frm = new frmExpressionAddShort(m_tmpBreaker, chkP160.Checked ? 1 : 2);
 			frm.ShowDialog();
+			frm.Dispose();
 		}
 
 		/// <summary>
@@ -459,6 +463,7 @@ namespace Temcurve
 					LogUtils.Error(ex);
 				}
 			}
+			frm.Dispose();
 		}
 
 		/// <summary>
@@ -496,6 +501,7 @@ namespace Temcurve
 					LogUtils.Error(ex);
 				}
 			}
+			frm.Dispose();
 		}
 		/// <summary>
 		/// ICT選択変更時イベント

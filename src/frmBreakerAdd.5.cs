@@ -258,6 +258,7 @@ namespace Temcurve
                     LogUtils.Error(ex);
                 }
             }
+            frm.Dispose();
         }
 
         private void btnI1_OnClick(object sender, EventArgs e)

@@ -846,6 +846,7 @@ namespace Temcurve
             {
                 m_devData.password = f.Data;
             }
+            f.Dispose();
         }
 
         /// <summary>

@@ -659,6 +659,7 @@ namespace Temcurve
                     }
                 }
             }
+            oWindow.Dispose();
         }
         /// <summary>
         /// 入力領域を表示ボタン肯定時処理
@@ -736,6 +737,7 @@ namespace Temcurve
                 }
                 catch (Exception ex) { LogUtils.Error(ex); }
             }
+            oWindow.Dispose();
         }
         #endregion
         
@@ -825,6 +827,7 @@ namespace Temcurve
                 // Closing the form without saving leaves the existing data unchanged.
                 m_tmpBreaker.data2.clone(oForm.Data.data2);
             }
+            oForm.Dispose();
         }
         #endregion
 
@@ -897,6 +900,7 @@ namespace Temcurve
                 {
                 }
             }
+            wndMag.Dispose();
         }
         #endregion
 
@@ -940,6 +944,7 @@ namespace Temcurve
                 {
                 }
             }
+            oWindow.Dispose();
         }
         #endregion
 
