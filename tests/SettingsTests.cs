@@ -122,6 +122,35 @@ namespace Temcurve.Tests
         }
 
         [Fact]
+        public void ClosedSettingsDialogsCannotBringTheProgramDown()
+        {
+            // A message box stays owned by the dialog it was shown over; were that dialog left
+            // undisposed, finalizing the box would lay out the dialog with its freed font.
+            Main main = new Main();
+            main.Show();
+            for (int i = 0; i < 10; i++)
+            {
+                Ui.OnShown<frmSystemSettings>(dialog =>
+                {
+                    Ui.OnShown<frmPassReg>(pass =>
+                    {
+                        Field<TextBox>(pass, "txtNew").Text = "a";
+                        Ui.OnShown<Form>(box => box.Close(), box => box.GetType().Name == "MessageBoxForm");
+                        Click(pass, "btnSave_OnClick");
+                        Click(pass, "btnCancel_OnClick");
+                    });
+                    Click(dialog, "btnPassword_OnClick");
+                    Click(dialog, "btnSave_OnClick");
+                });
+                Ui.MenuItem(main.MainMenuStrip.Items, "MENU_SYSTEMSETTINGS").PerformClick();
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            }
+            Ui.StopPending();
+            main.Close();
+        }
+
+        [Fact]
         public void AnUnreadableSettingsFileGivesTheDefaults()
         {
             Main.DevData.defVoltage = 230F;
