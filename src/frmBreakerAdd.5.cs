@@ -199,6 +199,9 @@ namespace Temcurve
             grbDial.Visible = dial;
             grbDial.Location = new Point(grbP1.Right + 6, grbP1.Top);
             ClientSize = new Size((dial ? grbDial.Right : btnSave.Right) + 6, Math.Max(top, dial ? grbDial.Bottom + 6 : 0));
+            // Centred on its screen again, as it starts, with the title bar kept on the screen.
+            Rectangle area = Screen.FromControl(this).WorkingArea;
+            Location = new Point(Math.Max(area.Left, area.Left + (area.Width - Width) / 2), Math.Max(area.Top, area.Top + (area.Height - Height) / 2));
         }
 
         private static void PlaceGroup(GroupBox grb, bool show, ref int top)

@@ -227,6 +227,9 @@ namespace Temcurve.Tests
                 {
                     ChooseType(dlg, c.Item1, c.Item2, "x");
                     Assert.Equal(c.Item1 + " " + c.Item3, c.Item1 + " " + string.Join(" ", groups.Where(n => Find<GroupBox>(dlg, n).Visible)));
+                    // Grown for the kind, the dialog stays on its screen where it fits.
+                    Rectangle area = Screen.FromControl(dlg).WorkingArea;
+                    Assert.True(area.Contains(dlg.Bounds) || dlg.Width > area.Width, c.Item1 + " " + dlg.Bounds);
                 }
             }
         }
