@@ -768,6 +768,8 @@ namespace Temcurve
 	        // The instantaneous pickup is the Ii base times the I3 setting, which is a percentage.
 	        // For example, a base of 800 with an I3 of 1000 gives 8000.
 	        float baseCrnt = GetBaseCurrentValue(m_brkData, 2);	// Ii
+	        // No setting chosen (an entry saved with instantaneous off and no list): no pickup.
+	        if (di < 0) return 0;
             curi3 = (float)(baseCrnt * m_brkData.data1.I3[di] / 100.0f);
 
 	        // Only type 1 subtypes 2 to 9 have an upper limit. All others return the pickup

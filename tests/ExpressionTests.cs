@@ -166,6 +166,30 @@ namespace Temcurve.Tests
         }
 
         [Fact]
+        public void AcbWithInstantaneousOffAndNoListStillDrawsItsOtherParts()
+        {
+            BreakerData d;
+            using (Bitmap bmp = AddFromMenu("ACB", 1, dlg =>
+            {
+                List(dlg, "btnICT", "1000");
+                Check(dlg, "chkProperty1");
+                List(dlg, "btnI1", "100");
+                List(dlg, "btnT1", "10");
+                Factors<frmExpressionAdd>(dlg, "btnExpression1", "f11_0=-35.5", "f12_0=1", "Imin1_0=0.05", "Tmin1_0=0.8", "Imax1_0=0.05", "Tmax1_0=1.2");
+                Check(dlg, "chkProperty2");
+                List(dlg, "btnI2", "400");
+                List(dlg, "btnT2", "0.1");
+                Factors<frmParamAdd>(dlg, "btnExpression2", "A1=10", "A2=10", "A3=20", "A4=20");
+            }, out d))
+            {
+                Assert.Equal(-1, d.data1.I3_DI);
+                // Long time from Ip = 500 A, at 1000 A: f11 * T1 * ln(1 - (Ip / (I + 0.05 Ip))^2) * Tmin1
+                // up to the same with I - 0.05 Ip and Tmax1.
+                Band(bmp, false, 1000, 5, 1000, -355 * Math.Log(1 - Math.Pow(500.0 / 1025, 2)) * 0.8, -355 * Math.Log(1 - Math.Pow(500.0 / 975, 2)) * 1.2, Main.DevData.clrElecAMCB);
+            }
+        }
+
+        [Fact]
         public void DialMccbReadsTheFormulaRowItsDialSelects()
         {
             BreakerData d;
