@@ -481,6 +481,14 @@ namespace Temcurve
 						return;
 				}
 				m_Breaker.In_DI = this.cmbIn.SelectedIndex;
+				// OCR2 has no cmbIn: its setting is In[0] (as frmProperty_Ocr2 writes it), taken from
+				// the element chosen in cmbOCR2Hito.
+				if (m_Breaker.type == (int)SERIES.Relay && m_Breaker.subtype == (int)RELAYSUBTTPE.RELAY_OCR2 && this.cmbOCR2Hito.SelectedIndex >= 0)
+				{
+					m_Breaker.In_DI = 0;
+					m_Breaker.data2.OCR2HitoIndex = this.cmbOCR2Hito.SelectedIndex;
+					m_Breaker.In[0] = m_Breaker.data2.OCR2Hito[m_Breaker.data2.OCR2HitoIndex];
+				}
 				m_Breaker.data2.I1_DI = 0;	//issue537
 				m_Breaker.data2.I3_DI = this.cmbMagnetic.SelectedIndex;
 	

@@ -120,6 +120,57 @@ namespace Temcurve.Tests
         }
 
         [Fact]
+        public void Ocr2AddedThroughTheAddDialogOpensOnItsElementAndMovesWithItsSetting()
+        {
+            Main.m_Project = new Project();
+            ClickableMain main = new ClickableMain();
+            main.Show();
+            // Points in percent of the setting: max and min, then their middle line is drawn.
+            string csv = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllLines(csv, new[] { "max,,min,", "I(%),t(s),I(%),t(s)", "300,1000,200,1000", "600,10,400,10", "2000,0.1,1500,0.1" });
+            Failure = null;
+            OnShown<frmBreakerAdd>(dlg =>
+            {
+                Find<ComboBox>(dlg, "cmbBreakerType").SelectedItem = "OCR";
+                Find<ComboBox>(dlg, "cmbBreakerSubType").SelectedIndex = 2;
+                Find<TextBox>(dlg, "txtBreakerName").Text = "OCR2 feeder";
+                OnShown<frmParamArea_OCR2>(p =>
+                {
+                    foreach (string[] row in new[] { new[] { "5", "4", "6", "0.5" }, new[] { "10", "8", "12", "1" }, new[] { "20", "16", "24", "2" } })
+                    {
+                        Find<TextBox>(p, "txtOCR2Hito").Text = row[0];
+                        Find<TextBox>(p, "txtOCR2SeiteiMin").Text = row[1];
+                        Find<TextBox>(p, "txtOCR2SeiteiMax").Text = row[2];
+                        Find<TextBox>(p, "txtOCR2Step").Text = row[3];
+                        Click(p, "btnAdd");
+                    }
+                    Click(p, "btnSave");
+                });
+                Click(dlg, "btnOCR2");
+                Find<ComboBox>(dlg, "cmbOCR2Hito").SelectedIndex = 1;
+                Find<TextBox>(dlg, "txtFileName").Text = csv;
+                Click(dlg, "btnSave");
+            });
+            MenuItem(main.MainMenuStrip.Items, "MENU_BREAKER_ADD").PerformClick();
+            StopPending();
+            System.IO.File.Delete(csv);
+            Assert.Null(Failure);
+
+            // Element 10 A: the middle line starts at 250 % of 10 A, 1000 s.
+            string shown = null;
+            Form dialog = ClickAndSet(main, At(25F, 1000F), f =>
+            {
+                shown = Find<TextBox>(f, "txtRC").Text;
+                Find<TextBox>(f, "txtRC").Text = "12";
+            });
+            Assert.IsType<frmProperty_Ocr2>(dialog);
+            Assert.Equal("10", shown);
+            Assert.Equal(1, Entries.Datas[0].data2.OCR2HitoIndex);
+            Assert.Equal(0, Entries.PtInCurve(0, (int)At(25F, 1000F).X, (int)At(25F, 1000F).Y));
+            Assert.NotEqual(0, Entries.PtInCurve(0, (int)At(30F, 1000F).X, (int)At(30F, 1000F).Y));
+        }
+
+        [Fact]
         public void TableCurveSwitchesToNarrowBand()
         {
             ClickableMain main = ShowChart();
