@@ -841,7 +841,7 @@ namespace Temcurve
 				float fUserLogoWidth = this.m_imgUserLogo.image.Width * fLogoHeight / this.m_imgUserLogo.image.Height;
 				if (frmReport.IsDXFPrinting)
 				{
-					DrawObject.DrawImage(grp, Coordinate.ClientRect.Left + Coordinate.ClientRect.Width / 2, Coordinate.WindowRect.Top - fLogoHeight - 3, fUserLogoWidth, fLogoHeight, this.m_imgUserLogo.filename);
+					DrawObject.DrawImage(grp, Coordinate.ClientRect.Left + Coordinate.ClientRect.Width / 2, Coordinate.WindowRect.Top - fLogoHeightMm - 3, fUserLogoWidth / 3.78f, fLogoHeightMm, this.m_imgUserLogo.filename);
 				}
 				else
 				{
@@ -2344,6 +2344,9 @@ namespace Temcurve
 			// "title + circuit" becomes the job name shown in the print queue.
 			this.PrintDocument.DocumentName = Main.m_Project.Data.title + " + " + Main.m_Project.CurrentCircuit.Name;
 			this.PrintDocument.DefaultPageSettings.Landscape = Main.DetailData.landscape;
+			// The page settings are taken from the printer's below; Mono's print dialog does not pass
+			// the document's orientation on to them, so they start with it here.
+			this.PrintDialog.PrinterSettings.DefaultPageSettings.Landscape = Main.DetailData.landscape;
 			if (this.PrintDialog.ShowDialog() == DialogResult.Cancel)
 			{
 				return;
@@ -2376,6 +2379,15 @@ namespace Temcurve
 					this.m_nPrintWidth = this.m_nPrintHeight;
 					this.m_nPrintHeight = temp;
 				}
+			}
+			// Mono draws a landscape job on landscape pages and also asks CUPS to turn it, which CUPS
+			// does from page 2 on; there the pages themselves get the landscape size instead.
+			if (Type.GetType("Mono.Runtime") != null && this.PrintDocument.DefaultPageSettings.Landscape)
+			{
+				System.Drawing.Printing.PageSettings page = (System.Drawing.Printing.PageSettings)this.PrintDocument.DefaultPageSettings.Clone();
+				page.Landscape = false;
+				page.PaperSize = new System.Drawing.Printing.PaperSize(page.PaperSize.PaperName, this.m_nPrintWidth, this.m_nPrintHeight);
+				this.PrintDocument.DefaultPageSettings = page;
 			}
 
 			// Coordinate is shared with the preview. It is saved, reshaped to the page with the
@@ -2503,10 +2515,21 @@ namespace Temcurve
                 // drawing.
                 Coordinate.Save();
                 Coordinate.SetDecade(Main.DevData.curDecade, Main.DevData.timeDecade);
-                DXFObject.Save(fd.FileName);
+                // A file that cannot be written is reported as the PDF export reports it.
+                bool failed = false;
+                try
+                {
+                    DXFObject.Save(fd.FileName);
+                }
+                catch (Exception ex)
+                {
+                    failed = true;
+                    MessageBox.Show(ex.Message);
+                }
 				Coordinate.Restore();
 
-				MessageBox.Show(Main.ResManager.GetString("MB_OPERATION_SUCCESS"), "Temcurve Lite");
+				if (!failed)
+					MessageBox.Show(Main.ResManager.GetString("MB_OPERATION_SUCCESS"), "Temcurve Lite");
 			}
 			this.Invalidate();
 		}
@@ -2616,6 +2639,7 @@ namespace Temcurve
 					this.m_nCheckedItemCount++;
 				}
 
+				bool failed = false;
 				try
 				{
 
@@ -2672,6 +2696,7 @@ namespace Temcurve
                 }
 				catch (Exception ex)
 				{
+					failed = true;
 					this.Cursor = Cursors.Default;
 					MessageBox.Show(ex.Message);
 				}
@@ -2682,7 +2707,8 @@ namespace Temcurve
 				Coordinate.Restore();
 
 				this.Cursor = Cursors.Default;
-				MessageBox.Show(Main.ResManager.GetString("MB_OPERATION_SUCCESS_PDF"), "Temcurve Lite");
+				if (!failed)
+					MessageBox.Show(Main.ResManager.GetString("MB_OPERATION_SUCCESS_PDF"), "Temcurve Lite");
 			}
 			this.Invalidate();
 		}

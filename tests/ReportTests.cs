@@ -178,6 +178,23 @@ namespace Temcurve.Tests
             Assert.True(starts[0] < starts[1] && starts[1] < starts[2]);
         }
 
+        [Fact]
+        public void DxfExportToAMissingFolderShowsTheErrorAndTheReportGoesOn()
+        {
+            Main main = NewMain();
+            List<string> messages = null;
+            bool restored = false;
+            WithReport(main, report =>
+            {
+                var layout = Coordinate.ClientRect;
+                messages = Export(report, "btnDXF", Path.Combine(m_Dir, "missing", "report.dxf"));
+                restored = Coordinate.ClientRect == layout;
+            });
+            Assert.True(restored);
+            Assert.Single(messages);
+            Assert.NotEqual(Main.ResManager.GetString("MB_OPERATION_SUCCESS"), messages[0]);
+        }
+
         /// <summary>
         /// Needs the CUPS PDF printer (cups-pdf) as the default printer; it writes to ~/PDF.
         /// </summary>
