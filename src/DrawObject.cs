@@ -23,7 +23,10 @@ namespace Temcurve
         /// it to its box in the page unit, so there text coordinates are scaled to points.
         /// </summary>
         public static bool Printing = false;
-        private static readonly bool s_OnMono = Type.GetType("Mono.Runtime") != null;
+        /// <summary>
+        /// True on Mono, whose printing the text scaling here and the report's landscape pages allow for.
+        /// </summary>
+        public static readonly bool OnMono = Type.GetType("Mono.Runtime") != null;
         private const float PRINTER_TEXT_SCALE = 72F / 100F;
 
         /// <summary>
@@ -43,7 +46,7 @@ namespace Temcurve
 
         private static float TextScale()
         {
-            return Printing && s_OnMono ? PRINTER_TEXT_SCALE : 1F;
+            return Printing && OnMono ? PRINTER_TEXT_SCALE : 1F;
         }
 
         private static Font TextFont()
@@ -77,7 +80,7 @@ namespace Temcurve
             }
             using (Font font = TextFont())
             using (Brush brush = new SolidBrush(Ink(color)))
-            using (StringFormat format = new StringFormat(Printing && s_OnMono ? StringFormatFlags.NoClip : 0))
+            using (StringFormat format = new StringFormat(Printing && OnMono ? StringFormatFlags.NoClip : 0))
             {
                 format.Alignment = hAlign == TEXTHALIGN.LEFT ? StringAlignment.Near : hAlign == TEXTHALIGN.MIDDLE ? StringAlignment.Center : StringAlignment.Far;
                 format.LineAlignment = vAlign == TEXTVALIGN.TOP ? StringAlignment.Near : vAlign == TEXTVALIGN.MIDDLE ? StringAlignment.Center : StringAlignment.Far;

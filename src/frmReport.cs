@@ -2382,7 +2382,7 @@ namespace Temcurve
 			}
 			// Mono draws a landscape job on landscape pages and also asks CUPS to turn it, which CUPS
 			// does from page 2 on; there the pages themselves get the landscape size instead.
-			if (Type.GetType("Mono.Runtime") != null && this.PrintDocument.DefaultPageSettings.Landscape)
+			if (DrawObject.OnMono && this.PrintDocument.DefaultPageSettings.Landscape)
 			{
 				System.Drawing.Printing.PageSettings page = (System.Drawing.Printing.PageSettings)this.PrintDocument.DefaultPageSettings.Clone();
 				page.Landscape = false;

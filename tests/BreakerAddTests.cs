@@ -35,7 +35,7 @@ namespace Temcurve.Tests
             });
         }
 
-        private static string CsvFile(params string[] rows)
+        internal static string CsvFile(params string[] rows)
         {
             string path = Path.Combine(Path.GetTempPath(), "temcurve-" + Guid.NewGuid().ToString("N") + ".csv");
             File.WriteAllLines(path, new[] { "max,,min,", "I(%),t(s),I(%),t(s)" });

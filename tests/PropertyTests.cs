@@ -126,8 +126,7 @@ namespace Temcurve.Tests
             ClickableMain main = new ClickableMain();
             main.Show();
             // Points in percent of the setting: max and min, then their middle line is drawn.
-            string csv = System.IO.Path.GetTempFileName();
-            System.IO.File.WriteAllLines(csv, new[] { "max,,min,", "I(%),t(s),I(%),t(s)", "300,1000,200,1000", "600,10,400,10", "2000,0.1,1500,0.1" });
+            string csv = BreakerAddTests.CsvFile("300,1000,200,1000", "600,10,400,10", "2000,0.1,1500,0.1");
             Failure = null;
             OnShown<frmBreakerAdd>(dlg =>
             {
