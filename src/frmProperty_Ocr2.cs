@@ -346,27 +346,29 @@ namespace Temcurve
 
 			try
 			{
-				m_Breaker.In[0] = Convert.ToSingle( txtRC.Text );
+				m_Breaker.In[m_Breaker.In_DI] = Convert.ToSingle( txtRC.Text );
 			}
 			catch( Exception exc )
 			{
 				// Unparseable text stores 4.0. TryParse below then fails on the same text and
 				// takes this 4.0 as the value to round.
-				m_Breaker.In[0] = 4.0f;
+				m_Breaker.In[m_Breaker.In_DI] = 4.0f;
 			}
 
 
 			decimal In;
 			if( !decimal.TryParse( txtRC.Text, out In ) )
 			{
-				In = (decimal)m_Breaker.In[0];
+				In = (decimal)m_Breaker.In[m_Breaker.In_DI];
 			}
 
 			///////////////////////////////////////////////
 			// アプリ特殊対応箇所(start 2005-11-29)
 			///////////////////////////////////////////////
 
-			decimal step = System.Convert.ToDecimal( lblStep.Text );
+			// With no element chosen the step label is empty, and the step counts as zero.
+			decimal step;
+			decimal.TryParse( lblStep.Text, out step );
 
 			// A step of zero or less leaves the value unrounded and avoids dividing by zero.
 			if( step > (decimal)0.0 )
@@ -376,9 +378,11 @@ namespace Temcurve
 				In = System.Math.Round( ( In/step ), 0, MidpointRounding.AwayFromZero ) * step;
 			}
 
-			m_Breaker.In[0] = decimal.ToSingle( In );
-			// This is the inverse of the grid layout. Column 2, row 3 with 8 rows gives index 19.
-			m_Breaker.data2.OCR2HitoIndex = dgHito.CurrentCell.ColumnIndex * rowCount + dgHito.CurrentCell.RowIndex;
+			m_Breaker.In[m_Breaker.In_DI] = decimal.ToSingle( In );
+			// The element is the current cell's Tag, its index in the grid's layout (column 2, row 3
+			// with 8 rows is 19). A greyed filler cell, or none, keeps the stored element.
+			if( dgHito.CurrentCell != null && dgHito.CurrentCell.Tag != null )
+				m_Breaker.data2.OCR2HitoIndex = (int)dgHito.CurrentCell.Tag;
 
 
 			// The rounded value is written back so the box shows what was stored.

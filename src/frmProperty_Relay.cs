@@ -279,11 +279,11 @@ namespace Temcurve
 			// current and to 0 for each reflection bound.
 			try
 			{
-				this.m_Breaker.In[0] = Convert.ToSingle(this.txtRC.Text);
+				this.m_Breaker.In[this.m_Breaker.In_DI] = Convert.ToSingle(this.txtRC.Text);
 			}
 			catch (Exception)
 			{
-				this.m_Breaker.In[0] = 100f;
+				this.m_Breaker.In[this.m_Breaker.In_DI] = 100f;
 			}
 			try
 			{

@@ -170,6 +170,57 @@ namespace Temcurve.Tests
         }
 
         [Fact]
+        public void SetWritesTheRatedCurrentShownBackToTheSelectedRating()
+        {
+            ClickableMain main = ShowChart();
+            Entries.Datas[1].In_Count = 2; Entries.Datas[1].In[1] = 200F; Entries.Datas[1].In_DI = 1;
+            Entries.Datas[2].In_DI = 1;
+            FormulatedData r = Entries.Datas[1].data1;
+            float definite = (float)(r.T1[r.T1_DI] * (r.f11[0] / (Math.Pow(r.T2[0], r.Tmin1[0]) - 1) + r.Tmins1[0]));
+            string shown = null;
+            Form dialog = ClickAndSet(main, At(15000F, definite), f =>
+            {
+                shown = Find<TextBox>(f, "txtRC").Text;
+                Find<TextBox>(f, "txtRC").Text = "250";
+            });
+            Assert.IsType<frmProperty_Relay>(dialog);
+            Assert.Equal("200", shown);
+            Assert.Equal(new[] { 100F, 250F }, new[] { Entries.Datas[1].In[0], Entries.Datas[1].In[1] });
+
+            main = new ClickableMain();
+            main.Show();
+            dialog = ClickAndSet(main, At(400F * 1.2F, 1000F), f =>
+            {
+                shown = Find<TextBox>(f, "txtRC").Text;
+                Find<TextBox>(f, "txtRC").Text = "512";
+            });
+            Assert.IsType<frmProperty_Ocr2>(dialog);
+            Assert.Equal("400", shown);
+            Assert.Equal(new[] { 300F, 500F }, new[] { Entries.Datas[2].In[0], Entries.Datas[2].In[1] });
+        }
+
+        [Fact]
+        public void Ocr2SetWithoutAnElementCellKeepsTheStoredElement()
+        {
+            // Nine elements fill column 0 and one cell of column 1; the cell below it is a filler.
+            ClickableMain main = ShowChart();
+            BreakerData d = Entries.Datas[2];
+            for (int i = 3; i < 9; i++)
+                d.data2.OCR2Hito[i] = d.data2.OCR2Step[i] = i;
+            Entries.Datas[2].In_Count = 9;
+            ClickAndSet(main, At(300F * 1.2F, 1000F), f => Find<DataGridView>(f, "dgHito").CurrentCell = Find<DataGridView>(f, "dgHito").Rows[3].Cells[1]);
+            Assert.Equal(1, Entries.Datas[2].data2.OCR2HitoIndex);
+
+            // With no elements no cell is chosen and no step is shown: the setting is kept unrounded.
+            Entries.Datas[2].In_Count = 0;
+            main = new ClickableMain();
+            main.Show();
+            ClickAndSet(main, At(300F * 1.2F, 1000F), f => Find<TextBox>(f, "txtRC").Text = "512");
+            Assert.Equal(512F, Entries.Datas[2].In[0]);
+            Assert.Equal(1, Entries.Datas[2].data2.OCR2HitoIndex);
+        }
+
+        [Fact]
         public void TableCurveSwitchesToNarrowBand()
         {
             ClickableMain main = ShowChart();
