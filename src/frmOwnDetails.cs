@@ -726,7 +726,7 @@ namespace Temcurve
 			try {
 				// This relative path resolves against the current directory. That is why the
 				// browse dialog sets RestoreDirectory.
-				picAlsatroLogo.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine("Resource", "logo-ab.bmp"));
+				ShowImage(picAlsatroLogo, System.Drawing.Image.FromFile(System.IO.Path.Combine("Resource", "logo-ab.bmp")));
 			}
 			catch (Exception ex)
 			{
@@ -737,7 +737,7 @@ namespace Temcurve
 		private void rdbFull_OnClick(object sender, System.EventArgs e)
 		{
 			try {
-				picAlsatroLogo.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine("Resource", "logo-full.bmp"));
+				ShowImage(picAlsatroLogo, System.Drawing.Image.FromFile(System.IO.Path.Combine("Resource", "logo-full.bmp")));
 			}
 			catch (Exception ex)
 			{
@@ -773,8 +773,9 @@ namespace Temcurve
 		private void SetUserLogo(string strFilePath)
 		{
 			try {
-				// Image.FromFile keeps the file open while the image exists.
-				picUserLogo.Image = System.Drawing.Image.FromFile(strFilePath);
+				// Image.FromFile keeps the file open while the image exists; ShowImage lets the
+				// replaced one go.
+				ShowImage(picUserLogo, System.Drawing.Image.FromFile(strFilePath));
 			}
 			catch (Exception ex)
 			{
@@ -788,7 +789,18 @@ namespace Temcurve
 		private void btnClear_OnClick(object sender, System.EventArgs e)
 		{
 			txtFilePath.Text = "";
-			picUserLogo.Image = null;
+			ShowImage(picUserLogo, null);
+		}
+
+		/// <summary>
+		/// Shows image in box and disposes the image it replaces, which frees its file.
+		/// </summary>
+		private static void ShowImage(PictureBox box, System.Drawing.Image image)
+		{
+			System.Drawing.Image old = box.Image;
+			box.Image = image;
+			if (old != null)
+				old.Dispose();
 		}
 
 		/// <summary>
