@@ -640,6 +640,7 @@ namespace Temcurve
                                     val = mm_brkData.Ict[mm_brkData.Ict_DI] * BaseCurrents[mm_brkData.Ibc] * change;
                                     break;
                                 case 4:
+                                case 5:
                                 case 6:
                                     {
                                         val = mm_brkData.In[mm_brkData.In_DI] * change;
