@@ -822,7 +822,7 @@ namespace Temcurve
     	        double ptr1;
     	        double ptr2;
     	        BreakerData brk = m_arrDatas[index];
-    	        // Uses table row I1_DI. -1 means no setting is selected, which counts as a miss.
+    	        // Scales the table by setting I1_DI. -1 means no setting is selected, which counts as a miss.
     	        int currDI = brk.data2.I1_DI;
     	        if (currDI == -1)
     	            return 0;
@@ -830,7 +830,7 @@ namespace Temcurve
     	            trans = 1;
     	        else
     	            trans = brk.rTo / brk.rFrom;
-    	        thisIn = brk.In[brk.In_DI];
+    	        thisIn = brk.In[brk.In_DI] * trans;
     	        ptr1 = -1;
     	        ptr2 = -1;
     	        // Optional instantaneous window: ptr1 and ptr2 are the screen X of its lower and
@@ -841,7 +841,7 @@ namespace Temcurve
     	            if (brk.data2.I3_Type == 0)
     	                sensor = brk.data2.I3[brk.data2.I3_DI] * trans;
     	            else
-    	                sensor = thisIn * trans * brk.data2.I3[brk.data2.I3_DI];
+    	                sensor = thisIn * brk.data2.I3[brk.data2.I3_DI];
     	            ptr1 = Coordinate.ConvertValueToScreenPos(sensor * (1 - (brk.data2.I3_mins[brk.data2.I3_DI] / 100f)), true);
     	            ptr2 = Coordinate.ConvertValueToScreenPos(sensor * (1 + (brk.data2.I3_maxs[brk.data2.I3_DI] / 100f)), true);
     	        }
@@ -850,12 +850,12 @@ namespace Temcurve
     	        // Finds the min-curve X at the click's height: clipped to ptr1, interpolated
     	        // within a segment, or held at an end point when y lies beyond the table's time
     	        // range.
-    	        for (i = 0; i < brk.data2.mincount[currDI] - 1; i++)
+    	        for (i = 0; i < brk.data2.mincount[0] - 1; i++)
     	        {
-    	            val1 = Coordinate.ConvertValueToScreenPos(thisIn * brk.data2.minpoints[currDI, i].X / 100, true);
-    	            val2 = Coordinate.ConvertValueToScreenPos(brk.data2.minpoints[currDI, i].Y, false);
-    	            val3 = Coordinate.ConvertValueToScreenPos(thisIn * brk.data2.minpoints[currDI, i + 1].X / 100, true);
-    	            val4 = Coordinate.ConvertValueToScreenPos(brk.data2.minpoints[currDI, i + 1].Y, false);
+    	            val1 = Coordinate.ConvertValueToScreenPos(thisIn * brk.data2.I1[currDI] / 100 * brk.data2.minpoints[0, i].X / 100, true);
+    	            val2 = Coordinate.ConvertValueToScreenPos(brk.data2.minpoints[0, i].Y, false);
+    	            val3 = Coordinate.ConvertValueToScreenPos(thisIn * brk.data2.I1[currDI] / 100 * brk.data2.minpoints[0, i + 1].X / 100, true);
+    	            val4 = Coordinate.ConvertValueToScreenPos(brk.data2.minpoints[0, i + 1].Y, false);
     	            if (ptr1 != -1 && ptr1 <= val1)
     	            {
     	                front = (float)ptr1;
@@ -880,19 +880,19 @@ namespace Temcurve
     	                    else
     	                        continue;
     	                }
-    	                else if (i == brk.data2.mincount[currDI] - 2 && y >= val4)
+    	                else if (i == brk.data2.mincount[0] - 2 && y >= val4)
     	                {
     	                    front = val3;
     	                    break;
     	                }
     	            }
     	        }
-    	        for (i = 0; i < brk.data2.maxcount[currDI] - 1; i++)
+    	        for (i = 0; i < brk.data2.maxcount[0] - 1; i++)
     	        {
-    	            val5 = Coordinate.ConvertValueToScreenPos(thisIn * brk.data2.maxpoints[currDI, i].X / 100, true);
-    	            val6 = Coordinate.ConvertValueToScreenPos(brk.data2.maxpoints[currDI, i].Y, false);
-    	            val7 = Coordinate.ConvertValueToScreenPos(thisIn * brk.data2.maxpoints[currDI, i + 1].X / 100, true);
-    	            val8 = Coordinate.ConvertValueToScreenPos(brk.data2.maxpoints[currDI, i + 1].Y, false);
+    	            val5 = Coordinate.ConvertValueToScreenPos(thisIn * brk.data2.I1[currDI] / 100 * brk.data2.maxpoints[0, i].X / 100, true);
+    	            val6 = Coordinate.ConvertValueToScreenPos(brk.data2.maxpoints[0, i].Y, false);
+    	            val7 = Coordinate.ConvertValueToScreenPos(thisIn * brk.data2.I1[currDI] / 100 * brk.data2.maxpoints[0, i + 1].X / 100, true);
+    	            val8 = Coordinate.ConvertValueToScreenPos(brk.data2.maxpoints[0, i + 1].Y, false);
     	            if (ptr2 != -1 && ptr2 <= val5)
     	            {
     	                back = (float)ptr2;
@@ -917,7 +917,7 @@ namespace Temcurve
     	                    else
     	                        continue;
     	                }
-    	                else if (i == brk.data2.maxcount[currDI] - 2 && y >= val8)
+    	                else if (i == brk.data2.maxcount[0] - 2 && y >= val8)
     	                {
     	                    back = val7;
     	                    break;

@@ -46,6 +46,18 @@ namespace Temcurve.Tests
         }
 
         [Fact]
+        public void PointTableHitTestScalesTheTableAsTheDrawingDoes()
+        {
+            Layout();
+            BreakerData d = Samples.Mcb();
+            d.rFrom = 100F;
+            d.data2.I1_Count = 2; d.data2.I1[1] = 50F; d.data2.I1_DI = 1;
+            // Ratio 400 / 100 and setting 50 %: at 20 s the band is drawn from 2 x 271 A (min)
+            // to 2 x 476 A (max).
+            Assert.Equal(5, Call(Entries(d), "PtInNonFormulatedCurve", 0, Coordinate.ConvertValueToScreenPos(700F, true), Coordinate.ConvertValueToScreenPos(20F, false)));
+        }
+
+        [Fact]
         public void InstantaneousOfAcb5IsDrawnAtItsPickup()
         {
             Main.m_Project = new Project();
