@@ -79,7 +79,7 @@ namespace Temcurve
                     fMinValue = fTempValue;
 
                     fValue = Coordinate.ConvertScreenPosToValue(y, false);
-                    fMinDelay = GetDelayValue(index, fTempValue, 0, 2);
+                    fMinDelay = GetDelayValue(index, fTempValue, 0, 1);
                     // Above the time at the pickup current the curve is a vertical line, so x is
                     // the pickup current itself.
                     if (fValue >= fMinDelay && Coordinate.IsValidTime(fMinDelay))

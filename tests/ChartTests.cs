@@ -58,6 +58,19 @@ namespace Temcurve.Tests
         }
 
         [Fact]
+        public void MinimumCurveIsVerticalAtItsPickupAboveTheMinimumDelay()
+        {
+            Layout();
+            BreakerData d = Samples.Acb();
+            // I2t long time t = f11 * T1 * (Ip / I)^2, Ip 1000 A, -+10 % and x0.8 / x1.2.
+            d.subtype = 4; d.data1.valid2 = d.data1.valid3 = false;
+            d.data1.f11[0] = 1F; d.data1.Tmin1[0] = 0.8F; d.data1.Tmax1[0] = 1.2F; d.data1.Imin1[0] = d.data1.Imax1[0] = 0.1F;
+            // The minimum curve starts at 900 A at 10 * 0.8 = 8 s (the maximum curve there: 18.75 s).
+            PointF p = (PointF)Call(Entries(d), "GetMinPropValue", 0, 500F, Coordinate.ConvertValueToScreenPos(12F, false));
+            Assert.Equal(new PointF(Coordinate.ConvertValueToScreenPos(900F, true), 1), p);
+        }
+
+        [Fact]
         public void InstantaneousOfAcb5IsDrawnAtItsPickup()
         {
             Main.m_Project = new Project();
