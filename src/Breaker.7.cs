@@ -395,24 +395,25 @@ namespace Temcurve
 										break;
 									case 3:	// Thermal Memory
 										// For thermal memory the base current is Ict alone, with
-										// no BaseCurrents factor, and f21 is not applied.
+										// no BaseCurrents factor, and f21 is not applied: the
+										// inverse of t = T4 * (Ict / I)^2.
 										cur = data.Ict[data.Ict_DI] * r;
 										if (ttype == 0)
 										{
-											result = time / (data.data1.T2[timeidx] / (float)Math.Pow(data.data1.I2[curidx] / data.data1.I1[data.data1.I1_DI], 2));
-											result = cur * data.data1.I2[curidx] / 100 / (float)Math.Pow(result, 0.5);
+											result = time / data.data1.T4[timeidx];
+											result = cur / (float)Math.Pow(result, 0.5);
 										}
 										else if (ttype == 1)
 										{
 											// 电流偏移
-											result = (time + data.data1.Tmins2) / (data.data1.T2[timeidx] / (float)Math.Pow(data.data1.I2[curidx] / data.data1.I1[data.data1.I1_DI], 2));
-											result = cur * data.data1.I2[curidx] / 100 / (float)Math.Pow(result, 0.5) - cur * data.data1.I2[curidx] / 100 * data.data1.Imin2;
+											result = (time + data.data1.Tmins4) / data.data1.T4[timeidx];
+											result = cur / (float)Math.Pow(result, 0.5) - cur * data.data1.I4[curidx] / 100 * data.data1.Imin4;
 										}
 										else if (ttype == 2)
 										{
 											// 电流偏移
-											result = (time - data.data1.Tmaxs2) / (data.data1.T2[timeidx] / (float)Math.Pow(data.data1.I2[curidx] / data.data1.I1[data.data1.I1_DI], 2));
-											result = cur * data.data1.I2[curidx] / 100 / (float)Math.Pow(result, 0.5) + cur * data.data1.I2[curidx] / 100 * data.data1.Imax2;
+											result = (time - data.data1.Tmaxs4) / data.data1.T4[timeidx];
+											result = cur / (float)Math.Pow(result, 0.5) + cur * data.data1.I4[curidx] / 100 * data.data1.Imax4;
 										}
 										break;
 								}

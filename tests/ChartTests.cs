@@ -71,6 +71,22 @@ namespace Temcurve.Tests
         }
 
         [Fact]
+        public void GroundFaultCurrentOfAnAcbInvertsItsDelay()
+        {
+            BreakerData d = Samples.Acb();
+            // Ground fault of ACB 1: t = T4 * (Ict / (I + Ict * I4 * Imin4))^2 - Tmins4 on the minimum curve.
+            d.subtype = 1;
+            d.data1.I4_Count = d.data1.T4_Count = 1; d.data1.I4_DI = d.data1.T4_DI = 0;
+            d.data1.I4[0] = 20F; d.data1.T4[0] = 0.5F; d.data1.Imin4 = 0.1F; d.data1.Tmins4 = 0.01F;
+            Breaker breakers = Entries(d);
+            for (int ttype = 0; ttype < 2; ttype++)
+            {
+                float t = (float)Call(breakers, "GetDelayValue", 0, 5000F, 3, ttype);
+                Assert.Equal(5000F, (float)Call(breakers, "GetCurrentValue", 0, t, 3, ttype), 1F);
+            }
+        }
+
+        [Fact]
         public void InstantaneousOfAcb5IsDrawnAtItsPickup()
         {
             Main.m_Project = new Project();
