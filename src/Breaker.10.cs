@@ -689,6 +689,7 @@ namespace Temcurve
                                     // that levels off before that pickup ends at T2.
                                     if (delayValue <= breakerData.data1.T2[breakerData.data1.T2_DI])
                                     {
+                                        this.AddPointToList(false, Coordinate.ConvertValueToScreenPos(current, true), Coordinate.ConvertValueToScreenPos(breakerData.data1.T2[breakerData.data1.T2_DI], false));
                                         this.AddPointToList(false, Coordinate.ConvertValueToScreenPos(instCurrent, true), Coordinate.ConvertValueToScreenPos(breakerData.data1.T2[breakerData.data1.T2_DI], false));
                                         break;
                                     }

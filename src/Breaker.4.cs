@@ -26,7 +26,7 @@ namespace Temcurve
 				// The time tolerances depend on the selected T2 step. They must be set before any
 				// band edge below reads Tmins2 or Tmaxs2. The check is an exact float comparison,
 				// so it only matches a stored value of exactly 0.05f.
-				if (d.data1.T2[d.data1.T2_DI] == 0.05f)
+				if (d.data1.T2_DI >= 0 && d.data1.T2[d.data1.T2_DI] == 0.05f)
 				{
 					d.data1.Tmins2 = 0.03f;
 					d.data1.Tmaxs2 = 0.03f;
@@ -220,7 +220,7 @@ namespace Temcurve
 								if (d.data1.valid1)
 								{
 									float longDelay = this.GetDelayValue(idx, x, 0, 0);
-									if (shortDelay > longDelay && longDelay > d.data1.T2[d.data1.T2_DI])
+									if (shortDelay > longDelay && longDelay >= d.data1.T2[d.data1.T2_DI])
 									{
 										delay = longDelay;
 									}

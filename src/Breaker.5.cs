@@ -582,7 +582,7 @@ namespace Temcurve
         /// <summary>
         /// Draws the relay curve as a single line or as min/max band edges. Each is a delay curve
         /// from the start current CT2 to CT4, and for subtype 0 with valid1 it adds a flat part up
-        /// to T4. Errors are swallowed without logging.
+        /// to T4. Errors are logged.
         /// </summary>
         private void DrawRelay(int idx)
         {
@@ -819,8 +819,9 @@ namespace Temcurve
                 }
                 /////////////////////////////////////////////////////////////////////
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                LogUtils.Error(e);
             }
         }
 

@@ -744,6 +744,7 @@ namespace Temcurve
 			}
 			catch (System.Exception ex)
 			{
+				LogUtils.Error(ex);
 				result = 0;
 			}
 			// Long-delay currents below the smallest value on the current axis are reported as 0,

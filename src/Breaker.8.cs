@@ -311,7 +311,6 @@ namespace Temcurve
 		private int PtInPointArray(int idx,float x,float y)
 		{
 			int i;
-			GraphicsPath gp= new GraphicsPath();
 			ReformPointArray(m_arrPoints, m_nPointCount);
 			ReformPointArray(m_arrTempPoints, m_nTempPointCount);
 			if(m_arrDatas[idx].bandType)
@@ -331,10 +330,13 @@ namespace Temcurve
 					// The path is closed implicitly by Region, so this test hits the whole area
 					// enclosed by the max and min outlines; in this branch the method returns 0 on
 					// a hit rather than a segment index.
-					gp.AddLines(m_arrPoints);
-					Region r=new Region(gp);
-	   				if(r.IsVisible(x,y))
-	  					return 0;
+					using (GraphicsPath gp = new GraphicsPath())
+					{
+						gp.AddLines(m_arrPoints);
+						using (Region r = new Region(gp))
+							if (r.IsVisible(x, y))
+								return 0;
+					}
 				}
 				else if((m_arrDatas[idx].showType&2)==2)
 				{
@@ -460,8 +462,9 @@ namespace Temcurve
     	            }
     	        }
     	    }
-    	    catch (Exception)
+    	    catch (Exception e)
     	    {
+    	        LogUtils.Error(e);
     	    }
     	    return false;
     	}
