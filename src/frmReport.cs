@@ -806,12 +806,15 @@ namespace Temcurve
 			}
 
 			// Logo Image
-			float fLogoHeight = this.m_imgAlsatroLogo.image.Height * 0.7f;
+			// Without the main logo (setting other than 0 or 1, or a failed load) its image is
+			// null, and the user logo takes its own height instead.
+			Image imgLogo = this.m_imgAlsatroLogo.image != null ? this.m_imgAlsatroLogo.image : this.m_imgUserLogo.image;
+			float fLogoHeight = imgLogo != null ? imgLogo.Height * 0.7f : 0;
 			// The logo is drawn at 70% of its pixel size. DXF takes millimetres, so the size is
 			// divided by 3.78. Example: a 100-pixel-high logo is 70 pixels on screen and 70 / 3.78
 			// ≈ 18.5 mm in DXF.
-			float fLogoHeightMm = this.m_imgAlsatroLogo.image.Height * 0.7f / 3.78f;
-			float fLogoWidthMm = this.m_imgAlsatroLogo.image.Width * 0.7f / 3.78f;
+			float fLogoHeightMm = fLogoHeight / 3.78f;
+			float fLogoWidthMm = imgLogo != null ? imgLogo.Width * 0.7f / 3.78f : 0;
 
 			if (this.m_imgAlsatroLogo.filename != "")
 			{
@@ -836,7 +839,8 @@ namespace Temcurve
 			// User Logo Image
 			if (this.m_imgUserLogo.filename != "")
 			{
-				// Scales the user logo to the main logo's height and keeps its aspect ratio.
+				// Scales the user logo to the main logo's height (its own without one) and keeps
+				// its aspect ratio.
 				// Example: 200 × 100 with fLogoHeight 70 comes out 140 wide.
 				float fUserLogoWidth = this.m_imgUserLogo.image.Width * fLogoHeight / this.m_imgUserLogo.image.Height;
 				if (frmReport.IsDXFPrinting)

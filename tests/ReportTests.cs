@@ -145,6 +145,35 @@ namespace Temcurve.Tests
             Assert.False(File.Exists("a1.jpg"));
         }
 
+        /// <summary>
+        /// The page images of a PDF, each as the RGB bytes of its 1150 × 805 pixels.
+        /// </summary>
+        private static List<byte[]> PdfPages(string path)
+        {
+            List<byte[]> pages = new List<byte[]>();
+            iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(path);
+            for (int i = 1; i <= reader.NumberOfPages; i++)
+            {
+                iTextSharp.text.pdf.PdfDictionary images = reader.GetPageN(i).GetAsDict(iTextSharp.text.pdf.PdfName.Resources).GetAsDict(iTextSharp.text.pdf.PdfName.Xobject);
+                pages.Add(iTextSharp.text.pdf.PdfReader.GetStreamBytes((iTextSharp.text.pdf.PrStream)iTextSharp.text.pdf.PdfReader.GetPdfObject(images.Get(images.Keys.First()))));
+            }
+            reader.Close();
+            return pages;
+        }
+
+        [Fact]
+        public void PdfExportWithoutTheLogoWritesThePages()
+        {
+            Main main = NewMain();
+            // Neither the short (0) nor the full (1) logo.
+            Main.DetailData.alsatroLogo = 2;
+            string path = Path.Combine(m_Dir, "report.pdf");
+            List<string> messages = null;
+            WithReport(main, report => messages = Export(report, "btnPDF", path));
+            Assert.Equal(new[] { Main.ResManager.GetString("MB_OPERATION_SUCCESS_PDF") }, messages);
+            Assert.Equal(3, PdfPages(path).Count);
+        }
+
         [Fact]
         public void DxfExportWritesTheSectionsSideBySide()
         {
