@@ -616,8 +616,9 @@ namespace Temcurve
 			{
 				// Print pages take the checked items in the order curves, GFT, settings. Page 1
 				// shows the first of curves or GFT that is checked, otherwise settings. Page 2
-				// shows GFT if checked, otherwise settings, and page 3 only settings. Example:
-				// curves and settings checked gives page 1 curves and page 2 settings.
+				// shows GFT if curves and GFT are checked, otherwise settings, and page 3 only
+				// settings. Example: curves and settings checked gives page 1 curves and page 2
+				// settings.
 				if (this.chkCurves.Checked == true)
 				{
 					if (Main.DetailData.separateGFT)
@@ -646,10 +647,10 @@ namespace Temcurve
 					Main.This.Draw(grp);
 
 					// Not curves
-					DrawObject.FillRect(grp, this.ClientRectangle.Left, Coordinate.WindowRect.Top, Coordinate.ClientRect.Left - this.ClientRectangle.Left, Coordinate.WindowRect.Height, Color.White);
-					DrawObject.FillRect(grp, this.ClientRectangle.Left, Coordinate.WindowRect.Height - Coordinate.ClientRect.Y, this.ClientRectangle.Width, this.ClientRectangle.Bottom - (Coordinate.WindowRect.Height - Coordinate.ClientRect.Y), Color.White);
-					DrawObject.FillRect(grp, this.ClientRectangle.Left, 0, this.ClientRectangle.Width, Coordinate.WindowRect.Top, Color.White);
-					DrawObject.FillRect(grp, Coordinate.ClientRect.Right + 1, Coordinate.WindowRect.Top, this.ClientRectangle.Right - Coordinate.ClientRect.Right, Coordinate.WindowRect.Height, Color.White);
+					DrawObject.FillRect(grp, 0, Coordinate.WindowRect.Top, Coordinate.ClientRect.Left, Coordinate.WindowRect.Height, Color.White);
+					DrawObject.FillRect(grp, 0, Coordinate.WindowRect.Height - Coordinate.ClientRect.Y, this.m_nPrintWidth, this.m_nPrintHeight - (Coordinate.WindowRect.Height - Coordinate.ClientRect.Y), Color.White);
+					DrawObject.FillRect(grp, 0, 0, this.m_nPrintWidth, Coordinate.WindowRect.Top, Color.White);
+					DrawObject.FillRect(grp, Coordinate.ClientRect.Right + 1, Coordinate.WindowRect.Top, this.m_nPrintWidth - Coordinate.ClientRect.Right, Coordinate.WindowRect.Height, Color.White);
 					Coordinate.Draw(grp, false);
 
 					DrawCurves(grp);
@@ -662,16 +663,16 @@ namespace Temcurve
 			}
 			else if (this.m_nPageNumber == 2)
 			{
-				if (this.chkGFT.Enabled == true && this.chkGFT.Checked == true)
+				if (this.chkCurves.Checked == true && this.chkGFT.Enabled == true && this.chkGFT.Checked == true)
 				{
 					Main.GFTInfo = 2;
 					Main.This.Draw(grp);
 
 					// Not curves
-					DrawObject.FillRect(grp, this.ClientRectangle.Left, Coordinate.WindowRect.Top, Coordinate.ClientRect.Left - this.ClientRectangle.Left, Coordinate.WindowRect.Height, Color.White);
-					DrawObject.FillRect(grp, this.ClientRectangle.Left, Coordinate.WindowRect.Height - Coordinate.ClientRect.Y, this.ClientRectangle.Width, this.ClientRectangle.Bottom - (Coordinate.WindowRect.Height - Coordinate.ClientRect.Y), Color.White);
-					DrawObject.FillRect(grp, this.ClientRectangle.Left, 0, this.ClientRectangle.Width, Coordinate.WindowRect.Top, Color.White);
-					DrawObject.FillRect(grp, Coordinate.ClientRect.Right + 1, Coordinate.WindowRect.Top, this.ClientRectangle.Right - Coordinate.ClientRect.Right, Coordinate.WindowRect.Height, Color.White);
+					DrawObject.FillRect(grp, 0, Coordinate.WindowRect.Top, Coordinate.ClientRect.Left, Coordinate.WindowRect.Height, Color.White);
+					DrawObject.FillRect(grp, 0, Coordinate.WindowRect.Height - Coordinate.ClientRect.Y, this.m_nPrintWidth, this.m_nPrintHeight - (Coordinate.WindowRect.Height - Coordinate.ClientRect.Y), Color.White);
+					DrawObject.FillRect(grp, 0, 0, this.m_nPrintWidth, Coordinate.WindowRect.Top, Color.White);
+					DrawObject.FillRect(grp, Coordinate.ClientRect.Right + 1, Coordinate.WindowRect.Top, this.m_nPrintWidth - Coordinate.ClientRect.Right, Coordinate.WindowRect.Height, Color.White);
 					Coordinate.Draw(grp, false);
 
 					DrawCurves(grp);

@@ -175,6 +175,28 @@ namespace Temcurve.Tests
         }
 
         [Fact]
+        public void PdfExportOfGroundFaultAndSettingsWithoutCurves()
+        {
+            Main main = NewMain();
+            // The ground-fault curve runs on to 2000 A, past the graph's right end.
+            Main.DevData.maxCurrent = 1000F;
+            string path = Path.Combine(m_Dir, "report.pdf");
+            WithReport(main, report =>
+            {
+                Field<CheckBox>(report, "chkCurves").Checked = false;
+                Export(report, "btnPDF", path);
+            });
+            List<byte[]> pages = PdfPages(path);
+            Assert.Equal(2, pages.Count);
+            // Page 1 holds the ground-fault curves, page 2 the settings table.
+            Assert.NotEqual(pages[0], pages[1]);
+            // Right of the graph and its labels (x from 1100) the page is blank.
+            for (int y = 0; y < 805; y++)
+                for (int x = 1100; x < 1150; x++)
+                    Assert.True(pages[0][(y * 1150 + x) * 3] + pages[0][(y * 1150 + x) * 3 + 1] + pages[0][(y * 1150 + x) * 3 + 2] == 3 * 255, "not white at " + x + ", " + y);
+        }
+
+        [Fact]
         public void DxfExportWritesTheSectionsSideBySide()
         {
             Main main = NewMain();
