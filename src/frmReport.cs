@@ -1174,7 +1174,7 @@ namespace Temcurve
                 // Rows shrink so every breaker fits the height left below the graph. Example: 10
                 // breakers in 400 need 50 × 10 = 500 ≥ 400, so each row becomes 40; with 9
                 // breakers, 400 / 9 = 44.4 is truncated to 44.
-                if ((HTABLE_HEIGHT * this.m_Circuit.Breakers.Count) >= fTableHeight)
+                if (this.m_Circuit != null && (HTABLE_HEIGHT * this.m_Circuit.Breakers.Count) >= fTableHeight)
                 {
                     HTABLE_HEIGHT = (int)(fTableHeight / this.m_Circuit.Breakers.Count);
                 }
@@ -1182,6 +1182,7 @@ namespace Temcurve
 
 			if (m_Circuit == null)
 			{
+				DrawObject.scale = scale;
 				return;
 			}
 
@@ -2645,13 +2646,15 @@ namespace Temcurve
 				}
 
 				bool failed = false;
+				// Closed on a failure, so the file is not left locked.
+				FileStream stream = null;
 				try
 				{
 
                     // A4 rotated to landscape with zero margins, so each page image fills the
                     // page.
                     iTextSharp.text.Document pdfDoc = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4.Rotate(), 0, 0, 0, 0);
-                    iTextSharp.text.pdf.PdfWriter.GetInstance(pdfDoc, new FileStream(fd.FileName, FileMode.CreateNew));
+                    iTextSharp.text.pdf.PdfWriter.GetInstance(pdfDoc, stream = new FileStream(fd.FileName, FileMode.CreateNew));
 
                     pdfDoc.Open();
 
@@ -2702,6 +2705,8 @@ namespace Temcurve
 				catch (Exception ex)
 				{
 					failed = true;
+					if (stream != null)
+						stream.Close();
 					this.Cursor = Cursors.Default;
 					MessageBox.Show(ex.Message);
 				}
@@ -2727,8 +2732,11 @@ namespace Temcurve
 			Bitmap bitmap = new Bitmap(m_nPrintWidth, m_nPrintHeight);
 			Graphics gp = Graphics.FromImage(bitmap);
 
-			gp.FillRegion(new SolidBrush(Color.White),new Region(new Rectangle(0, 0, m_nPrintWidth, m_nPrintHeight)));
+			using (SolidBrush brush = new SolidBrush(Color.White))
+			using (Region region = new Region(new Rectangle(0, 0, m_nPrintWidth, m_nPrintHeight)))
+				gp.FillRegion(brush, region);
 			Draw(gp);
+			gp.Dispose();
 
 			bitmap.Save(fileName, ImageFormat.Bmp);
 			bitmap.Dispose();
