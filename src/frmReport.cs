@@ -616,8 +616,9 @@ namespace Temcurve
 			{
 				// Print pages take the checked items in the order curves, GFT, settings. Page 1
 				// shows the first of curves or GFT that is checked, otherwise settings. Page 2
-				// shows GFT if checked, otherwise settings, and page 3 only settings. Example:
-				// curves and settings checked gives page 1 curves and page 2 settings.
+				// shows GFT if curves and GFT are checked, otherwise settings, and page 3 only
+				// settings. Example: curves and settings checked gives page 1 curves and page 2
+				// settings.
 				if (this.chkCurves.Checked == true)
 				{
 					if (Main.DetailData.separateGFT)
@@ -646,10 +647,10 @@ namespace Temcurve
 					Main.This.Draw(grp);
 
 					// Not curves
-					DrawObject.FillRect(grp, this.ClientRectangle.Left, Coordinate.WindowRect.Top, Coordinate.ClientRect.Left - this.ClientRectangle.Left, Coordinate.WindowRect.Height, Color.White);
-					DrawObject.FillRect(grp, this.ClientRectangle.Left, Coordinate.WindowRect.Height - Coordinate.ClientRect.Y, this.ClientRectangle.Width, this.ClientRectangle.Bottom - (Coordinate.WindowRect.Height - Coordinate.ClientRect.Y), Color.White);
-					DrawObject.FillRect(grp, this.ClientRectangle.Left, 0, this.ClientRectangle.Width, Coordinate.WindowRect.Top, Color.White);
-					DrawObject.FillRect(grp, Coordinate.ClientRect.Right + 1, Coordinate.WindowRect.Top, this.ClientRectangle.Right - Coordinate.ClientRect.Right, Coordinate.WindowRect.Height, Color.White);
+					DrawObject.FillRect(grp, 0, Coordinate.WindowRect.Top, Coordinate.ClientRect.Left, Coordinate.WindowRect.Height, Color.White);
+					DrawObject.FillRect(grp, 0, Coordinate.WindowRect.Height - Coordinate.ClientRect.Y, this.m_nPrintWidth, this.m_nPrintHeight - (Coordinate.WindowRect.Height - Coordinate.ClientRect.Y), Color.White);
+					DrawObject.FillRect(grp, 0, 0, this.m_nPrintWidth, Coordinate.WindowRect.Top, Color.White);
+					DrawObject.FillRect(grp, Coordinate.ClientRect.Right + 1, Coordinate.WindowRect.Top, this.m_nPrintWidth - Coordinate.ClientRect.Right, Coordinate.WindowRect.Height, Color.White);
 					Coordinate.Draw(grp, false);
 
 					DrawCurves(grp);
@@ -662,16 +663,16 @@ namespace Temcurve
 			}
 			else if (this.m_nPageNumber == 2)
 			{
-				if (this.chkGFT.Enabled == true && this.chkGFT.Checked == true)
+				if (this.chkCurves.Checked == true && this.chkGFT.Enabled == true && this.chkGFT.Checked == true)
 				{
 					Main.GFTInfo = 2;
 					Main.This.Draw(grp);
 
 					// Not curves
-					DrawObject.FillRect(grp, this.ClientRectangle.Left, Coordinate.WindowRect.Top, Coordinate.ClientRect.Left - this.ClientRectangle.Left, Coordinate.WindowRect.Height, Color.White);
-					DrawObject.FillRect(grp, this.ClientRectangle.Left, Coordinate.WindowRect.Height - Coordinate.ClientRect.Y, this.ClientRectangle.Width, this.ClientRectangle.Bottom - (Coordinate.WindowRect.Height - Coordinate.ClientRect.Y), Color.White);
-					DrawObject.FillRect(grp, this.ClientRectangle.Left, 0, this.ClientRectangle.Width, Coordinate.WindowRect.Top, Color.White);
-					DrawObject.FillRect(grp, Coordinate.ClientRect.Right + 1, Coordinate.WindowRect.Top, this.ClientRectangle.Right - Coordinate.ClientRect.Right, Coordinate.WindowRect.Height, Color.White);
+					DrawObject.FillRect(grp, 0, Coordinate.WindowRect.Top, Coordinate.ClientRect.Left, Coordinate.WindowRect.Height, Color.White);
+					DrawObject.FillRect(grp, 0, Coordinate.WindowRect.Height - Coordinate.ClientRect.Y, this.m_nPrintWidth, this.m_nPrintHeight - (Coordinate.WindowRect.Height - Coordinate.ClientRect.Y), Color.White);
+					DrawObject.FillRect(grp, 0, 0, this.m_nPrintWidth, Coordinate.WindowRect.Top, Color.White);
+					DrawObject.FillRect(grp, Coordinate.ClientRect.Right + 1, Coordinate.WindowRect.Top, this.m_nPrintWidth - Coordinate.ClientRect.Right, Coordinate.WindowRect.Height, Color.White);
 					Coordinate.Draw(grp, false);
 
 					DrawCurves(grp);
@@ -806,12 +807,15 @@ namespace Temcurve
 			}
 
 			// Logo Image
-			float fLogoHeight = this.m_imgAlsatroLogo.image.Height * 0.7f;
+			// Without the main logo (setting other than 0 or 1, or a failed load) its image is
+			// null, and the user logo takes its own height instead.
+			Image imgLogo = this.m_imgAlsatroLogo.image != null ? this.m_imgAlsatroLogo.image : this.m_imgUserLogo.image;
+			float fLogoHeight = imgLogo != null ? imgLogo.Height * 0.7f : 0;
 			// The logo is drawn at 70% of its pixel size. DXF takes millimetres, so the size is
 			// divided by 3.78. Example: a 100-pixel-high logo is 70 pixels on screen and 70 / 3.78
 			// ≈ 18.5 mm in DXF.
-			float fLogoHeightMm = this.m_imgAlsatroLogo.image.Height * 0.7f / 3.78f;
-			float fLogoWidthMm = this.m_imgAlsatroLogo.image.Width * 0.7f / 3.78f;
+			float fLogoHeightMm = fLogoHeight / 3.78f;
+			float fLogoWidthMm = imgLogo != null ? imgLogo.Width * 0.7f / 3.78f : 0;
 
 			if (this.m_imgAlsatroLogo.filename != "")
 			{
@@ -836,7 +840,8 @@ namespace Temcurve
 			// User Logo Image
 			if (this.m_imgUserLogo.filename != "")
 			{
-				// Scales the user logo to the main logo's height and keeps its aspect ratio.
+				// Scales the user logo to the main logo's height (its own without one) and keeps
+				// its aspect ratio.
 				// Example: 200 × 100 with fLogoHeight 70 comes out 140 wide.
 				float fUserLogoWidth = this.m_imgUserLogo.image.Width * fLogoHeight / this.m_imgUserLogo.image.Height;
 				if (frmReport.IsDXFPrinting)
@@ -1169,7 +1174,7 @@ namespace Temcurve
                 // Rows shrink so every breaker fits the height left below the graph. Example: 10
                 // breakers in 400 need 50 × 10 = 500 ≥ 400, so each row becomes 40; with 9
                 // breakers, 400 / 9 = 44.4 is truncated to 44.
-                if ((HTABLE_HEIGHT * this.m_Circuit.Breakers.Count) >= fTableHeight)
+                if (this.m_Circuit != null && (HTABLE_HEIGHT * this.m_Circuit.Breakers.Count) >= fTableHeight)
                 {
                     HTABLE_HEIGHT = (int)(fTableHeight / this.m_Circuit.Breakers.Count);
                 }
@@ -1177,6 +1182,7 @@ namespace Temcurve
 
 			if (m_Circuit == null)
 			{
+				DrawObject.scale = scale;
 				return;
 			}
 
@@ -2640,13 +2646,15 @@ namespace Temcurve
 				}
 
 				bool failed = false;
+				// Closed on a failure, so the file is not left locked.
+				FileStream stream = null;
 				try
 				{
 
                     // A4 rotated to landscape with zero margins, so each page image fills the
                     // page.
                     iTextSharp.text.Document pdfDoc = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4.Rotate(), 0, 0, 0, 0);
-                    iTextSharp.text.pdf.PdfWriter.GetInstance(pdfDoc, new FileStream(fd.FileName, FileMode.CreateNew));
+                    iTextSharp.text.pdf.PdfWriter.GetInstance(pdfDoc, stream = new FileStream(fd.FileName, FileMode.CreateNew));
 
                     pdfDoc.Open();
 
@@ -2697,6 +2705,8 @@ namespace Temcurve
 				catch (Exception ex)
 				{
 					failed = true;
+					if (stream != null)
+						stream.Close();
 					this.Cursor = Cursors.Default;
 					MessageBox.Show(ex.Message);
 				}
@@ -2722,8 +2732,11 @@ namespace Temcurve
 			Bitmap bitmap = new Bitmap(m_nPrintWidth, m_nPrintHeight);
 			Graphics gp = Graphics.FromImage(bitmap);
 
-			gp.FillRegion(new SolidBrush(Color.White),new Region(new Rectangle(0, 0, m_nPrintWidth, m_nPrintHeight)));
+			using (SolidBrush brush = new SolidBrush(Color.White))
+			using (Region region = new Region(new Rectangle(0, 0, m_nPrintWidth, m_nPrintHeight)))
+				gp.FillRegion(brush, region);
 			Draw(gp);
+			gp.Dispose();
 
 			bitmap.Save(fileName, ImageFormat.Bmp);
 			bitmap.Dispose();

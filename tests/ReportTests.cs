@@ -145,6 +145,57 @@ namespace Temcurve.Tests
             Assert.False(File.Exists("a1.jpg"));
         }
 
+        /// <summary>
+        /// The page images of a PDF, each as the RGB bytes of its 1150 × 805 pixels.
+        /// </summary>
+        private static List<byte[]> PdfPages(string path)
+        {
+            List<byte[]> pages = new List<byte[]>();
+            iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(path);
+            for (int i = 1; i <= reader.NumberOfPages; i++)
+            {
+                iTextSharp.text.pdf.PdfDictionary images = reader.GetPageN(i).GetAsDict(iTextSharp.text.pdf.PdfName.Resources).GetAsDict(iTextSharp.text.pdf.PdfName.Xobject);
+                pages.Add(iTextSharp.text.pdf.PdfReader.GetStreamBytes((iTextSharp.text.pdf.PrStream)iTextSharp.text.pdf.PdfReader.GetPdfObject(images.Get(images.Keys.First()))));
+            }
+            reader.Close();
+            return pages;
+        }
+
+        [Fact]
+        public void PdfExportWithoutTheLogoWritesThePages()
+        {
+            Main main = NewMain();
+            // Neither the short (0) nor the full (1) logo.
+            Main.DetailData.alsatroLogo = 2;
+            string path = Path.Combine(m_Dir, "report.pdf");
+            List<string> messages = null;
+            WithReport(main, report => messages = Export(report, "btnPDF", path));
+            Assert.Equal(new[] { Main.ResManager.GetString("MB_OPERATION_SUCCESS_PDF") }, messages);
+            Assert.Equal(3, PdfPages(path).Count);
+        }
+
+        [Fact]
+        public void PdfExportOfGroundFaultAndSettingsWithoutCurves()
+        {
+            Main main = NewMain();
+            // The ground-fault curve runs on to 2000 A, past the graph's right end.
+            Main.DevData.maxCurrent = 1000F;
+            string path = Path.Combine(m_Dir, "report.pdf");
+            WithReport(main, report =>
+            {
+                Field<CheckBox>(report, "chkCurves").Checked = false;
+                Export(report, "btnPDF", path);
+            });
+            List<byte[]> pages = PdfPages(path);
+            Assert.Equal(2, pages.Count);
+            // Page 1 holds the ground-fault curves, page 2 the settings table.
+            Assert.NotEqual(pages[0], pages[1]);
+            // Right of the graph and its labels (x from 1100) the page is blank.
+            for (int y = 0; y < 805; y++)
+                for (int x = 1100; x < 1150; x++)
+                    Assert.True(pages[0][(y * 1150 + x) * 3] + pages[0][(y * 1150 + x) * 3 + 1] + pages[0][(y * 1150 + x) * 3 + 2] == 3 * 255, "not white at " + x + ", " + y);
+        }
+
         [Fact]
         public void DxfExportWritesTheSectionsSideBySide()
         {
