@@ -64,12 +64,14 @@ namespace Temcurve
 				if (m_Breaker.type == (int)SERIES.MCCB 
 					&& m_Breaker.subtype >= (int)MCCBSUBTYPE.MCCB_Sa && m_Breaker.subtype <= (int)MCCBSUBTYPE.MCCB_Mds)
 				{
-					m_Breaker.data1.I3max = Convert.ToSingle(txtI3Max.Text);
+					// Left empty (CheckValid asks for it only with the instantaneous part on), it
+					// is stored as 0, as the empty dial values below are.
+					m_Breaker.data1.I3max = txtI3Max.Text != "" ? Convert.ToSingle(txtI3Max.Text) : 0.0F;
 				}
 				if (m_Breaker.type == (int)SERIES.MCCB 
 					&& m_Breaker.subtype >= (int)MCCBSUBTYPE.MCCB_Ae && m_Breaker.subtype <= (int)MCCBSUBTYPE.MCCB_NsxA)
 				{
-					m_Breaker.data1.I3max = Convert.ToSingle(txtI3Max.Text);
+					m_Breaker.data1.I3max = txtI3Max.Text != "" ? Convert.ToSingle(txtI3Max.Text) : 0.0F;
 					// The combo index is zero-based, so index 0 means one dial.
 					m_Breaker.data1.Dial_Count = this.cmbDialNum.SelectedIndex + 1;
 					m_Breaker.data1.Fm_ID[0] = this.cmbLTF1.SelectedIndex;
@@ -400,8 +402,9 @@ namespace Temcurve
 							// Builds the multiplier list from min to max in steps. The 0.001 keeps
 							// the last step when float rounding falls just short. For min 1, max
 							// 2, step 0.25: (1 + 0.001) / 0.25 = 4.004, truncated to 4, plus 1
-							// gives 5 values: 1, 1.25, 1.5, 1.75, 2.
-							m_Breaker.data1.I1_Count = (int)((maxIM - minIM + 0.001) / imStep) + 1;
+							// gives 5 values: 1, 1.25, 1.5, 1.75, 2. A step too small for the array
+							// (or zero, checked) throws, and the dialog stays open unsaved.
+							m_Breaker.data1.I1_Count = checked((int)((maxIM - minIM + 0.001) / imStep)) + 1;
 							for (i = 0; i < m_Breaker.data1.I1_Count; i++)
 							{
 								m_Breaker.data1.I1[i] = minIM + i * imStep;
@@ -410,12 +413,14 @@ namespace Temcurve
 						catch (Exception d)
 						{
 							MessageBox.Show(Main.ResManager.GetString("MB_IM_STEPOVER"));
+							m_bSavedState = false;
+							return;
 						}
 						try
 						{
 							// Same derivation for the time multiplier. For min 0.1, max 1.0, step
 							// 0.1: (0.9 + 0.001) / 0.1 = 9.01, so 9 + 1 = 10 entries.
-							m_Breaker.data1.T1_Count = (int)((maxTM - minTM + 0.001) / tmStep) + 1;
+							m_Breaker.data1.T1_Count = checked((int)((maxTM - minTM + 0.001) / tmStep)) + 1;
 							for (i = 0; i < m_Breaker.data1.T1_Count; i++)
 							{
 								m_Breaker.data1.T1[i] = minTM + i * tmStep;
@@ -424,6 +429,8 @@ namespace Temcurve
 						catch (Exception f)
 						{
 							MessageBox.Show(Main.ResManager.GetString("MB_TM_STEPOVER"));
+							m_bSavedState = false;
+							return;
 						}
 
 						// Both multiplier lists start at their first entry.
@@ -475,10 +482,13 @@ namespace Temcurve
 				m_Breaker.bandType = false;
 				if (rdbCSV.Checked)
 				{
-					// A return value of 2 leaves the dialog open without setting the remaining
-					// fields.
-					if (LoadCSVData() == 2)
+					// A file that could not be read (return value 1) leaves the dialog open, not
+					// saved, without setting the remaining fields.
+					if (LoadCSVData() != 0)
+					{
+						m_bSavedState = false;
 						return;
+					}
 				}
 				m_Breaker.In_DI = this.cmbIn.SelectedIndex;
 				// OCR2 has no cmbIn: its setting is In[0] (as frmProperty_Ocr2 writes it), taken from
@@ -591,6 +601,7 @@ namespace Temcurve
 			}
 			catch (Exception e)
 			{
+				MessageBox.Show(e.Message);
 				result = 1;
 			}
 			finally

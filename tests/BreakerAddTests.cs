@@ -82,6 +82,24 @@ namespace Temcurve.Tests
             Find<TextBox>(dlg, "txtBreakerName").Text = name;
         }
 
+        /// <summary>
+        /// Clicks the button of a shown form and returns the text of the message box it shows
+        /// (closed at once), or null when none came.
+        /// </summary>
+        private static string MessageOnClick(Form form, string button)
+        {
+            string message = null;
+            // Mono's message box keeps its text in msgbox_text.
+            OnShown<Form>(box =>
+            {
+                message = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                box.Close();
+            }, f => f.GetType().Name == "MessageBoxForm");
+            Click(form, button);
+            StopPending();
+            return message;
+        }
+
         private static bool HasColorNear(Bitmap bmp, float current, float time, Color color)
         {
             float x = Coordinate.ConvertValueToScreenPos(current, true);
@@ -189,15 +207,7 @@ namespace Temcurve.Tests
             {
                 dlg.Show();
                 ChooseType(dlg, "Fuse", 0, "");
-                string message = null;
-                // Mono's message box keeps its text in msgbox_text.
-                OnShown<Form>(box =>
-                {
-                    message = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                    box.Close();
-                }, f => f.GetType().Name == "MessageBoxForm");
-                Click(dlg, "btnSave");
-                StopPending();
+                string message = MessageOnClick(dlg, "btnSave");
                 Assert.Null(Failure);
                 Assert.Equal(Main.ResManager.GetString("MB_BREAKERNAME_EMPTY"), message);
                 Assert.False(dlg.SavedState);
@@ -231,6 +241,87 @@ namespace Temcurve.Tests
                     Rectangle area = Screen.FromControl(dlg).WorkingArea;
                     Assert.True(area.Contains(dlg.Bounds) || dlg.Width > area.Width, c.Item1 + " " + dlg.Bounds);
                 }
+            }
+        }
+
+        [Fact]
+        public void SaveWithSettingsItCannotUseShowsTheirMessageAndKeepsTheDialogOpen()
+        {
+            string missing = Path.Combine(Path.GetTempPath(), "temcurve-missing.csv");
+            Action<frmBreakerAdd, string, string> relay = (dlg, imStep, tmStep) =>
+            {
+                ChooseType(dlg, "OCR", 0, "OCR");
+                foreach (string box in new[] { "txtMinIM", "txtMaxIM", "txtMinTM", "txtMaxTM" })
+                    Find<TextBox>(dlg, box).Text = "1";
+                Find<TextBox>(dlg, "txtIMStep").Text = imStep;
+                Find<TextBox>(dlg, "txtTMStep").Text = tmStep;
+                ListValues("1");
+                Click(dlg, "btnMinimum");
+                ListValues("20");
+                Click(dlg, "btnMaximum");
+            };
+            var cases = new (Action<frmBreakerAdd> fill, string message)[]
+            {
+                // Two dials: the formula of the second one is needed too.
+                (dlg =>
+                {
+                    ChooseType(dlg, "MCCB", 2, "MCCB");
+                    ListValues("100");
+                    Click(dlg, "btnICT");
+                    ListValues("100");
+                    Click(dlg, "btnIn");
+                    Find<CheckBox>(dlg, "chkProperty1").Checked = true;
+                    ListValues("100");
+                    Click(dlg, "btnI1");
+                    Find<ComboBox>(dlg, "cmbDialNum").SelectedIndex = 1;
+                    Find<ComboBox>(dlg, "cmbLTF1").SelectedIndex = 0;
+                }, Main.ResManager.GetString("MB_F2_INDEXWRONG")),
+                // A CSV file that is not there: the error names it.
+                (dlg =>
+                {
+                    ChooseType(dlg, "MCB", 0, "MCB");
+                    ListValues("100");
+                    Click(dlg, "btnIn");
+                    Find<TextBox>(dlg, "txtFileName").Text = missing;
+                }, missing),
+                // Relay multiplier steps of 0 give no list.
+                (dlg => relay(dlg, "0", "0.1"), Main.ResManager.GetString("MB_IM_STEPOVER")),
+                (dlg => relay(dlg, "0.5", "0"), Main.ResManager.GetString("MB_TM_STEPOVER")),
+            };
+            foreach (var c in cases)
+            {
+                Failure = null;
+                using (frmBreakerAdd dlg = new frmBreakerAdd())
+                {
+                    dlg.Show();
+                    c.fill(dlg);
+                    string message = MessageOnClick(dlg, "btnSave");
+                    Assert.Null(Failure);
+                    Assert.Contains(c.message, message ?? "(none)");
+                    Assert.False(dlg.SavedState, c.message);
+                    Assert.True(dlg.Visible, c.message);
+                }
+            }
+        }
+
+        [Fact]
+        public void DialMccbWithTheInstantaneousPartOffSavesWithNoI3Max()
+        {
+            using (frmBreakerAdd dlg = new frmBreakerAdd())
+            {
+                dlg.Show();
+                ChooseType(dlg, "MCCB", 2, "MCCB");
+                ListValues("100");
+                Click(dlg, "btnICT");
+                ListValues("100");
+                Click(dlg, "btnIn");
+                Find<CheckBox>(dlg, "chkProperty1").Checked = true;
+                ListValues("100");
+                Click(dlg, "btnI1");
+                Find<ComboBox>(dlg, "cmbLTF1").SelectedIndex = 0;
+                Assert.Null(MessageOnClick(dlg, "btnSave"));
+                Assert.True(dlg.SavedState);
+                Assert.Equal(0F, dlg.Data.data1.I3max);
             }
         }
     }

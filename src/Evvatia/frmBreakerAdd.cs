@@ -168,7 +168,7 @@ namespace Temcurve
                     // 電子式かどうかを判定
                     if (m_tmpBreaker.type == 1 && m_tmpBreaker.subtype >= 2 && m_tmpBreaker.subtype <= 5)
                     {
-                        if (cmbDialNum.SelectedIndex > 0)
+                        if (cmbDialNum.SelectedIndex >= 0)
                         {
                             if (cmbLTF1.SelectedIndex == -1)
                             {
@@ -178,7 +178,7 @@ namespace Temcurve
                                 return false;
                             }
                         }
-                        else if (cmbDialNum.SelectedIndex > 1)
+                        if (cmbDialNum.SelectedIndex >= 1)
                         {
                             if (cmbLTF2.SelectedIndex == -1)
                             {
@@ -188,7 +188,7 @@ namespace Temcurve
                                 return false;
                             }
                         }
-                        else if (cmbDialNum.SelectedIndex > 2)
+                        if (cmbDialNum.SelectedIndex >= 2)
                         {
                             if (cmbLTF3.SelectedIndex == -1)
                             {
@@ -198,7 +198,7 @@ namespace Temcurve
                                 return false;
                             }
                         }
-                        else if (cmbDialNum.SelectedIndex > 3)
+                        if (cmbDialNum.SelectedIndex >= 3)
                         {
                             if (cmbLTF4.SelectedIndex == -1)
                             {
@@ -208,7 +208,7 @@ namespace Temcurve
                                 return false;
                             }
                         }
-                        else if (cmbDialNum.SelectedIndex > 4)
+                        if (cmbDialNum.SelectedIndex >= 4)
                         {
                             if (cmbLTF5.SelectedIndex == -1)
                             {
@@ -218,7 +218,7 @@ namespace Temcurve
                                 return false;
                             }
                         }
-                        else if (cmbDialNum.SelectedIndex > 5)
+                        if (cmbDialNum.SelectedIndex >= 5)
                         {
                             if (cmbLTF6.SelectedIndex == -1)
                             {
@@ -228,7 +228,7 @@ namespace Temcurve
                                 return false;
                             }
                         }
-                        else if (cmbDialNum.SelectedIndex > 6)
+                        if (cmbDialNum.SelectedIndex >= 6)
                         {
                             if (cmbLTF7.SelectedIndex == -1)
                             {
