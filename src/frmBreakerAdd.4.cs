@@ -431,10 +431,16 @@ namespace Temcurve
 		/// </summary>
 		private void btnTr0_Click(object sender, EventArgs e)
 		{
+			// The ICT chosen bounds the list, so with none chosen there is nothing to open (as
+			// btnIn does).
+			if (string.IsNullOrEmpty(cmbICT.Text))
+			{
+				MessageBox.Show(Main.ResManager.GetString("MB_ICT_EMPTY"));
+				cmbICT.Focus();
+				return;
+			}
 			frmParamAreaWithAuto frm = new frmParamAreaWithAuto();
 
-			// Convert.ToSingle throws on an empty or non-numeric ICT text, and that happens before
-			// the try block, so the exception is not caught or logged here.
 			frm.InitializeControls(m_tmpBreaker.data1.Tr0_Count, m_tmpBreaker.data1.Tr0, m_tmpBreaker.type, m_tmpBreaker.subtype, 3, Convert.ToSingle(cmbICT.Text));
 			frm.ShowDialog();
 

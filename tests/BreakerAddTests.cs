@@ -324,5 +324,17 @@ namespace Temcurve.Tests
                 Assert.Equal(0F, dlg.Data.data1.I3max);
             }
         }
+
+        [Fact]
+        public void Tr0WithNoCtChosenAsksForTheCtList()
+        {
+            using (frmBreakerAdd dlg = new frmBreakerAdd())
+            {
+                dlg.Show();
+                ChooseType(dlg, "MCCB", 14, "MCCB");
+                Find<CheckBox>(dlg, "chkProperty1").Checked = true;
+                Assert.Equal(Main.ResManager.GetString("MB_ICT_EMPTY"), MessageOnClick(dlg, "btnTr0"));
+            }
+        }
     }
 }
