@@ -219,86 +219,96 @@ namespace Temcurve
 			//	保存したことを記録する
 			m_bSavedState = true;
 
-			//	返却用の配列に代入する
-			if( this.m_nPropType == 2 )
-			{
-				// Only the two current values are read here. Entries 2 and 3 keep the zeros set by
-				// Clear. Convert.ToSingle uses the current culture and throws FormatException on
-				// non-numeric text.
-				if( this.txtA1.Text != "" )
-					this.m_arrValues[0] = System.Convert.ToSingle( this.txtA1.Text );
-				else
-					this.m_arrValues[0] = 0.0F;
-
-				if( this.txtA2.Text != "" )
-					this.m_arrValues[1] = System.Convert.ToSingle( this.txtA2.Text );
-				else
-					this.m_arrValues[1] = 0.0F;
-			}
-			else
-			{
-				if( this.txtA1.Text != "" )
-					this.m_arrValues[0] = System.Convert.ToSingle( this.txtA1.Text );
-				else
-					this.m_arrValues[0] = 0.0F;
-
-				if( this.txtA2.Text != "" )
-					this.m_arrValues[1] = System.Convert.ToSingle( this.txtA2.Text );
-				else
-					this.m_arrValues[1] = 0.0F;
-
-				if( this.txtA3.Text != "" )
-					this.m_arrValues[2] = System.Convert.ToSingle( this.txtA3.Text );
-				else
-					this.m_arrValues[2] = 0.0F;
-
-				if( this.txtA4.Text != "" )
-					this.m_arrValues[3] = System.Convert.ToSingle( this.txtA4.Text );
-				else
-					this.m_arrValues[3] = 0.0F;
-			}
-
-			//	初期化する
-			this.m_arrValues_2[0] = 0.0F;
-			// Values2 stays all zeros unless the second-set condition below holds.
-			this.m_arrValues_2[1] = 0.0F;
-			this.m_arrValues_2[2] = 0.0F;
-			this.m_arrValues_2[3] = 0.0F;
-
-			//------	チェック汎用２同時入力用の処理		------
-
-			//	チェック汎用２のみ実行
-			if
-				(
-					m_nPropType == 1
-					&&
-					m_brkData.type == 1
-					&&
-					m_brkData.subtype >= 11
-					&&
-					m_brkData.subtype <= 13
-				)
+			// Text that is not a number shows its message and leaves the dialog open, not saved.
+			try
 			{
 				//	返却用の配列に代入する
-				if( this.txtA1_2.Text != "" )
-					this.m_arrValues_2[0] = System.Convert.ToSingle( this.txtA1_2.Text );
-				else
-					this.m_arrValues_2[0] = 0.0F;
+				if( this.m_nPropType == 2 )
+				{
+					// Only the two current values are read here. Entries 2 and 3 keep the zeros set by
+					// Clear. Convert.ToSingle uses the current culture and throws FormatException on
+					// non-numeric text.
+					if( this.txtA1.Text != "" )
+						this.m_arrValues[0] = System.Convert.ToSingle( this.txtA1.Text );
+					else
+						this.m_arrValues[0] = 0.0F;
 
-				if( this.txtA2_2.Text != "" )
-					this.m_arrValues_2[1] = System.Convert.ToSingle( this.txtA2_2.Text );
+					if( this.txtA2.Text != "" )
+						this.m_arrValues[1] = System.Convert.ToSingle( this.txtA2.Text );
+					else
+						this.m_arrValues[1] = 0.0F;
+				}
 				else
-					this.m_arrValues_2[1] = 0.0F;
+				{
+					if( this.txtA1.Text != "" )
+						this.m_arrValues[0] = System.Convert.ToSingle( this.txtA1.Text );
+					else
+						this.m_arrValues[0] = 0.0F;
 
-				if( this.txtA3_2.Text != "" )
-					this.m_arrValues_2[2] = System.Convert.ToSingle( this.txtA3_2.Text );
-				else
-					this.m_arrValues_2[2] = 0.0F;
+					if( this.txtA2.Text != "" )
+						this.m_arrValues[1] = System.Convert.ToSingle( this.txtA2.Text );
+					else
+						this.m_arrValues[1] = 0.0F;
 
-				if( this.txtA4_2.Text != "" )
-					this.m_arrValues_2[3] = System.Convert.ToSingle( this.txtA4_2.Text );
-				else
-					this.m_arrValues_2[3] = 0.0F;
+					if( this.txtA3.Text != "" )
+						this.m_arrValues[2] = System.Convert.ToSingle( this.txtA3.Text );
+					else
+						this.m_arrValues[2] = 0.0F;
+
+					if( this.txtA4.Text != "" )
+						this.m_arrValues[3] = System.Convert.ToSingle( this.txtA4.Text );
+					else
+						this.m_arrValues[3] = 0.0F;
+				}
+
+				//	初期化する
+				this.m_arrValues_2[0] = 0.0F;
+				// Values2 stays all zeros unless the second-set condition below holds.
+				this.m_arrValues_2[1] = 0.0F;
+				this.m_arrValues_2[2] = 0.0F;
+				this.m_arrValues_2[3] = 0.0F;
+
+				//------	チェック汎用２同時入力用の処理		------
+
+				//	チェック汎用２のみ実行
+				if
+					(
+						m_nPropType == 1
+						&&
+						m_brkData.type == 1
+						&&
+						m_brkData.subtype >= 11
+						&&
+						m_brkData.subtype <= 13
+					)
+				{
+					//	返却用の配列に代入する
+					if( this.txtA1_2.Text != "" )
+						this.m_arrValues_2[0] = System.Convert.ToSingle( this.txtA1_2.Text );
+					else
+						this.m_arrValues_2[0] = 0.0F;
+
+					if( this.txtA2_2.Text != "" )
+						this.m_arrValues_2[1] = System.Convert.ToSingle( this.txtA2_2.Text );
+					else
+						this.m_arrValues_2[1] = 0.0F;
+
+					if( this.txtA3_2.Text != "" )
+						this.m_arrValues_2[2] = System.Convert.ToSingle( this.txtA3_2.Text );
+					else
+						this.m_arrValues_2[2] = 0.0F;
+
+					if( this.txtA4_2.Text != "" )
+						this.m_arrValues_2[3] = System.Convert.ToSingle( this.txtA4_2.Text );
+					else
+						this.m_arrValues_2[3] = 0.0F;
+				}
+			}
+			catch( FormatException ex )
+			{
+				MessageBox.Show( ex.Message );
+				m_bSavedState = false;
+				return;
 			}
 
 			// The caller reads SavedState, Values and Values2 after the dialog closes.

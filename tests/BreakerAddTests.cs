@@ -336,5 +336,19 @@ namespace Temcurve.Tests
                 Assert.Equal(Main.ResManager.GetString("MB_ICT_EMPTY"), MessageOnClick(dlg, "btnTr0"));
             }
         }
+
+        [Fact]
+        public void ParamAddWithTextForANumberShowsTheErrorAndStaysOpen()
+        {
+            using (frmParamAdd dlg = new frmParamAdd(BreakerData.Create(), 1))
+            {
+                dlg.Show();
+                Find<TextBox>(dlg, "txtA1").Text = "10";
+                Find<TextBox>(dlg, "txtA2").Text = "ten";
+                Assert.NotNull(MessageOnClick(dlg, "btnSave"));
+                Assert.False(dlg.SavedState);
+                Assert.True(dlg.Visible);
+            }
+        }
     }
 }
