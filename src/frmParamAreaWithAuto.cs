@@ -113,6 +113,12 @@ namespace Temcurve
                 MessageBox.Show(Main.ResManager.GetString("MB_VALUE_EMPTY"));
                 return;
             }
+            // The caller's arrays hold MAX_PATTERN_SIZE values.
+            if (this.lstValue.Items.Count >= BreakerData.MAX_PATTERN_SIZE)
+            {
+                MessageBox.Show(Main.ResManager.GetString("MB_HANDINPUT_COUNTEXCEED"));
+                return;
+            }
             try
             {
                 int nFlag;
@@ -134,8 +140,11 @@ namespace Temcurve
                     this.lstValue.Items.Add(this.txtValue.Text);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                // Text that is not a number stays in the box for the user to correct.
+                MessageBox.Show(ex.Message);
+                return;
             }
             this.txtValue.Text = "";
             this.txtValue.Focus();
@@ -192,13 +201,20 @@ namespace Temcurve
                 }
             }
 
-            float intStart = Convert.ToSingle(this.txtStart.Value);
-            while (intStart <= Convert.ToSingle(this.txtEnd.Value))
+            // Counted in decimal, so a step of 0.1 reaches the end exactly and a small step still
+            // advances a large start; the list stops at the MAX_PATTERN_SIZE values the caller holds.
+            decimal intStart = this.txtStart.Value;
+            decimal decSTEP = (decimal)valSTEP;
+            while (intStart <= this.txtEnd.Value && this.lstValue.Items.Count < BreakerData.MAX_PATTERN_SIZE)
             {
-                // Formats with the start box's decimal places, so DecimalPlaces 2 turns 1.5 into
-                // "1.50".
-                this.lstValue.Items.Add(intStart.ToString("N" + this.txtStart.DecimalPlaces));
-                intStart += valSTEP;
+                // Formats with the start box's decimal places, or the step's where it has more, so
+                // DecimalPlaces 2 turns 1.5 into "1.50" and a step of 0.1 gives "0.1", not "0".
+                this.lstValue.Items.Add(intStart.ToString("N" + Math.Max(this.txtStart.DecimalPlaces, (decimal.GetBits(decSTEP)[3] >> 16) & 0xFF)));
+                intStart += decSTEP;
+            }
+            if (intStart <= this.txtEnd.Value)
+            {
+                MessageBox.Show(Main.ResManager.GetString("MB_HANDINPUT_COUNTEXCEED"));
             }
         }
 

@@ -350,5 +350,36 @@ namespace Temcurve.Tests
                 Assert.True(dlg.Visible);
             }
         }
+
+        [Fact]
+        public void BatchListStepsExactlyAndKeepsToTheListSize()
+        {
+            // (start, end, step): the values listed, or the first two of a list cut at 100.
+            var cases = new (decimal start, decimal end, string step, string[] listed, string message)[]
+            {
+                (0, 1, "0.1", new[] { "0.0", "0.1", "0.2", "0.3", "0.4", "0.5", "0.6", "0.7", "0.8", "0.9", "1.0" }, null),
+                (1, 200, "1", new[] { "1", "2" }, Main.ResManager.GetString("MB_HANDINPUT_COUNTEXCEED")),
+                (99998, 99999, "0.001", new[] { "99,998.000", "99,998.001" }, Main.ResManager.GetString("MB_HANDINPUT_COUNTEXCEED")),
+            };
+            foreach (var c in cases)
+            {
+                using (frmParamAreaWithAuto dlg = new frmParamAreaWithAuto())
+                {
+                    dlg.InitializeControls(0, new float[BreakerData.MAX_PATTERN_SIZE]);
+                    dlg.Show();
+                    Find<NumericUpDown>(dlg, "txtStart").Value = c.start;
+                    Find<NumericUpDown>(dlg, "txtEnd").Value = c.end;
+                    Find<TextBox>(dlg, "txtStep").Text = c.step;
+                    Assert.Equal(c.message, MessageOnClick(dlg, "btnAddBatch"));
+                    ListBox list = Find<ListBox>(dlg, "lstValue");
+                    Assert.Equal(c.listed, list.Items.Cast<object>().Select(o => o.ToString()).Take(c.listed.Length));
+                    float last = float.Parse(list.Items[list.Items.Count - 1].ToString());
+                    Click(dlg, "btnSave");
+                    Assert.True(dlg.SavedState);
+                    Assert.Equal(c.message == null ? c.listed.Length : BreakerData.MAX_PATTERN_SIZE, dlg.Count);
+                    Assert.Equal(last, dlg.Values[dlg.Count - 1]);
+                }
+            }
+        }
     }
 }
