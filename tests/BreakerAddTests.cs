@@ -100,6 +100,21 @@ namespace Temcurve.Tests
             return message;
         }
 
+        /// <summary>
+        /// A dial MCCB (subtype 2) with its CT, rating and long-time lists of one value each.
+        /// </summary>
+        private static void DialMccb(frmBreakerAdd dlg)
+        {
+            ChooseType(dlg, "MCCB", 2, "MCCB");
+            ListValues("100");
+            Click(dlg, "btnICT");
+            ListValues("100");
+            Click(dlg, "btnIn");
+            Find<CheckBox>(dlg, "chkProperty1").Checked = true;
+            ListValues("100");
+            Click(dlg, "btnI1");
+        }
+
         private static bool HasColorNear(Bitmap bmp, float current, float time, Color color)
         {
             float x = Coordinate.ConvertValueToScreenPos(current, true);
@@ -265,14 +280,7 @@ namespace Temcurve.Tests
                 // Two dials: the formula of the second one is needed too.
                 (dlg =>
                 {
-                    ChooseType(dlg, "MCCB", 2, "MCCB");
-                    ListValues("100");
-                    Click(dlg, "btnICT");
-                    ListValues("100");
-                    Click(dlg, "btnIn");
-                    Find<CheckBox>(dlg, "chkProperty1").Checked = true;
-                    ListValues("100");
-                    Click(dlg, "btnI1");
+                    DialMccb(dlg);
                     Find<ComboBox>(dlg, "cmbDialNum").SelectedIndex = 1;
                     Find<ComboBox>(dlg, "cmbLTF1").SelectedIndex = 0;
                 }, Main.ResManager.GetString("MB_F2_INDEXWRONG")),
@@ -310,14 +318,7 @@ namespace Temcurve.Tests
             using (frmBreakerAdd dlg = new frmBreakerAdd())
             {
                 dlg.Show();
-                ChooseType(dlg, "MCCB", 2, "MCCB");
-                ListValues("100");
-                Click(dlg, "btnICT");
-                ListValues("100");
-                Click(dlg, "btnIn");
-                Find<CheckBox>(dlg, "chkProperty1").Checked = true;
-                ListValues("100");
-                Click(dlg, "btnI1");
+                DialMccb(dlg);
                 Find<ComboBox>(dlg, "cmbLTF1").SelectedIndex = 0;
                 Assert.Null(MessageOnClick(dlg, "btnSave"));
                 Assert.True(dlg.SavedState);
