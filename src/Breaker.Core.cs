@@ -8,14 +8,21 @@ namespace Temcurve
     /// </summary>
     public partial class Breaker
     {
-        public static string[,] SubTypes = BuildSubTypes(
-            new[] { "ACB 0", "ACB 1", "ACB 2", "ACB 3", "H1", "ACB 5", "ACB 6" },
-            new[] { "MCCB 0", "MCCB 1", "Ae", "MCCB 3", "MCCB 4", "NsxA", "Sa", "MCCB 7", "BZM", "Mds",
-                    "H1", "1200S", "1600S", "S8", "ICB", "MS", "7SD", "7SD OCR" },
-            new[] { "MCB" },
-            new[] { "Fuse" },
-            new[] { "OCR1", "OCR1 II", "OCR2" },
-            new[] { "Generator" });
+        public static string[,] SubTypes;
+
+        // A static constructor runs after the field initializers of every part of the class, so
+        // the table sees MAX_TYPE_COUNT and MAX_SUBTYPE_COUNT whatever the order of the files.
+        static Breaker()
+        {
+            SubTypes = BuildSubTypes(
+                new[] { "ACB 0", "ACB 1", "ACB 2", "ACB 3", "H1", "ACB 5", "ACB 6" },
+                new[] { "MCCB 0", "MCCB 1", "Ae", "MCCB 3", "MCCB 4", "NsxA", "Sa", "MCCB 7", "BZM", "Mds",
+                        "H1", "1200S", "1600S", "S8", "ICB", "MS", "7SD", "7SD OCR" },
+                new[] { "MCB" },
+                new[] { "Fuse" },
+                new[] { "OCR1", "OCR1 II", "OCR2" },
+                new[] { "Generator" });
+        }
 
         private BreakerData[] m_arrDatas = new BreakerData[16];
         private int m_nCount;

@@ -2,10 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 
-namespace TemcurveDB
-{
-}
-
 namespace Temcurve
 {
     /// <summary>

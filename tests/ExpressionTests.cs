@@ -272,7 +272,7 @@ namespace Temcurve.Tests
                 Assert.Equal(new[] { 1F, 0.1F, 0.9F, 0.02F, 0.1F, 1.1F, 0.03F },
                     new[] { d.data1.f41, d.data1.Imin4, d.data1.Tmin4, d.data1.Tmins4, d.data1.Imax4, d.data1.Tmax4, d.data1.Tmaxs4 });
                 Color c = Main.DevData.clrElecAMCB;
-                // Long time from the fixed constants of Breaker.6 with Ir 400 A (Ir1, as the add
+                // Long time from the fixed constants of Breaker.DelayValue.cs with Ir 400 A (Ir1, as the add
                 // path works it out for this subtype) and T1 1, at 1000 A.
                 Band(bmp, false, 1000, 1, 50, -26.008 * Math.Log(1 - Math.Pow(1.05 * 400 / 1000, 2)) - 0.02, -25 * Math.Log(1 - Math.Pow(1.2 * 400 / 1000, 2)) + 0.03, c);
                 // Short-time pickup Ir * I2 = 2400 A -+ Imin2/Imax2, at 0.5 s.

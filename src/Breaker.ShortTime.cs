@@ -1,6 +1,4 @@
 using System;
-using TemcurveDB;
-
 
 namespace Temcurve
 {
