@@ -812,7 +812,7 @@ namespace Temcurve
 							num3 = (float)(cur / (breakerData.data1.I1[curidx] * baseCurrentValue));
 							if (num3 > 1.0)
 							{
-								num = (float)(breakerData.data1.T1[timeidx] * (breakerData.data1.f11[0] / (Math.Pow((double)num3, (double)breakerData.data1.Tmin1[0]) - 1.0) + breakerData.data1.Tmins1[0]));
+								num = (float)(breakerData.data1.T1[timeidx] * (breakerData.data1.f11[0] / (Math.Pow((double)num3, breakerData.data1.Tmin1[0]) - 1.0) + breakerData.data1.Tmins1[0]));
 							}
 							else
 							{
@@ -827,7 +827,7 @@ namespace Temcurve
 							num3 = (float)(cur / (breakerData.data1.I1[curidx] * baseCurrentValue) / (1f - breakerData.data1.f12[0]));
 							if (num3 > 1.0)
 							{
-								num = (float)(breakerData.data1.T1[timeidx] * (breakerData.data1.f11[0] / (Math.Pow((double)num3, (double)breakerData.data1.Tmin1[0]) - 1.0) + breakerData.data1.Tmins1[0]) * (1f - breakerData.data1.Imin1[0]));
+								num = (float)(breakerData.data1.T1[timeidx] * (breakerData.data1.f11[0] / (Math.Pow((double)num3, breakerData.data1.Tmin1[0]) - 1.0) + breakerData.data1.Tmins1[0]) * (1f - breakerData.data1.Imin1[0]));
 							}
 							else
 							{
@@ -839,7 +839,7 @@ namespace Temcurve
 							num3 = (float)(cur / (breakerData.data1.I1[curidx] * baseCurrentValue) / (1f + breakerData.data1.f12[0]));
 							if (num3 > 1.0)
 							{
-								num = (float)(breakerData.data1.T1[timeidx] * (breakerData.data1.f11[0] / (Math.Pow((double)num3, (double)breakerData.data1.Tmin1[0]) - 1.0) + breakerData.data1.Tmins1[0]) * (1f + breakerData.data1.Imin1[0]));
+								num = (float)(breakerData.data1.T1[timeidx] * (breakerData.data1.f11[0] / (Math.Pow((double)num3, breakerData.data1.Tmin1[0]) - 1.0) + breakerData.data1.Tmins1[0]) * (1f + breakerData.data1.Imin1[0]));
 							}
 							else
 							{

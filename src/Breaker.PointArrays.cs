@@ -57,7 +57,7 @@ namespace Temcurve
                         else
                         {
                             fTempValue2 = fHour * dataTemp.data1.I2[dataTemp.data1.I2_DI] / 100;
-                            fTempValue2 -= fTempValue2 * (float)dataTemp.data1.Ilmin2 / 100;
+                            fTempValue2 -= fTempValue2 * dataTemp.data1.Ilmin2 / 100;
                         }
                     }
                     else if (dataTemp.data1.valid3)	// 速断有效
@@ -65,7 +65,7 @@ namespace Temcurve
                         fTempValue2 = fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
                         // Imin3, like Ilmin2, is a percent and is divided by 100. Example: 1000 A
                         // with Imin3 10 gives 900 A.
-                        fTempValue2 -= fTempValue2 * (float)dataTemp.data1.Imin3 / 100;
+                        fTempValue2 -= fTempValue2 * dataTemp.data1.Imin3 / 100;
                     }
                     else
                     {
@@ -102,10 +102,10 @@ namespace Temcurve
                     if (!dataTemp.data1.lampvalid2)
                     {
                         fTempValue = fHour * dataTemp.data1.I2[dataTemp.data1.I2_DI] / 100;
-                        fMinValue = fTempValue - fTempValue * (float)dataTemp.data1.Ilmin2 / 100;
+                        fMinValue = fTempValue - fTempValue * dataTemp.data1.Ilmin2 / 100;
                         // Tlmins2 is divided by 1000 before it is subtracted from T2, while Tmins2
                         // in the lamp branch is subtracted as it stands.
-                        fTempValue2 = dataTemp.data1.T2[dataTemp.data1.T2_DI] - (float)dataTemp.data1.Tlmins2 / 1000;
+                        fTempValue2 = dataTemp.data1.T2[dataTemp.data1.T2_DI] - dataTemp.data1.Tlmins2 / 1000;
                         fY = Coordinate.ConvertValueToScreenPos(fTempValue2, false);
 
                         if (dataTemp.data1.valid1)
@@ -124,12 +124,12 @@ namespace Temcurve
                             return pointTemp;
                         }
 
-                        fTempValue2 = dataTemp.data1.T2[dataTemp.data1.T2_DI] - (float)dataTemp.data1.Tlmins2 / 1000;
+                        fTempValue2 = dataTemp.data1.T2[dataTemp.data1.T2_DI] - dataTemp.data1.Tlmins2 / 1000;
                         fY = Coordinate.ConvertValueToScreenPos(fTempValue2, false);
                         if (dataTemp.data1.valid3)
                         {
                             fTempValue2 = fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
-                            fTempValue2 -= fTempValue2 * (float)dataTemp.data1.Imin3 / 100;
+                            fTempValue2 -= fTempValue2 * dataTemp.data1.Imin3 / 100;
                             // The horizontal definite-time line only matches at exactly the same
                             // screen y, so it is hit only when y equals fY.
                             if (IsBetween(fMinValue, fTempValue2, fX) && y == fY)
@@ -169,7 +169,7 @@ namespace Temcurve
                             return pointTemp;
                         }
 
-                        fTempValue2 = GetDelayValue(index, fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100 * (1 - (float)dataTemp.data1.Imin3 / 100), 1, 1);
+                        fTempValue2 = GetDelayValue(index, fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100 * (1 - dataTemp.data1.Imin3 / 100), 1, 1);
                         // The lamp-type delay at the instantaneous pickup is not allowed to fall
                         // below T2 minus Tmins2. This keeps the curve from dipping under the
                         // definite-time floor.
@@ -188,7 +188,7 @@ namespace Temcurve
                         if (dataTemp.data1.valid3)
                         {
                             fTempValue2 = fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
-                            fMinValue = fTempValue2 - fTempValue2 * (float)dataTemp.data1.Imin3 / 100;
+                            fMinValue = fTempValue2 - fTempValue2 * dataTemp.data1.Imin3 / 100;
                         }
                         else
                         {
@@ -209,13 +209,13 @@ namespace Temcurve
                 if (dataTemp.data1.valid3)	// 速断有效
                 {
                     fTempValue = fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
-                    fMinValue = fTempValue - fTempValue * (float)dataTemp.data1.Imin3 / 100;
+                    fMinValue = fTempValue - fTempValue * dataTemp.data1.Imin3 / 100;
                     if (dataTemp.data1.valid2)
                     {
                         if (dataTemp.data1.lampvalid2)
                             fMinDelay = dataTemp.data1.T2[dataTemp.data1.T2_DI] - dataTemp.data1.Tmins2;
                         else
-                            fMinDelay = dataTemp.data1.T2[dataTemp.data1.T2_DI] - (float)dataTemp.data1.Tlmins2 / 1000;
+                            fMinDelay = dataTemp.data1.T2[dataTemp.data1.T2_DI] - dataTemp.data1.Tlmins2 / 1000;
                     }
                     else if (dataTemp.data1.valid1)
                         fMinDelay = GetDelayValue(index, fMinValue, 0, 1);
@@ -274,13 +274,13 @@ namespace Temcurve
                         else
                         {
                             fTempValue2 = fHour * dataTemp.data1.I2[dataTemp.data1.I2_DI] / 100;
-                            fTempValue2 += fTempValue2 * (float)dataTemp.data1.Ilmax2 / 100;
+                            fTempValue2 += fTempValue2 * dataTemp.data1.Ilmax2 / 100;
                         }
                     }
                     else if (dataTemp.data1.valid3)	// 速断有效
                     {
                         fTempValue2 = fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
-                        fTempValue2 += fTempValue2 * (float)dataTemp.data1.Imax3 / 100;
+                        fTempValue2 += fTempValue2 * dataTemp.data1.Imax3 / 100;
                     }
                     else
                     {
@@ -309,10 +309,10 @@ namespace Temcurve
                     if (!dataTemp.data1.lampvalid2)
                     {
                         fTempValue = fHour * dataTemp.data1.I2[dataTemp.data1.I2_DI] / 100;
-                        fMinValue = fTempValue + fTempValue * (float)dataTemp.data1.Ilmax2 / 100;
+                        fMinValue = fTempValue + fTempValue * dataTemp.data1.Ilmax2 / 100;
                         // Tlmaxs2 is divided by 1000 before it is added to T2, while Tmaxs2 is
                         // added as it stands.
-                        fTempValue2 = dataTemp.data1.T2[dataTemp.data1.T2_DI] + (float)dataTemp.data1.Tlmaxs2 / 1000;
+                        fTempValue2 = dataTemp.data1.T2[dataTemp.data1.T2_DI] + dataTemp.data1.Tlmaxs2 / 1000;
                         fY = Coordinate.ConvertValueToScreenPos(fTempValue2, false);
 
                         if (dataTemp.data1.valid1)
@@ -328,12 +328,12 @@ namespace Temcurve
                             return pointTemp;
                         }
 
-                        fTempValue2 = dataTemp.data1.T2[dataTemp.data1.T2_DI] + (float)dataTemp.data1.Tlmaxs2 / 1000;
+                        fTempValue2 = dataTemp.data1.T2[dataTemp.data1.T2_DI] + dataTemp.data1.Tlmaxs2 / 1000;
                         fY = Coordinate.ConvertValueToScreenPos(fTempValue2, false);
                         if (dataTemp.data1.valid3)
                         {
                             fTempValue2 = fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
-                            fTempValue2 += fTempValue2 * (float)dataTemp.data1.Imax3 / 100;
+                            fTempValue2 += fTempValue2 * dataTemp.data1.Imax3 / 100;
                             if (IsBetween(fMinValue, fTempValue2, fX) && y == fY)
                             {
                                 pointTemp.X = x;
@@ -369,7 +369,7 @@ namespace Temcurve
                             return pointTemp;
                         }
 
-                        fTempValue2 = GetDelayValue(index, fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100 * (1 + (float)dataTemp.data1.Imax3 / 100), 1, 2);
+                        fTempValue2 = GetDelayValue(index, fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100 * (1 + dataTemp.data1.Imax3 / 100), 1, 2);
                         // Here the floor is T2 plus Tmaxs2, and a shorter lamp-type delay is
                         // raised to it.
                         if (fTempValue2 < dataTemp.data1.T2[dataTemp.data1.T2_DI] + dataTemp.data1.Tmaxs2)
@@ -386,7 +386,7 @@ namespace Temcurve
                         if (dataTemp.data1.valid3)
                         {
                             fTempValue2 = fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
-                            fMinValue = fTempValue2 + fTempValue2 * (float)dataTemp.data1.Imax3 / 100;
+                            fMinValue = fTempValue2 + fTempValue2 * dataTemp.data1.Imax3 / 100;
                         }
                         else
                         {
@@ -403,13 +403,13 @@ namespace Temcurve
                 if (dataTemp.data1.valid3)	// 速断有效
                 {
                     fTempValue = fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
-                    fMinValue = fTempValue + fTempValue * (float)dataTemp.data1.Imax3 / 100;
+                    fMinValue = fTempValue + fTempValue * dataTemp.data1.Imax3 / 100;
                     if (dataTemp.data1.valid2)
                     {
                         if (dataTemp.data1.lampvalid2)
                             fMinDelay = dataTemp.data1.T2[dataTemp.data1.T2_DI] + dataTemp.data1.Tmaxs2;
                         else
-                            fMinDelay = dataTemp.data1.T2[dataTemp.data1.T2_DI] + (float)dataTemp.data1.Tlmaxs2 / 1000;
+                            fMinDelay = dataTemp.data1.T2[dataTemp.data1.T2_DI] + dataTemp.data1.Tlmaxs2 / 1000;
                     }
                     else if (dataTemp.data1.valid1)
                         fMinDelay = GetDelayValue(index, fMinValue, 0, 2);

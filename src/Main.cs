@@ -223,7 +223,7 @@ namespace Temcurve
             BreakerData data = m_Project.CurrentCircuit.Breakers.Datas[index];
             Form dialog;
             if (data.isFormulated)
-                dialog = data.type == (int)SERIES.Relay ? (Form)new frmProperty_Relay(data) : new frmProperty(data);
+                dialog = data.type == (int)SERIES.Relay ? new frmProperty_Relay(data) : new frmProperty(data);
             else if (data.type == (int)SERIES.Relay && data.subtype == (int)RELAYSUBTTPE.RELAY_OCR2)
                 dialog = new frmProperty_Ocr2(data);
             else

@@ -672,26 +672,26 @@ namespace Temcurve
             frmParamArea oWindow;
 
             oWindow = new frmParamArea();
-            ((frmParamArea)oWindow).InitializeControls(m_tmpBreaker.Ict_Count, m_tmpBreaker.Ict);
+            oWindow.InitializeControls(m_tmpBreaker.Ict_Count, m_tmpBreaker.Ict);
             oWindow.ShowDialog();
 
             // The old count is taken before the dialog result is applied, because the clearing
             // loop further down needs to know how far the previous list reached.
             int oldIctSize = m_tmpBreaker.Ict_Count;
             
-            if (((frmParamArea)oWindow).SavedState && ((frmParamArea)oWindow).Count >= 0)
+            if (oWindow.SavedState && oWindow.Count >= 0)
             {
                 try
                 {
                     cmbICT.Items.Clear();
-                    m_tmpBreaker.Ict_Count = ((frmParamArea)oWindow).Count;
-                    for (int i = 0; i < ((frmParamArea)oWindow).Count; ++i)
+                    m_tmpBreaker.Ict_Count = oWindow.Count;
+                    for (int i = 0; i < oWindow.Count; ++i)
                     {
-                        cmbICT.Items.Add(((frmParamArea)oWindow).Values[i]);
-                        m_tmpBreaker.Ict[i] = ((frmParamArea)oWindow).Values[i];
+                        cmbICT.Items.Add(oWindow.Values[i]);
+                        m_tmpBreaker.Ict[i] = oWindow.Values[i];
                     }
 
-                    if (((frmParamArea)oWindow).Count > 0)
+                    if (oWindow.Count > 0)
                     {
                         cmbICT.SelectedIndex = 0;
                     }
@@ -917,25 +917,25 @@ namespace Temcurve
             frmParamArea oWindow;
 
             oWindow = new frmParamArea();
-            ((frmParamArea)oWindow).InitializeControls(m_tmpBreaker.data2.I1_Count, m_tmpBreaker.data2.I1);
+            oWindow.InitializeControls(m_tmpBreaker.data2.I1_Count, m_tmpBreaker.data2.I1);
 
             oWindow.ShowDialog();
 
-            if (((frmParamArea)oWindow).SavedState && ((frmParamArea)oWindow).Count >= 0)
+            if (oWindow.SavedState && oWindow.Count >= 0)
             {
                 try
                 {
                     // The thermal list is rebuilt from the dialog result and the first entry is
                     // selected, so cmbThermal and data2.I1 match after each save.
                     cmbThermal.Items.Clear();
-                    m_tmpBreaker.data2.I1_Count = ((frmParamArea)oWindow).Count;
-                    for (int i = 0; i < ((frmParamArea)oWindow).Count; ++i)
+                    m_tmpBreaker.data2.I1_Count = oWindow.Count;
+                    for (int i = 0; i < oWindow.Count; ++i)
                     {
-                        cmbThermal.Items.Add(((frmParamArea)oWindow).Values[i]);
-                        m_tmpBreaker.data2.I1[i] = ((frmParamArea)oWindow).Values[i];
+                        cmbThermal.Items.Add(oWindow.Values[i]);
+                        m_tmpBreaker.data2.I1[i] = oWindow.Values[i];
                     }
 
-                    if (((frmParamArea)oWindow).Count > 0)
+                    if (oWindow.Count > 0)
                     {
                         cmbThermal.SelectedIndex = 0;
                     }

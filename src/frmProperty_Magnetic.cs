@@ -106,17 +106,17 @@ namespace Temcurve
                     rdbSmall.Checked = true;
                 // Bit 0x1 of showType drives the max-side checkbox and bit 0x2 the min-side one;
                 // btnSave_OnClick rebuilds both bits.
-                if ((m_Breaker.showType & (ushort)0x1) == (ushort)0x1)
+                if ((m_Breaker.showType & 0x1) == 0x1)
                     chkMaxView.Checked = true;
                 else
                     chkMaxView.Checked = false;
-                if ((m_Breaker.showType & (ushort)0x2) == (ushort)0x2)
+                if ((m_Breaker.showType & 0x2) == 0x2)
                     chkMinView.Checked = true;
                 else
                     chkMinView.Checked = false;
                 // NumericUpDown throws when the value is outside Minimum..Maximum; the catch below
                 // then logs it and the lists stay unfilled.
-                nudMiddleThick.Value = (decimal)m_Breaker.middleThick;
+                nudMiddleThick.Value = m_Breaker.middleThick;
 
                 if (m_Breaker.data2.I1 != null)
                 {
@@ -230,13 +230,13 @@ namespace Temcurve
                 btnCancel.Text = Main.ResManager.GetString("BUTTON_CLOSE");
 
                 // Types 1 and 2 use a different caption for the rated-current group.
-                if (m_Breaker.type >= (short)1 && m_Breaker.type <= (short)2)
+                if (m_Breaker.type >= 1 && m_Breaker.type <= 2)
                 {
                     grbRatedCurrent.Text = Main.ResManager.GetString("BREAKER_RC_2");
                 }
                 // Types 3 and 5 have no thermal or magnetic choice, so both groups are hidden and
                 // the buttons and form are moved up.
-                if (m_Breaker.type == (short)3 || m_Breaker.type == (short)5)
+                if (m_Breaker.type == 3 || m_Breaker.type == 5)
                 {
                     Height = 270;
                     grbThermal.Visible = false;

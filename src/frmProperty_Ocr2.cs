@@ -198,7 +198,7 @@ namespace Temcurve
 				grbOCR2Hito.Visible = true;
 				// Each column holds up to rowCount entries, so the column count is rounded up. For
 				// example, 19 entries make 3 columns.
-				decimal column = System.Math.Ceiling( (decimal)m_Breaker.In_Count / (decimal)rowCount );
+				decimal column = System.Math.Ceiling( m_Breaker.In_Count / (decimal)rowCount );
 				int iCol = decimal.ToInt32( column );
 				dgHito.Columns.Clear();
 				dgHito.RowCount = rowCount;
@@ -216,7 +216,7 @@ namespace Temcurve
 				for(int j=0; j<m_Breaker.In_Count; j++)
 				{
                     //行と列を求める
-					col = decimal.ToInt32( System.Math.Floor( (decimal)j / (decimal)rowCount ) );
+					col = decimal.ToInt32( System.Math.Floor( j / (decimal)rowCount ) );
 					row = j % rowCount ;
 					dgHito.Rows[row].Cells[col].Value = m_Breaker.data2.OCR2Hito[j].ToString();
 					dgHito.Rows[row].Cells[col].Tag = j;
@@ -542,7 +542,7 @@ namespace Temcurve
 			for( int j=0; j<m_Breaker.In_Count; j++ )
 			{
 				//行と列を求める
-				int col = decimal.ToInt32( System.Math.Floor( (decimal)j / (decimal)rowCount ) );
+				int col = decimal.ToInt32( System.Math.Floor( j / (decimal)rowCount ) );
 				int row = j % rowCount ;
 				// Making the stored element's cell current (Set reads the current cell) selects it
 				// and raises SelectionChanged, which fills the range and step labels. If no index

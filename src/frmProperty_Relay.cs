@@ -167,7 +167,7 @@ namespace Temcurve
 				}
 				// The control keeps its default 0–100 range. A value outside it throws, and the
 				// catch below then skips the multiplier setup.
-				this.nudMiddleThick.Value = (decimal)this.m_Breaker.middleThick;
+				this.nudMiddleThick.Value = this.m_Breaker.middleThick;
 				if (this.m_Breaker.subtype == 0)
 				{
 					this.grbMultipliers.Visible = true;

@@ -1795,12 +1795,12 @@ namespace Temcurve
 								if (stBreakerData.data1.p160 && stBreakerData.data1.Ir >= 144 && stBreakerData.data1.T1[stBreakerData.data1.T1_DI] == 16 && stBreakerData.data1.I2[stBreakerData.data1.I2_DI] > 9 * 100)
 								{
 									temp = "9.00";
-									fIsdValue = (int)(9 * 100);
+									fIsdValue = 9 * 100;
 								}
 								if (stBreakerData.data1.p250ps250 && stBreakerData.data1.Ir >= 225 && stBreakerData.data1.T1[stBreakerData.data1.T1_DI] == 16 && stBreakerData.data1.I2[stBreakerData.data1.I2_DI] > 9 * 100)
 								{
 									temp = "9.00";
-									fIsdValue = (int)(9 * 100);
+									fIsdValue = 9 * 100;
 								}
 
 								if (frmReport.IsDXFPrinting)
