@@ -210,7 +210,7 @@ namespace Temcurve
 								// = 250 gives floor(log10 250) = 2, so the step is 10^0 = 1. At x
 								// = 1000 the step becomes 10. The loop ends only at one of the
 								// breaks below, or when x overflows to infinity.
-								x += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log((double)x) / Math.Log(10.0)) - 2);
+								x += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log(x) / Math.Log(10.0)) - 2);
 								if (float.IsInfinity(x))
 								{
 									break;
@@ -320,7 +320,7 @@ namespace Temcurve
 							this.AddPointToList(false, Coordinate.ConvertValueToScreenPos(x, true), Coordinate.ConvertValueToScreenPos(bandDelay, false));
 							while (true)
 							{
-								x += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log((double)x) / Math.Log(10.0)) - 2);
+								x += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log(x) / Math.Log(10.0)) - 2);
 								shortDelay = this.GetDelayValue(idx, x, 1, 1);
 								bandDelay = shortDelay;
 								if (d.data1.valid1)
@@ -460,7 +460,7 @@ namespace Temcurve
 							this.AddPointToList(true, Coordinate.ConvertValueToScreenPos(x, true), Coordinate.ConvertValueToScreenPos(bandDelay, false));
 							while (true)
 							{
-								x += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log((double)x) / Math.Log(10.0)) - 2);
+								x += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log(x) / Math.Log(10.0)) - 2);
 								shortDelay = this.GetDelayValue(idx, x, 1, 2);
 								bandDelay = shortDelay;
 								if (d.data1.valid1)
