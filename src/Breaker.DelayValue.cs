@@ -11,17 +11,17 @@ namespace Temcurve
 			float baseCurrentValue4;
 			// Combinations of type, subtype, prop or ttype with no case return this 0, not
 			// MAX_ERROR_VALUE.
-			float num = 0f;
-			float num2 = 0f;
+			float delayValue = 0f;
+			float capDelay = 0f;
 			try
 			{
-				float num3;
+				float term;
 				BreakerData breakerData = this.m_arrDatas[index];
 				float exponent;
 				float delayTime;
 				float pickupCurrent;
-				float lowerDelay;
-				float upperDelay;
+				float bandCurveDelay;
+				float scaledNominalDelay;
 				float factor;
 				float scale;
 				float scaleCurrent;
@@ -48,14 +48,14 @@ namespace Temcurve
 								// current × I1 percent / 100. The argument must stay below 1, so
 								// currents at or under f12·Ip take the error branch instead of
 								// Math.Log giving NaN or −infinity.
-								num3 = (float)Math.Pow((double)(breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f) / cur), 2.0);
-								if (num3 < 1f)
+								term = (float)Math.Pow(breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f) / cur, 2.0);
+								if (term < 1f)
 								{
-									num = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log((double)(1f - num3)));
+									delayValue = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log(1f - term));
 								}
 								else
 								{
-									num = Breaker.MAX_ERROR_VALUE;
+									delayValue = Breaker.MAX_ERROR_VALUE;
 								}
 							}
 							else if (ttype == 1)
@@ -63,29 +63,29 @@ namespace Temcurve
 								// The lower band raises the current by Imin1 × Ip before the ratio
 								// is squared. The result is then scaled by Tmin1 and shifted down
 								// by Tmins1.
-								num3 = (float)Math.Pow((double)(breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f) / (cur + baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]])), 2.0);
-								if (num3 < 1f)
+								term = (float)Math.Pow(breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f) / (cur + baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]]), 2.0);
+								if (term < 1f)
 								{
-									num = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log((double)(1f - num3))) * breakerData.data1.Tmin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] - breakerData.data1.Tmins1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
+									delayValue = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log(1f - term)) * breakerData.data1.Tmin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] - breakerData.data1.Tmins1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
 								}
 								else
 								{
-									num = Breaker.MAX_ERROR_VALUE;
+									delayValue = Breaker.MAX_ERROR_VALUE;
 								}
 							}
 							else if (ttype == 2)
 							{
 								// The upper band lowers the current by Imax1 × Ip. If that leaves
-								// the denominator at or below f12·Ip, num3 is at least 1 and the
+								// the denominator at or below f12·Ip, term is at least 1 and the
 								// error value is used.
-								num3 = (float)Math.Pow((double)(breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f) / (cur - baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]])), 2.0);
-								if (num3 < 1f)
+								term = (float)Math.Pow(breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f) / (cur - baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]]), 2.0);
+								if (term < 1f)
 								{
-									num = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log((double)(1f - num3))) * breakerData.data1.Tmax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] + breakerData.data1.Tmaxs1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
+									delayValue = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log(1f - term)) * breakerData.data1.Tmax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] + breakerData.data1.Tmaxs1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
 								}
 								else
 								{
-									num = Breaker.MAX_ERROR_VALUE;
+									delayValue = Breaker.MAX_ERROR_VALUE;
 								}
 							}
 							break;
@@ -96,15 +96,15 @@ namespace Temcurve
 							{
 								// I²t section: delay falls with the square of cur. For example,
 								// base 100 and cur 400 give (0.25)² = 0.0625 × f21 × T2.
-								num = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow((double)(baseCurrentValue / cur), 2.0));
+								delayValue = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow(baseCurrentValue / cur, 2.0));
 							}
 							else if (ttype == 1)
 							{
-								num = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow((double)(baseCurrentValue / (cur + baseCurrentValue2 * breakerData.data1.I2[curidx] / 100f * breakerData.data1.Imin2)), 2.0) - breakerData.data1.Tmins2);
+								delayValue = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow(baseCurrentValue / (cur + baseCurrentValue2 * breakerData.data1.I2[curidx] / 100f * breakerData.data1.Imin2), 2.0) - breakerData.data1.Tmins2);
 							}
 							else if (ttype == 2)
 							{
-								num = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow((double)(baseCurrentValue / (cur - baseCurrentValue2 * breakerData.data1.I2[curidx] / 100f * breakerData.data1.Imax2)), 2.0) + breakerData.data1.Tmaxs2);
+								delayValue = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow(baseCurrentValue / (cur - baseCurrentValue2 * breakerData.data1.I2[curidx] / 100f * breakerData.data1.Imax2), 2.0) + breakerData.data1.Tmaxs2);
 							}
 							break;
 						case 3:
@@ -113,15 +113,15 @@ namespace Temcurve
 							baseCurrentValue4 = GetBaseCurrentValue(breakerData, 3);
 							if (ttype == 0)
 							{
-								num = (float)(breakerData.data1.T4[timeidx] * Math.Pow((double)(baseCurrentValue4 / cur), 2.0));
+								delayValue = (float)(breakerData.data1.T4[timeidx] * Math.Pow(baseCurrentValue4 / cur, 2.0));
 							}
 							else if (ttype == 1)
 							{
-								num = (float)(breakerData.data1.T4[timeidx] * Math.Pow((double)(baseCurrentValue4 / (cur + baseCurrentValue4 * breakerData.data1.I4[curidx] / 100f * breakerData.data1.Imin4)), 2.0) - breakerData.data1.Tmins4);
+								delayValue = (float)(breakerData.data1.T4[timeidx] * Math.Pow(baseCurrentValue4 / (cur + baseCurrentValue4 * breakerData.data1.I4[curidx] / 100f * breakerData.data1.Imin4), 2.0) - breakerData.data1.Tmins4);
 							}
 							else if (ttype == 2)
 							{
-								num = (float)(breakerData.data1.T4[timeidx] * Math.Pow((double)(baseCurrentValue4 / (cur - baseCurrentValue4 * breakerData.data1.I4[curidx] / 100f * breakerData.data1.Imax4)), 2.0) + breakerData.data1.Tmaxs4);
+								delayValue = (float)(breakerData.data1.T4[timeidx] * Math.Pow(baseCurrentValue4 / (cur - baseCurrentValue4 * breakerData.data1.I4[curidx] / 100f * breakerData.data1.Imax4), 2.0) + breakerData.data1.Tmaxs4);
 							}
 							break;
 						}
@@ -133,7 +133,7 @@ namespace Temcurve
 						case 0:
 							exponent = 0f;
 							// Dial_DI selects the inverse-time exponent. Any other value leaves it
-							// at 0, so Math.Pow gives 1, num3 becomes 0 and the error value is
+							// at 0, so Math.Pow gives 1, term becomes 0 and the error value is
 							// returned.
 							switch (breakerData.data1.Dial_DI)
 							{
@@ -158,40 +158,40 @@ namespace Temcurve
 							{
 								// Power form t = f11·T1 / ((cur/Ip)^k − 1). For example, k = 0.02
 								// and cur = 10·Ip give 10^0.02 − 1 ≈ 0.0471.
-								num3 = (float)(Math.Pow((double)(cur / (baseCurrentValue * breakerData.data1.I1[curidx] / 100f)), (double)exponent) - 1.0);
+								term = (float)(Math.Pow(cur / (baseCurrentValue * breakerData.data1.I1[curidx] / 100f), exponent) - 1.0);
 								// The 0.0001 floor stops a division by zero or by a negative value
 								// at or below pickup.
-								if (num3 >= 0.0001)
+								if (term >= 0.0001)
 								{
-									num = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] / num3);
+									delayValue = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] / term);
 								}
 								else
 								{
-									num = Breaker.MAX_ERROR_VALUE;
+									delayValue = Breaker.MAX_ERROR_VALUE;
 								}
 							}
 							else if (ttype == 1)
 							{
-								num3 = (float)(Math.Pow((double)((cur + baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]]) / (baseCurrentValue * breakerData.data1.I1[curidx] / 100f)), (double)exponent) - 1.0);
-								if (num3 >= 0.0001)
+								term = (float)(Math.Pow((cur + baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]]) / (baseCurrentValue * breakerData.data1.I1[curidx] / 100f), exponent) - 1.0);
+								if (term >= 0.0001)
 								{
-									num = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] / num3 * breakerData.data1.Tmin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] - breakerData.data1.Tmins1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]]);
+									delayValue = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] / term * breakerData.data1.Tmin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] - breakerData.data1.Tmins1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]]);
 								}
 								else
 								{
-									num = Breaker.MAX_ERROR_VALUE;
+									delayValue = Breaker.MAX_ERROR_VALUE;
 								}
 							}
 							else if (ttype == 2)
 							{
-								num3 = (float)(Math.Pow((double)((cur - baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]]) / (baseCurrentValue * breakerData.data1.I1[curidx] / 100f)), (double)exponent) - 1.0);
-								if (num3 >= 0.0001)
+								term = (float)(Math.Pow((cur - baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]]) / (baseCurrentValue * breakerData.data1.I1[curidx] / 100f), exponent) - 1.0);
+								if (term >= 0.0001)
 								{
-									num = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] / num3 * breakerData.data1.Tmax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] + breakerData.data1.Tmaxs1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]]);
+									delayValue = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] / term * breakerData.data1.Tmax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] + breakerData.data1.Tmaxs1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]]);
 								}
 								else
 								{
-									num = Breaker.MAX_ERROR_VALUE;
+									delayValue = Breaker.MAX_ERROR_VALUE;
 								}
 							}
 							break;
@@ -200,30 +200,30 @@ namespace Temcurve
 							baseCurrentValue2 = GetBaseCurrentValue(breakerData, 1);
 							if (ttype == 0)
 							{
-								num = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow((double)(baseCurrentValue / cur), 2.0));
+								delayValue = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow(baseCurrentValue / cur, 2.0));
 							}
 							else if (ttype == 1)
 							{
-								num = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow((double)(baseCurrentValue / (cur + baseCurrentValue2 * breakerData.data1.I2[curidx] / 100f * breakerData.data1.Imin2)), 2.0) - breakerData.data1.Tmins2);
+								delayValue = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow(baseCurrentValue / (cur + baseCurrentValue2 * breakerData.data1.I2[curidx] / 100f * breakerData.data1.Imin2), 2.0) - breakerData.data1.Tmins2);
 							}
 							else if (ttype == 2)
 							{
-								num = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow((double)(baseCurrentValue / (cur - baseCurrentValue2 * breakerData.data1.I2[curidx] / 100f * breakerData.data1.Imax2)), 2.0) + breakerData.data1.Tmaxs2);
+								delayValue = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow(baseCurrentValue / (cur - baseCurrentValue2 * breakerData.data1.I2[curidx] / 100f * breakerData.data1.Imax2), 2.0) + breakerData.data1.Tmaxs2);
 							}
 							break;
 						case 3:
 							baseCurrentValue4 = GetBaseCurrentValue(breakerData, 3);
 							if (ttype == 0)
 							{
-								num = (float)(breakerData.data1.T4[timeidx] * Math.Pow((double)(baseCurrentValue4 / cur), 2.0));
+								delayValue = (float)(breakerData.data1.T4[timeidx] * Math.Pow(baseCurrentValue4 / cur, 2.0));
 							}
 							else if (ttype == 1)
 							{
-								num = (float)(breakerData.data1.T4[timeidx] * Math.Pow((double)(baseCurrentValue4 / (cur + baseCurrentValue4 * breakerData.data1.I4[curidx] / 100f * breakerData.data1.Imin4)), 2.0) - breakerData.data1.Tmins4);
+								delayValue = (float)(breakerData.data1.T4[timeidx] * Math.Pow(baseCurrentValue4 / (cur + baseCurrentValue4 * breakerData.data1.I4[curidx] / 100f * breakerData.data1.Imin4), 2.0) - breakerData.data1.Tmins4);
 							}
 							else if (ttype == 2)
 							{
-								num = (float)(breakerData.data1.T4[timeidx] * Math.Pow((double)(baseCurrentValue4 / (cur - baseCurrentValue4 * breakerData.data1.I4[curidx] / 100f * breakerData.data1.Imax4)), 2.0) + breakerData.data1.Tmaxs4);
+								delayValue = (float)(breakerData.data1.T4[timeidx] * Math.Pow(baseCurrentValue4 / (cur - baseCurrentValue4 * breakerData.data1.I4[curidx] / 100f * breakerData.data1.Imax4), 2.0) + breakerData.data1.Tmaxs4);
 							}
 							break;
 						}
@@ -238,32 +238,32 @@ namespace Temcurve
 						case 0:
 							if (ttype == 0)
 							{
-								num = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Pow((double)(baseCurrentValue * breakerData.data1.I1[curidx] / 100f / cur), 2.0));
+								delayValue = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Pow(baseCurrentValue * breakerData.data1.I1[curidx] / 100f / cur, 2.0));
 							}
 							else if (ttype == 1)
 							{
 								// Unlike the log sections, this band has no guard. With an Imax1
 								// shift, cur − shift can reach zero and the result becomes
 								// infinite.
-								num = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Pow((double)(baseCurrentValue * breakerData.data1.I1[curidx] / 100f / (cur + baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]])), 2.0)) * breakerData.data1.Tmin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] - breakerData.data1.Tmins1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
+								delayValue = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Pow(baseCurrentValue * breakerData.data1.I1[curidx] / 100f / (cur + baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]]), 2.0)) * breakerData.data1.Tmin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] - breakerData.data1.Tmins1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
 							}
 							else if (ttype == 2)
 							{
-								num = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Pow((double)(baseCurrentValue * breakerData.data1.I1[curidx] / 100f / (cur - baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]])), 2.0)) * breakerData.data1.Tmax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] + breakerData.data1.Tmaxs1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
+								delayValue = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Pow(baseCurrentValue * breakerData.data1.I1[curidx] / 100f / (cur - baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]]), 2.0)) * breakerData.data1.Tmax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] + breakerData.data1.Tmaxs1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
 							}
 							break;
 						case 1:
 							if (ttype == 0)
 							{
-								num = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow((double)(baseCurrentValue / cur), 2.0));
+								delayValue = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow(baseCurrentValue / cur, 2.0));
 							}
 							else if (ttype == 1)
 							{
-								num = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow((double)(baseCurrentValue / (cur + baseCurrentValue2 * breakerData.data1.I2[curidx] / 100f * breakerData.data1.Imin2)), 2.0)) - breakerData.data1.Tmins2;
+								delayValue = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow(baseCurrentValue / (cur + baseCurrentValue2 * breakerData.data1.I2[curidx] / 100f * breakerData.data1.Imin2), 2.0)) - breakerData.data1.Tmins2;
 							}
 							else if (ttype == 2)
 							{
-								num = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow((double)(baseCurrentValue / (cur - baseCurrentValue2 * breakerData.data1.I2[curidx] / 100f * breakerData.data1.Imax2)), 2.0)) + breakerData.data1.Tmaxs2;
+								delayValue = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow(baseCurrentValue / (cur - baseCurrentValue2 * breakerData.data1.I2[curidx] / 100f * breakerData.data1.Imax2), 2.0)) + breakerData.data1.Tmaxs2;
 							}
 							break;
 						}
@@ -275,40 +275,40 @@ namespace Temcurve
 						{
 							if (ttype == 0)
 							{
-								num3 = (float)Math.Pow((double)(baseCurrentValue * breakerData.data1.I1[curidx] / 100f / cur), 2.0);
-								if (num3 < 1f)
+								term = (float)Math.Pow(baseCurrentValue * breakerData.data1.I1[curidx] / 100f / cur, 2.0);
+								if (term < 1f)
 								{
-									num = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log((double)(1f - num3)));
+									delayValue = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log(1f - term));
 								}
 								else
 								{
-									num = Breaker.MAX_ERROR_VALUE;
+									delayValue = Breaker.MAX_ERROR_VALUE;
 								}
 							}
 							else if (ttype == 1)
 							{
-								num3 = (float)Math.Pow((double)(baseCurrentValue * breakerData.data1.I1[curidx] / 100f / (cur + baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]])), 2.0);
-								if (num3 < 1f)
+								term = (float)Math.Pow(baseCurrentValue * breakerData.data1.I1[curidx] / 100f / (cur + baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]]), 2.0);
+								if (term < 1f)
 								{
 									// Subtypes 5 and 6 scale the band by Tmin1 or Tmax1 with no
 									// Tmins1 or Tmaxs1 offset.
-									num = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log((double)(1f - num3))) * breakerData.data1.Tmin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
+									delayValue = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log(1f - term)) * breakerData.data1.Tmin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
 								}
 								else
 								{
-									num = Breaker.MAX_ERROR_VALUE;
+									delayValue = Breaker.MAX_ERROR_VALUE;
 								}
 							}
 							else if (ttype == 2)
 							{
-								num3 = (float)Math.Pow((double)(baseCurrentValue * breakerData.data1.I1[curidx] / 100f / (cur - baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]])), 2.0);
-								if (num3 < 1f)
+								term = (float)Math.Pow(baseCurrentValue * breakerData.data1.I1[curidx] / 100f / (cur - baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]]), 2.0);
+								if (term < 1f)
 								{
-									num = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log((double)(1f - num3))) * breakerData.data1.Tmax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
+									delayValue = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log(1f - term)) * breakerData.data1.Tmax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
 								}
 								else
 								{
-									num = Breaker.MAX_ERROR_VALUE;
+									delayValue = Breaker.MAX_ERROR_VALUE;
 								}
 							}
 						}
@@ -339,16 +339,16 @@ namespace Temcurve
 						case 0:
 							if (ttype == 0)
 							{
-								num3 = (float)Math.Pow((double)(pickupCurrent / cur), 2.0);
-								if (num3 < 1f)
+								term = (float)Math.Pow(pickupCurrent / cur, 2.0);
+								if (term < 1f)
 								{
 									// The fixed −0.843 makes the negative logarithm give a
 									// positive time.
-									num = (float)(-0.843f * delayTime * Math.Log((double)(1f - num3)));
+									delayValue = (float)(-0.843f * delayTime * Math.Log(1f - term));
 								}
 								else
 								{
-									num = Breaker.MAX_ERROR_VALUE;
+									delayValue = Breaker.MAX_ERROR_VALUE;
 								}
 							}
 							else if (ttype == 1)
@@ -356,33 +356,33 @@ namespace Temcurve
 								// Lower band: one candidate uses a 0.925 current factor and the
 								// −0.998 coefficient. The other uses the nominal curve × 0.9 −
 								// 0.02. The smaller of the two is kept.
-								num3 = (float)Math.Pow(0.925 * pickupCurrent / cur, 2.0);
+								term = (float)Math.Pow(0.925 * pickupCurrent / cur, 2.0);
 								// The 999999 start values let a candidate that is out of range
 								// lose the min comparison. If both are out of range, the result
 								// stays 999999 rather than MAX_ERROR_VALUE.
-								lowerDelay = 999999f;
-								upperDelay = 999999f;
-								if (num3 < 1f)
+								bandCurveDelay = 999999f;
+								scaledNominalDelay = 999999f;
+								if (term < 1f)
 								{
-									lowerDelay = (float)(-0.998f * delayTime * Math.Log((double)(1f - num3)));
+									bandCurveDelay = (float)(-0.998f * delayTime * Math.Log(1f - term));
 								}
-								num3 = (float)Math.Pow((double)(pickupCurrent / cur), 2.0);
-								if (num3 < 1f)
+								term = (float)Math.Pow(pickupCurrent / cur, 2.0);
+								if (term < 1f)
 								{
-									upperDelay = (float)(-0.843f * delayTime * Math.Log((double)(1f - num3)) * 0.9 - 0.02);
+									scaledNominalDelay = (float)(-0.843f * delayTime * Math.Log(1f - term) * 0.9 - 0.02);
 								}
-								if (lowerDelay > upperDelay)
+								if (bandCurveDelay > scaledNominalDelay)
 								{
-									num = upperDelay;
+									delayValue = scaledNominalDelay;
 								}
 								else
 								{
-									num = lowerDelay;
+									delayValue = bandCurveDelay;
 								}
 								// The lower band is never below 0.01.
-								if (num < 0.01f)
+								if (delayValue < 0.01f)
 								{
-									num = 0.01f;
+									delayValue = 0.01f;
 								}
 							}
 							else if (ttype == 2)
@@ -390,39 +390,39 @@ namespace Temcurve
 								// Upper band: a 1.075 current factor with −0.678 and +0.1, against
 								// the nominal curve × 1.1 + 0.03. The larger of the two is kept.
 								// Both must be in range, otherwise the error value is used.
-								num3 = (float)Math.Pow((double)(1.075f * pickupCurrent / cur), 2.0);
-								lowerDelay = -999999f;
-								upperDelay = -999999f;
-								if (num3 < 1f)
+								term = (float)Math.Pow(1.075f * pickupCurrent / cur, 2.0);
+								bandCurveDelay = -999999f;
+								scaledNominalDelay = -999999f;
+								if (term < 1f)
 								{
-									lowerDelay = (float)(-0.678f * delayTime * Math.Log((double)(1f - num3)) + 0.1);
-									num3 = (float)Math.Pow((double)(pickupCurrent / cur), 2.0);
-									if (num3 < 1f)
+									bandCurveDelay = (float)(-0.678f * delayTime * Math.Log(1f - term) + 0.1);
+									term = (float)Math.Pow(pickupCurrent / cur, 2.0);
+									if (term < 1f)
 									{
-										upperDelay = (float)(-0.843f * delayTime * Math.Log((double)(1f - num3)) * 1.1 + 0.03);
-										if (lowerDelay > upperDelay)
+										scaledNominalDelay = (float)(-0.843f * delayTime * Math.Log(1f - term) * 1.1 + 0.03);
+										if (bandCurveDelay > scaledNominalDelay)
 										{
-											num = lowerDelay;
+											delayValue = bandCurveDelay;
 										}
 										else
 										{
-											num = upperDelay;
+											delayValue = scaledNominalDelay;
 										}
 									}
 									else
 									{
-										num = Breaker.MAX_ERROR_VALUE;
+										delayValue = Breaker.MAX_ERROR_VALUE;
 									}
 								}
 								else
 								{
-									num = Breaker.MAX_ERROR_VALUE;
+									delayValue = Breaker.MAX_ERROR_VALUE;
 								}
 								// The upper band is floored at 0.05. This floor also applies to
 								// the error value if that value is smaller.
-								if (num < 0.05f)
+								if (delayValue < 0.05f)
 								{
-									num = 0.05f;
+									delayValue = 0.05f;
 								}
 							}
 							break;
@@ -431,20 +431,20 @@ namespace Temcurve
 							baseCurrentValue2 = GetBaseCurrentValue(breakerData, 1);
 							// Worked example: base 100 and cur 800 give (400/800)² = 0.25, so T2 =
 							// 0.1 yields 0.025 nominally.
-							factor = (float)Math.Pow((double)(4f * baseCurrentValue / cur), 2.0);
+							factor = (float)Math.Pow(4f * baseCurrentValue / cur, 2.0);
 							if (ttype == 0)
 							{
-								num = (float)(breakerData.data1.T2[breakerData.data1.T2_DI] * factor);
+								delayValue = (float)(breakerData.data1.T2[breakerData.data1.T2_DI] * factor);
 							}
 							else if (ttype == 1)
 							{
 								// The band offsets, −0.02 and +0.05, are applied to T2 before
 								// scaling by the factor.
-								num = (float)((breakerData.data1.T2[breakerData.data1.T2_DI] - 0.02) * factor);
+								delayValue = (float)((breakerData.data1.T2[breakerData.data1.T2_DI] - 0.02) * factor);
 							}
 							else if (ttype == 2)
 							{
-								num = (float)((breakerData.data1.T2[breakerData.data1.T2_DI] + 0.05) * factor);
+								delayValue = (float)((breakerData.data1.T2[breakerData.data1.T2_DI] + 0.05) * factor);
 							}
 							break;
 						}
@@ -468,38 +468,38 @@ namespace Temcurve
 							{
 								// Pickup here is scaling factor × Ir. baseCurrentValue is read but
 								// not used in this section.
-								num3 = (float)Math.Pow((double)(scaleCurrent * breakerData.data1.Ir / cur), 2.0);
-								if (num3 < 1f)
+								term = (float)Math.Pow(scaleCurrent * breakerData.data1.Ir / cur, 2.0);
+								if (term < 1f)
 								{
-									num = (float)(scale * breakerData.data1.T1[timeidx] * Math.Log((double)(1f - num3)));
+									delayValue = (float)(scale * breakerData.data1.T1[timeidx] * Math.Log(1f - term));
 								}
 								else
 								{
-									num = Breaker.MAX_ERROR_VALUE;
+									delayValue = Breaker.MAX_ERROR_VALUE;
 								}
 							}
 							else if (ttype == 1)
 							{
-								num3 = (float)Math.Pow((double)(scaleCurrentMin * breakerData.data1.Ir / cur), 2.0);
-								if (num3 < 1f)
+								term = (float)Math.Pow(scaleCurrentMin * breakerData.data1.Ir / cur, 2.0);
+								if (term < 1f)
 								{
-									num = (float)(scaleMin * breakerData.data1.T1[timeidx] * Math.Log((double)(1f - num3))) - 0.02f;
+									delayValue = (float)(scaleMin * breakerData.data1.T1[timeidx] * Math.Log(1f - term)) - 0.02f;
 								}
 								else
 								{
-									num = Breaker.MAX_ERROR_VALUE;
+									delayValue = Breaker.MAX_ERROR_VALUE;
 								}
 							}
 							else if (ttype == 2)
 							{
-								num3 = (float)Math.Pow((double)(scaleCurrentMax * breakerData.data1.Ir / cur), 2.0);
-								if (num3 < 1f)
+								term = (float)Math.Pow(scaleCurrentMax * breakerData.data1.Ir / cur, 2.0);
+								if (term < 1f)
 								{
-									num = (float)(scaleMax * breakerData.data1.T1[timeidx] * Math.Log((double)(1f - num3))) + 0.03f;
+									delayValue = (float)(scaleMax * breakerData.data1.T1[timeidx] * Math.Log(1f - term)) + 0.03f;
 								}
 								else
 								{
-									num = Breaker.MAX_ERROR_VALUE;
+									delayValue = Breaker.MAX_ERROR_VALUE;
 								}
 							}
 							// Without valid2, p160 and p250ps250 cap the delay at or above 8 ×
@@ -519,21 +519,21 @@ namespace Temcurve
 									{
 										if (ttype == 0)
 										{
-											num2 = (float)(2.0 * Math.Pow((double)(11f * ratedCurrent / cur), 2.0));
+											capDelay = (float)(2.0 * Math.Pow(11f * ratedCurrent / cur, 2.0));
 										}
 										else if (ttype == 1)
 										{
-											num2 = (float)(1.8 * Math.Pow((double)(11f * ratedCurrent / cur), 2.0));
+											capDelay = (float)(1.8 * Math.Pow(11f * ratedCurrent / cur, 2.0));
 										}
 										else if (ttype == 2)
 										{
-											num2 = (float)(2.2 * Math.Pow((double)(11f * ratedCurrent / cur), 2.0));
+											capDelay = (float)(2.2 * Math.Pow(11f * ratedCurrent / cur, 2.0));
 										}
-										// Only lowers num, so the smaller of the log curve and the
-										// cap wins.
-										if (num > num2)
+										// Only lowers delayValue, so the smaller of the log curve and
+										// the cap wins.
+										if (delayValue > capDelay)
 										{
-											num = num2;
+											delayValue = capDelay;
 										}
 									}
 								}
@@ -577,28 +577,28 @@ namespace Temcurve
 							{
 								if (ttype == 0)
 								{
-									num = breakerData.data1.T2[timeidx];
+									delayValue = breakerData.data1.T2[timeidx];
 								}
 								else if (ttype == 1)
 								{
-									num = (float)(breakerData.data1.T2[timeidx] - breakerData.data1.Tmins2);
+									delayValue = (float)(breakerData.data1.T2[timeidx] - breakerData.data1.Tmins2);
 								}
 								else if (ttype == 2)
 								{
-									num = (float)(breakerData.data1.T2[timeidx] + breakerData.data1.Tmaxs2);
+									delayValue = (float)(breakerData.data1.T2[timeidx] + breakerData.data1.Tmaxs2);
 								}
 							}
 							else if (ttype == 0)
 							{
-								num = (float)(breakerData.data1.T2[timeidx] * Math.Pow((double)(10f * breakerData.data1.Ir / cur), 2.0));
+								delayValue = (float)(breakerData.data1.T2[timeidx] * Math.Pow(10f * breakerData.data1.Ir / cur, 2.0));
 							}
 							else if (ttype == 1)
 							{
-								num = (float)((breakerData.data1.T2[timeidx] - breakerData.data1.Tmins2) * Math.Pow((double)(10f * breakerData.data1.Ir / cur), 2.0));
+								delayValue = (float)((breakerData.data1.T2[timeidx] - breakerData.data1.Tmins2) * Math.Pow(10f * breakerData.data1.Ir / cur, 2.0));
 							}
 							else if (ttype == 2)
 							{
-								num = (float)((breakerData.data1.T2[timeidx] + breakerData.data1.Tmaxs2) * Math.Pow((double)(10f * breakerData.data1.Ir / cur), 2.0));
+								delayValue = (float)((breakerData.data1.T2[timeidx] + breakerData.data1.Tmaxs2) * Math.Pow(10f * breakerData.data1.Ir / cur, 2.0));
 							}
 							break;
 						case 3:
@@ -612,17 +612,17 @@ namespace Temcurve
 							}
 							if (ttype == 0)
 							{
-								num = (float)(breakerData.data1.T4[timeidx] * Math.Pow((double)(baseCurrentValue4 / limitedCurrent), 2.0));
+								delayValue = (float)(breakerData.data1.T4[timeidx] * Math.Pow(baseCurrentValue4 / limitedCurrent, 2.0));
 							}
 							else if (ttype == 1)
 							{
 								// Tlmins4 and Tlmaxs4 are divided by 1000 before being added to
 								// T4.
-								num = (float)((breakerData.data1.T4[timeidx] - breakerData.data1.Tlmins4 / 1000f) * Math.Pow((double)(baseCurrentValue4 / limitedCurrent), 2.0));
+								delayValue = (float)((breakerData.data1.T4[timeidx] - breakerData.data1.Tlmins4 / 1000f) * Math.Pow(baseCurrentValue4 / limitedCurrent, 2.0));
 							}
 							else if (ttype == 2)
 							{
-								num = (float)((breakerData.data1.T4[timeidx] + breakerData.data1.Tlmaxs4 / 1000f) * Math.Pow((double)(baseCurrentValue4 / limitedCurrent), 2.0));
+								delayValue = (float)((breakerData.data1.T4[timeidx] + breakerData.data1.Tlmaxs4 / 1000f) * Math.Pow(baseCurrentValue4 / limitedCurrent, 2.0));
 							}
 							break;
 						}
@@ -637,38 +637,38 @@ namespace Temcurve
 							baseCurrentValue = GetBaseCurrentValue(breakerData, 0);
 							if (ttype == 0)
 							{
-								num3 = (float)Math.Pow((double)(breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f) / cur), 2.0);
-								if (num3 < 1f)
+								term = (float)Math.Pow(breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f) / cur, 2.0);
+								if (term < 1f)
 								{
-									num = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log((double)(1f - num3)));
+									delayValue = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log(1f - term));
 								}
 								else
 								{
-									num = Breaker.MAX_ERROR_VALUE;
+									delayValue = Breaker.MAX_ERROR_VALUE;
 								}
 							}
 							else if (ttype == 1)
 							{
-								num3 = (float)Math.Pow((double)(breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f) / (cur + baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]])), 2.0);
-								if (num3 < 1f)
+								term = (float)Math.Pow(breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f) / (cur + baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]]), 2.0);
+								if (term < 1f)
 								{
-									num = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log((double)(1f - num3))) * breakerData.data1.Tmin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] - breakerData.data1.Tmins1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
+									delayValue = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log(1f - term)) * breakerData.data1.Tmin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] - breakerData.data1.Tmins1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
 								}
 								else
 								{
-									num = Breaker.MAX_ERROR_VALUE;
+									delayValue = Breaker.MAX_ERROR_VALUE;
 								}
 							}
 							else if (ttype == 2)
 							{
-								num3 = (float)Math.Pow((double)(breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f) / (cur - baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]])), 2.0);
-								if (num3 < 1f)
+								term = (float)Math.Pow(breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f) / (cur - baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]]), 2.0);
+								if (term < 1f)
 								{
-									num = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log((double)(1f - num3))) * breakerData.data1.Tmax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] + breakerData.data1.Tmaxs1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
+									delayValue = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log(1f - term)) * breakerData.data1.Tmax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] + breakerData.data1.Tmaxs1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
 								}
 								else
 								{
-									num = Breaker.MAX_ERROR_VALUE;
+									delayValue = Breaker.MAX_ERROR_VALUE;
 								}
 							}
 							break;
@@ -677,15 +677,15 @@ namespace Temcurve
 							baseCurrentValue2 = GetBaseCurrentValue(breakerData, 1);
 							if (ttype == 0)
 							{
-								num = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow((double)(baseCurrentValue / cur), 2.0));
+								delayValue = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow(baseCurrentValue / cur, 2.0));
 							}
 							else if (ttype == 1)
 							{
-								num = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow((double)(baseCurrentValue / (cur + baseCurrentValue2 * breakerData.data1.I2[curidx] / 100f * breakerData.data1.Imin2)), 2.0) - breakerData.data1.Tmins2);
+								delayValue = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow(baseCurrentValue / (cur + baseCurrentValue2 * breakerData.data1.I2[curidx] / 100f * breakerData.data1.Imin2), 2.0) - breakerData.data1.Tmins2);
 							}
 							else if (ttype == 2)
 							{
-								num = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow((double)(baseCurrentValue / (cur - baseCurrentValue2 * breakerData.data1.I2[curidx] / 100f * breakerData.data1.Imax2)), 2.0) + breakerData.data1.Tmaxs2);
+								delayValue = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow(baseCurrentValue / (cur - baseCurrentValue2 * breakerData.data1.I2[curidx] / 100f * breakerData.data1.Imax2), 2.0) + breakerData.data1.Tmaxs2);
 							}
 							break;
 						case 3:
@@ -694,15 +694,15 @@ namespace Temcurve
 							{
 								// Unlike type 0, the band is scaled by Tmin4 or Tmax4 as well as
 								// being shifted.
-								num = (float)(breakerData.data1.f41 * breakerData.data1.T4[timeidx] * Math.Pow((double)(baseCurrentValue4 / cur), 2.0));
+								delayValue = (float)(breakerData.data1.f41 * breakerData.data1.T4[timeidx] * Math.Pow(baseCurrentValue4 / cur, 2.0));
 							}
 							else if (ttype == 1)
 							{
-								num = (float)(breakerData.data1.f41 * breakerData.data1.T4[timeidx] * Math.Pow((double)(baseCurrentValue4 / (cur + baseCurrentValue4 * breakerData.data1.I4[curidx] / 100f * breakerData.data1.Imin4)), 2.0) * breakerData.data1.Tmin4 - breakerData.data1.Tmins4);
+								delayValue = (float)(breakerData.data1.f41 * breakerData.data1.T4[timeidx] * Math.Pow(baseCurrentValue4 / (cur + baseCurrentValue4 * breakerData.data1.I4[curidx] / 100f * breakerData.data1.Imin4), 2.0) * breakerData.data1.Tmin4 - breakerData.data1.Tmins4);
 							}
 							else if (ttype == 2)
 							{
-								num = (float)(breakerData.data1.f41 * breakerData.data1.T4[timeidx] * Math.Pow((double)(baseCurrentValue4 / (cur - baseCurrentValue4 * breakerData.data1.I4[curidx] / 100f * breakerData.data1.Imax4)), 2.0) * breakerData.data1.Tmax4 + breakerData.data1.Tmaxs4);
+								delayValue = (float)(breakerData.data1.f41 * breakerData.data1.T4[timeidx] * Math.Pow(baseCurrentValue4 / (cur - baseCurrentValue4 * breakerData.data1.I4[curidx] / 100f * breakerData.data1.Imax4), 2.0) * breakerData.data1.Tmax4 + breakerData.data1.Tmaxs4);
 							}
 							break;
 						}
@@ -716,40 +716,40 @@ namespace Temcurve
 							baseCurrentValue = GetBaseCurrentValue(breakerData, 0);
 							if (ttype == 0)
 							{
-								num3 = (float)Math.Pow((double)(breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f) / cur), 2.0);
-								if (num3 < 1.0)
+								term = (float)Math.Pow(breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f) / cur, 2.0);
+								if (term < 1.0)
 								{
-									num = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log((double)(1f - num3)));
+									delayValue = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log(1f - term));
 								}
 								else
 								{
-									num = Breaker.MAX_ERROR_VALUE;
+									delayValue = Breaker.MAX_ERROR_VALUE;
 								}
 							}
 							else if (ttype == 1)
 							{
 								// In subtypes 2–5 the bands do not shift the current. Only the
 								// Tmin1 or Tmax1 scaling separates them from the nominal curve.
-								num3 = (float)Math.Pow((double)(breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f) / cur), 2.0);
-								if (num3 < 1f)
+								term = (float)Math.Pow(breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f) / cur, 2.0);
+								if (term < 1f)
 								{
-									num = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log((double)(1f - num3))) * breakerData.data1.Tmin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
+									delayValue = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log(1f - term)) * breakerData.data1.Tmin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
 								}
 								else
 								{
-									num = Breaker.MAX_ERROR_VALUE;
+									delayValue = Breaker.MAX_ERROR_VALUE;
 								}
 							}
 							else if (ttype == 2)
 							{
-								num3 = (float)Math.Pow((double)(breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f) / cur), 2.0);
-								if (num3 < 1f)
+								term = (float)Math.Pow(breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f) / cur, 2.0);
+								if (term < 1f)
 								{
-									num = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log((double)(1f - num3))) * breakerData.data1.Tmax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
+									delayValue = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] * Math.Log(1f - term)) * breakerData.data1.Tmax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
 								}
 								else
 								{
-									num = Breaker.MAX_ERROR_VALUE;
+									delayValue = Breaker.MAX_ERROR_VALUE;
 								}
 							}
 						}
@@ -765,15 +765,15 @@ namespace Temcurve
 								// Squared-power form f11·T1 / ((cur/(f12·Ip))² − 1). This form has
 								// no guard: at cur = f12·Ip it divides by zero, and below that the
 								// result is negative.
-								num = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] / (Math.Pow((double)(cur / (breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f))), 2.0) - 1.0));
+								delayValue = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] / (Math.Pow(cur / (breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f)), 2.0) - 1.0));
 							}
 							else if (ttype == 1)
 							{
-								num = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] / (Math.Pow((double)((cur + baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]]) / (breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f))), 2.0) - 1.0)) * breakerData.data1.Tmin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
+								delayValue = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] / (Math.Pow((cur + baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]]) / (breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f)), 2.0) - 1.0)) * breakerData.data1.Tmin1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
 							}
 							else if (ttype == 2)
 							{
-								num = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] / (Math.Pow((double)((cur - baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]]) / (breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f))), 2.0) - 1.0)) * breakerData.data1.Tmax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
+								delayValue = (float)(breakerData.data1.f11[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * breakerData.data1.T1[timeidx] / (Math.Pow((cur - baseCurrentValue * breakerData.data1.I1[curidx] / 100f * breakerData.data1.Imax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]]) / (breakerData.data1.f12[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]] * (baseCurrentValue * breakerData.data1.I1[curidx] / 100f)), 2.0) - 1.0)) * breakerData.data1.Tmax1[breakerData.data1.Fm_ID[breakerData.data1.Dial_DI]];
 							}
 							break;
 						case 1:
@@ -783,15 +783,15 @@ namespace Temcurve
 							{
 								// Pickup here uses the current I1 setting (I1_DI), not curidx.
 								// curidx applies only to the I2 band shift.
-								num = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow((double)(baseCurrentValue * breakerData.data1.I1[breakerData.data1.I1_DI] / 100f / cur), 2.0));
+								delayValue = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow(baseCurrentValue * breakerData.data1.I1[breakerData.data1.I1_DI] / 100f / cur, 2.0));
 							}
 							else if (ttype == 1)
 							{
-								num = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow((double)(baseCurrentValue * breakerData.data1.I1[breakerData.data1.I1_DI] / 100f / (cur + breakerData.data1.Imin2 * (baseCurrentValue2 * breakerData.data1.I2[curidx] / 100f))), 2.0) - breakerData.data1.Tmins2);
+								delayValue = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow(baseCurrentValue * breakerData.data1.I1[breakerData.data1.I1_DI] / 100f / (cur + breakerData.data1.Imin2 * (baseCurrentValue2 * breakerData.data1.I2[curidx] / 100f)), 2.0) - breakerData.data1.Tmins2);
 							}
 							else if (ttype == 2)
 							{
-								num = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow((double)(baseCurrentValue * breakerData.data1.I1[breakerData.data1.I1_DI] / 100f / (cur - breakerData.data1.Imax2 * (baseCurrentValue2 * breakerData.data1.I2[curidx] / 100f))), 2.0) + breakerData.data1.Tmaxs2);
+								delayValue = (float)(breakerData.data1.f21 * breakerData.data1.T2[timeidx] * Math.Pow(baseCurrentValue * breakerData.data1.I1[breakerData.data1.I1_DI] / 100f / (cur - breakerData.data1.Imax2 * (baseCurrentValue2 * breakerData.data1.I2[curidx] / 100f)), 2.0) + breakerData.data1.Tmaxs2);
 							}
 							break;
 						}
@@ -809,14 +809,14 @@ namespace Temcurve
 							// T1·(f11/(M^Tmin1 − 1) + Tmins1). For example, M = 2 and exponent 2
 							// give f11/3 + Tmins1. M must exceed 1 or the denominator is zero or
 							// negative.
-							num3 = (float)(cur / (breakerData.data1.I1[curidx] * baseCurrentValue));
-							if (num3 > 1.0)
+							term = (float)(cur / (breakerData.data1.I1[curidx] * baseCurrentValue));
+							if (term > 1.0)
 							{
-								num = (float)(breakerData.data1.T1[timeidx] * (breakerData.data1.f11[0] / (Math.Pow((double)num3, breakerData.data1.Tmin1[0]) - 1.0) + breakerData.data1.Tmins1[0]));
+								delayValue = (float)(breakerData.data1.T1[timeidx] * (breakerData.data1.f11[0] / (Math.Pow(term, breakerData.data1.Tmin1[0]) - 1.0) + breakerData.data1.Tmins1[0]));
 							}
 							else
 							{
-								num = Breaker.MAX_ERROR_VALUE;
+								delayValue = Breaker.MAX_ERROR_VALUE;
 							}
 						}
 						else if (ttype == 1)
@@ -824,26 +824,26 @@ namespace Temcurve
 							// Lower band: M is divided by (1 − f12[0]) and the time is scaled by
 							// (1 − Imin1[0]). The upper band uses the + signs. Only element 0 is
 							// used, not Fm_ID.
-							num3 = (float)(cur / (breakerData.data1.I1[curidx] * baseCurrentValue) / (1f - breakerData.data1.f12[0]));
-							if (num3 > 1.0)
+							term = (float)(cur / (breakerData.data1.I1[curidx] * baseCurrentValue) / (1f - breakerData.data1.f12[0]));
+							if (term > 1.0)
 							{
-								num = (float)(breakerData.data1.T1[timeidx] * (breakerData.data1.f11[0] / (Math.Pow((double)num3, breakerData.data1.Tmin1[0]) - 1.0) + breakerData.data1.Tmins1[0]) * (1f - breakerData.data1.Imin1[0]));
+								delayValue = (float)(breakerData.data1.T1[timeidx] * (breakerData.data1.f11[0] / (Math.Pow(term, breakerData.data1.Tmin1[0]) - 1.0) + breakerData.data1.Tmins1[0]) * (1f - breakerData.data1.Imin1[0]));
 							}
 							else
 							{
-								num = Breaker.MAX_ERROR_VALUE;
+								delayValue = Breaker.MAX_ERROR_VALUE;
 							}
 						}
 						else if (ttype == 2)
 						{
-							num3 = (float)(cur / (breakerData.data1.I1[curidx] * baseCurrentValue) / (1f + breakerData.data1.f12[0]));
-							if (num3 > 1.0)
+							term = (float)(cur / (breakerData.data1.I1[curidx] * baseCurrentValue) / (1f + breakerData.data1.f12[0]));
+							if (term > 1.0)
 							{
-								num = (float)(breakerData.data1.T1[timeidx] * (breakerData.data1.f11[0] / (Math.Pow((double)num3, breakerData.data1.Tmin1[0]) - 1.0) + breakerData.data1.Tmins1[0]) * (1f + breakerData.data1.Imin1[0]));
+								delayValue = (float)(breakerData.data1.T1[timeidx] * (breakerData.data1.f11[0] / (Math.Pow(term, breakerData.data1.Tmin1[0]) - 1.0) + breakerData.data1.Tmins1[0]) * (1f + breakerData.data1.Imin1[0]));
 							}
 							else
 							{
-								num = Breaker.MAX_ERROR_VALUE;
+								delayValue = Breaker.MAX_ERROR_VALUE;
 							}
 						}
 						break;
@@ -851,32 +851,32 @@ namespace Temcurve
 						// Definite time: f11[0] is the delay at any current.
 						if (ttype == 0)
 						{
-							num = breakerData.data1.f11[0];
+							delayValue = breakerData.data1.f11[0];
 						}
 						else if (ttype == 1)
 						{
-							num3 = (float)(1f - breakerData.data1.Imin1[0]);
+							term = (float)(1f - breakerData.data1.Imin1[0]);
 							// A tolerance of 1 or more would make the lower band zero or negative,
 							// so it is reported as an error.
-							if (num3 > 0.0)
+							if (term > 0.0)
 							{
-								num = (float)(breakerData.data1.f11[0] * num3);
+								delayValue = (float)(breakerData.data1.f11[0] * term);
 							}
 							else
 							{
-								num = Breaker.MAX_ERROR_VALUE;
+								delayValue = Breaker.MAX_ERROR_VALUE;
 							}
 						}
 						else if (ttype == 2)
 						{
-							num3 = (float)(1f + breakerData.data1.Imin1[0]);
-							if (num3 > 0.0)
+							term = (float)(1f + breakerData.data1.Imin1[0]);
+							if (term > 0.0)
 							{
-								num = (float)(breakerData.data1.f11[0] * num3);
+								delayValue = (float)(breakerData.data1.f11[0] * term);
 							}
 							else
 							{
-								num = Breaker.MAX_ERROR_VALUE;
+								delayValue = Breaker.MAX_ERROR_VALUE;
 							}
 						}
 						break;
@@ -887,9 +887,9 @@ namespace Temcurve
 			catch (Exception)
 			{
 				// Any exception gives the error value, so no exception reaches the caller.
-				num = Breaker.MAX_ERROR_VALUE;
+				delayValue = Breaker.MAX_ERROR_VALUE;
 			}
-			return num;
+			return delayValue;
 		}
 	}
 }
