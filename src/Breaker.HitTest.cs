@@ -47,18 +47,18 @@ namespace Temcurve
     	        }
     	        else
     	        {
-    	            float val1 = thisIn  * brk.data2.I1[tindex] / 100f  * brk.data2.maxpoints[0, pindex].X / 100;
-    	            float val2 = brk.data2.maxpoints[0, pindex].Y;
-    	            float val3 = thisIn  * brk.data2.I1[tindex] / 100f  * brk.data2.maxpoints[0, pindex + 1].X / 100;
-    	            float val4 = brk.data2.maxpoints[0, pindex + 1].Y;
+    	            float current1 = thisIn  * brk.data2.I1[tindex] / 100f  * brk.data2.maxpoints[0, pindex].X / 100;
+    	            float time1 = brk.data2.maxpoints[0, pindex].Y;
+    	            float current2 = thisIn  * brk.data2.I1[tindex] / 100f  * brk.data2.maxpoints[0, pindex + 1].X / 100;
+    	            float time2 = brk.data2.maxpoints[0, pindex + 1].Y;
     	            // Linear interpolation between the two neighbouring points; points with equal
     	            // current, or equal time in the reverse direction, divide by zero and give an
     	            // infinite or NaN result.
     	            if (isCurrent)
-    	                result = val2 + (value - val1) * (val4 - val2) / (val3 - val1);
+    	                result = time1 + (value - current1) * (time2 - time1) / (current2 - current1);
     	            else
     	            {
-    	                result = val1 + (value - val2) * (val3 - val1) / (val4 - val2);
+    	                result = current1 + (value - time1) * (current2 - current1) / (time2 - time1);
     	            }
     	        }
     	    }
@@ -77,15 +77,15 @@ namespace Temcurve
     	        }
     	        else
     	        {
-    	            float val1 = thisIn  * brk.data2.I1[tindex] / 100f  * brk.data2.minpoints[0, pindex].X / 100;
-    	            float val2 = brk.data2.minpoints[0, pindex].Y;
-    	            float val3 = thisIn  * brk.data2.I1[tindex] / 100f  * brk.data2.minpoints[0, pindex + 1].X / 100;
-    	            float val4 = brk.data2.minpoints[0, pindex + 1].Y;
+    	            float current1 = thisIn  * brk.data2.I1[tindex] / 100f  * brk.data2.minpoints[0, pindex].X / 100;
+    	            float time1 = brk.data2.minpoints[0, pindex].Y;
+    	            float current2 = thisIn  * brk.data2.I1[tindex] / 100f  * brk.data2.minpoints[0, pindex + 1].X / 100;
+    	            float time2 = brk.data2.minpoints[0, pindex + 1].Y;
     	            if (isCurrent)
-    	                result = val2 + (value - val1) / (val3 - val1) * (val4 - val2);
+    	                result = time1 + (value - current1) / (current2 - current1) * (time2 - time1);
     	            else
     	            {
-    	                result = val1 + (value - val2) / (val4 - val2) * (val3 - val1);
+    	                result = current1 + (value - time1) / (time2 - time1) * (current2 - current1);
     	            }
     	        }
     	    }
@@ -105,15 +105,15 @@ namespace Temcurve
     	        else
     	        {
     
-    	            float val1 = thisIn  * brk.data2.I1[tindex] / 100f  * brk.data2.midpoints[0, pindex].X / 100;
-    	            float val2 = brk.data2.midpoints[0, pindex].Y;
-    	            float val3 = thisIn  * brk.data2.I1[tindex] / 100f  * brk.data2.midpoints[0, pindex + 1].X / 100;
-    	            float val4 = brk.data2.midpoints[0, pindex + 1].Y;
+    	            float current1 = thisIn  * brk.data2.I1[tindex] / 100f  * brk.data2.midpoints[0, pindex].X / 100;
+    	            float time1 = brk.data2.midpoints[0, pindex].Y;
+    	            float current2 = thisIn  * brk.data2.I1[tindex] / 100f  * brk.data2.midpoints[0, pindex + 1].X / 100;
+    	            float time2 = brk.data2.midpoints[0, pindex + 1].Y;
     	            if (isCurrent)
-    	                result = val2 + (value - val1) / (val3 - val1) * (val4 - val2);
+    	                result = time1 + (value - current1) / (current2 - current1) * (time2 - time1);
     	            else
     	            {
-    	                result = val1 + (value - val2) / (val4 - val2) * (val3 - val1);
+    	                result = current1 + (value - time1) / (time2 - time1) * (current2 - current1);
     	            }
     	        }
     	    }
@@ -153,15 +153,15 @@ namespace Temcurve
     	        }
     	        else
     	        {
-    	            float val1 = thisIn  * brk.data2.maxpoints[0, pindex].X / 100  * brk.data2.I1[cindex];
-    	            float val2 = brk.data2.maxpoints[0, pindex].Y * brk.data2.I3[tindex];
-    	            float val3 = thisIn  * brk.data2.maxpoints[0, pindex + 1].X / 100  * brk.data2.I1[cindex];
-    	            float val4 = brk.data2.maxpoints[0, pindex + 1].Y * brk.data2.I3[tindex];
+    	            float current1 = thisIn  * brk.data2.maxpoints[0, pindex].X / 100  * brk.data2.I1[cindex];
+    	            float time1 = brk.data2.maxpoints[0, pindex].Y * brk.data2.I3[tindex];
+    	            float current2 = thisIn  * brk.data2.maxpoints[0, pindex + 1].X / 100  * brk.data2.I1[cindex];
+    	            float time2 = brk.data2.maxpoints[0, pindex + 1].Y * brk.data2.I3[tindex];
     	            if (isCurrent)
-    	                result = val2 + (value - val1) * (val4 - val2) / (val3 - val1);
+    	                result = time1 + (value - current1) * (time2 - time1) / (current2 - current1);
     	            else
     	            {
-    	                result = val1 + (value - val2) * (val3 - val1) / (val4 - val2);
+    	                result = current1 + (value - time1) * (current2 - current1) / (time2 - time1);
     	            }
     	        }
     	    }
@@ -180,15 +180,15 @@ namespace Temcurve
     	        }
     	        else
     	        {
-    	            float val1 = thisIn  * brk.data2.minpoints[0, pindex].X / 100  * brk.data2.I1[cindex];
-    	            float val2 = brk.data2.minpoints[0, pindex].Y * brk.data2.I3[tindex];
-    	            float val3 = thisIn  * brk.data2.minpoints[0, pindex + 1].X / 100  * brk.data2.I1[cindex];
-    	            float val4 = brk.data2.minpoints[0, pindex + 1].Y * brk.data2.I3[tindex];
+    	            float current1 = thisIn  * brk.data2.minpoints[0, pindex].X / 100  * brk.data2.I1[cindex];
+    	            float time1 = brk.data2.minpoints[0, pindex].Y * brk.data2.I3[tindex];
+    	            float current2 = thisIn  * brk.data2.minpoints[0, pindex + 1].X / 100  * brk.data2.I1[cindex];
+    	            float time2 = brk.data2.minpoints[0, pindex + 1].Y * brk.data2.I3[tindex];
     	            if (isCurrent)
-    	                result = val2 + (value - val1) / (val3 - val1) * (val4 - val2);
+    	                result = time1 + (value - current1) / (current2 - current1) * (time2 - time1);
     	            else
     	            {
-    	                result = val1 + (value - val2) / (val4 - val2) * (val3 - val1);
+    	                result = current1 + (value - time1) / (time2 - time1) * (current2 - current1);
     	            }
     	        }
     	    }
@@ -207,15 +207,15 @@ namespace Temcurve
     	        }
     	        else
     	        {
-    	            float val1 = thisIn  * brk.data2.midpoints[0, pindex].X / 100  * brk.data2.I1[cindex];
-    	            float val2 = brk.data2.midpoints[0, pindex].Y * brk.data2.I3[tindex];
-    	            float val3 = thisIn  * brk.data2.midpoints[0, pindex + 1].X / 100  * brk.data2.I1[cindex];
-    	            float val4 = brk.data2.midpoints[0, pindex + 1].Y * brk.data2.I3[tindex];
+    	            float current1 = thisIn  * brk.data2.midpoints[0, pindex].X / 100  * brk.data2.I1[cindex];
+    	            float time1 = brk.data2.midpoints[0, pindex].Y * brk.data2.I3[tindex];
+    	            float current2 = thisIn  * brk.data2.midpoints[0, pindex + 1].X / 100  * brk.data2.I1[cindex];
+    	            float time2 = brk.data2.midpoints[0, pindex + 1].Y * brk.data2.I3[tindex];
     	            if (isCurrent)
-    	                result = val2 + (value - val1) / (val3 - val1) * (val4 - val2);
+    	                result = time1 + (value - current1) / (current2 - current1) * (time2 - time1);
     	            else
     	            {
-    	                result = val1 + (value - val2) / (val4 - val2) * (val3 - val1);
+    	                result = current1 + (value - time1) / (time2 - time1) * (current2 - current1);
     	            }
     	        }
     	    }
@@ -365,12 +365,12 @@ namespace Temcurve
 				// Segment length used to normalise A, B, C so that Ax+By+C becomes a signed
 				// distance in screen units; zero-length segments (repeated points) are skipped to
 				// avoid dividing by zero.
-				float dropline = (float) Math.Pow((double)(A * A + B * B), (double)0.5f);
-				if (dropline <= 0)
+				float length = (float) Math.Pow(A * A + B * B, 0.5f);
+				if (length <= 0)
 					continue;
-				A = A / dropline;
-				B = B / dropline;
-				C = C / dropline;
+				A = A / length;
+				B = B / length;
+				C = C / length;
 				float Dist;
 				// A is zero for a horizontal segment; the distance is then taken directly from the
 				// Y difference.
@@ -384,13 +384,13 @@ namespace Temcurve
 				// must fall inside the segment's bounding box, otherwise a click near the
 				// extension of a segment would count. A vertical segment's foot takes its own X, as
 				// float rounding would otherwise put it just outside the zero-width box.
-				float pretendX = B == 0 ? points[i].X : x - Dist * A;
-				float pretendY;
+				float footX = B == 0 ? points[i].X : x - Dist * A;
+				float footY;
 				if (A == 0)
-					pretendY = points[i].Y;
+					footY = points[i].Y;
 				else
-					pretendY = y - Dist * B;
-				if (IsBetween(points[i].X, points[i + 1].X, pretendX) && IsBetween(points[i].Y, points[i + 1].Y, pretendY))
+					footY = y - Dist * B;
+				if (IsBetween(points[i].X, points[i + 1].X, footX) && IsBetween(points[i].Y, points[i + 1].Y, footY))
 					return i;
 			}
 			// PtInLines returns the index of the first segment whose perpendicular foot lies
@@ -407,7 +407,7 @@ namespace Temcurve
     	        float front;
     	        BreakerData brk = m_arrDatas[index];
     	        float basevalue = GetBaseCurrentValue(brk, 0);
-    	        float gfvalue = GetBaseCurrentValue(brk, 1);
+    	        float shortvalue = GetBaseCurrentValue(brk, 1);
     	        float instvalue = GetBaseCurrentValue(brk, 2);
     	        // Click X is converted to a current value for the delay-curve lookups below.
     	        float ref_x = Coordinate.ConvertScreenPosToValue(x, true);
@@ -421,14 +421,14 @@ namespace Temcurve
     	            // pickup, else the instantaneous pickup, else the chart's right edge.
     	            front = Coordinate.ConvertValueToScreenPos(basevalue * (brk.data1.I1[brk.data1.I1_DI] / 100f), true) - thick;
     	            if(brk.data1.valid2!=false)
-    	                back = Coordinate.ConvertValueToScreenPos(gfvalue * (brk.data1.I2[brk.data1.I2_DI] / 100f), true) + thick;
+    	                back = Coordinate.ConvertValueToScreenPos(shortvalue * (brk.data1.I2[brk.data1.I2_DI] / 100f), true) + thick;
     	            else if(brk.data1.valid3!=false)
     	                back = Coordinate.ConvertValueToScreenPos(instvalue * (brk.data1.I3[brk.data1.I3_DI] / 100f), true) + thick;
     	            else
     	                back = Coordinate.ConvertValueToScreenPos(Coordinate.Current.maxValue, true);
     	            if (x >= front && x <= back)
     	            {
-    	                ref_val = GetDelayValue(index, gfvalue * (brk.data1.I2[brk.data1.I2_DI] / 100f), 0, 0);
+    	                ref_val = GetDelayValue(index, shortvalue * (brk.data1.I2[brk.data1.I2_DI] / 100f), 0, 0);
     	                float y_temp = Coordinate.ConvertValueToScreenPos(ref_val, false);
     	                // Clicks below the short-time corner time are left to the short-time test,
     	                // unless long time is the only phase section.
@@ -480,7 +480,7 @@ namespace Temcurve
     	        float y2;
     	        float y_screen1;
     	        BreakerData brk = m_arrDatas[index];
-    	        float gfvalue = GetBaseCurrentValue(brk, 1);
+    	        float shortvalue = GetBaseCurrentValue(brk, 1);
     	        float instvalue = GetBaseCurrentValue(brk, 2);
     	        float ref_x = Coordinate.ConvertScreenPosToValue(x, true);
     	        if(brk.data1.valid2!=false &&(brk.data1.I2_DI>=0 && brk.data1.T2_DI>=0))
@@ -496,7 +496,7 @@ namespace Temcurve
     	                y_temp = Coordinate.ConvertValueToScreenPos(ref_val, false);
     	               
 	                    if(brk.data1.valid1!=false) {
-	                        y1 = GetDelayValue(index, gfvalue * (brk.data1.I2[brk.data1.I2_DI] / 100f), 0, 0);
+	                        y1 = GetDelayValue(index, shortvalue * (brk.data1.I2[brk.data1.I2_DI] / 100f), 0, 0);
 	                        y2 = Coordinate.ConvertValueToScreenPos(y1, false);
 	                    }
 	                    else
@@ -504,7 +504,7 @@ namespace Temcurve
 	                        y1 = Coordinate.Time.maxValue;
 	                        y2 = Coordinate.ConvertValueToScreenPos(y1, false);
 	                    }
-	                    front = Coordinate.ConvertValueToScreenPos(gfvalue * (brk.data1.I2[brk.data1.I2_DI] / 100f), true);
+	                    front = Coordinate.ConvertValueToScreenPos(shortvalue * (brk.data1.I2[brk.data1.I2_DI] / 100f), true);
     	               
     	                // Vertical pickup line, bounded above by the long-time curve's time at
     	                // that current when long time is active.
@@ -519,7 +519,7 @@ namespace Temcurve
     	                    // With instantaneous active, the flat step runs from the lower pickup
     	                    // tolerance to the upper instantaneous tolerance. Otherwise it extends
     	                    // one decade past the upper short-time tolerance.
-    	                    if (ref_x >= gfvalue * brk.data1.I2[brk.data1.I2_DI] / 100f * (1 - brk.data1.Ilmin2 / 100f) &&
+    	                    if (ref_x >= shortvalue * brk.data1.I2[brk.data1.I2_DI] / 100f * (1 - brk.data1.Ilmin2 / 100f) &&
     	                        ref_x <= instvalue * brk.data1.I3[brk.data1.I3_DI] / 100f * (1 + brk.data1.Imax3 / 100f) &&
     	                        y >= y_temp - thick && y <= y_temp + thick)
     	                        return true;
@@ -528,8 +528,8 @@ namespace Temcurve
     	                {
     	                    ref_val = brk.data1.T2[brk.data1.T2_DI];
     	                    y_temp = Coordinate.ConvertValueToScreenPos(ref_val, false);
-    	                    if (ref_x >= gfvalue * brk.data1.I2[brk.data1.I2_DI] / 100f * (1 - brk.data1.Ilmin2 / 100f) &&
-    	                        x <= Coordinate.ConvertValueToScreenPos(gfvalue * brk.data1.I2[brk.data1.I2_DI] / 100f * (1 + brk.data1.Ilmax2 / 100f), true) + Coordinate.Current.decade &&
+    	                    if (ref_x >= shortvalue * brk.data1.I2[brk.data1.I2_DI] / 100f * (1 - brk.data1.Ilmin2 / 100f) &&
+    	                        x <= Coordinate.ConvertValueToScreenPos(shortvalue * brk.data1.I2[brk.data1.I2_DI] / 100f * (1 + brk.data1.Ilmax2 / 100f), true) + Coordinate.Current.decade &&
     	                        y >= y_temp - thick && y <= y_temp + thick)
     	                        return true;
     	                }
@@ -550,7 +550,7 @@ namespace Temcurve
     	                    y1 = Coordinate.Time.maxValue;
     	                    y2 = Coordinate.ConvertValueToScreenPos(y1, false);
     	                }
-    	                front = Coordinate.ConvertValueToScreenPos(gfvalue * (brk.data1.I2[brk.data1.I2_DI] / 100f), true);
+    	                front = Coordinate.ConvertValueToScreenPos(shortvalue * (brk.data1.I2[brk.data1.I2_DI] / 100f), true);
     	                if (x >= front - thick && x <= front + thick && y >= y2 && y <= y_temp)
     	                    return true;
     	                if (brk.data1.valid3!=false)
@@ -571,7 +571,7 @@ namespace Temcurve
     	                    if (x >= front - thick && x <= front + thick && y >= y_temp - thick && y <= y2 + thick)
     	                        return true;
     	                }
-    	                back = Coordinate.ConvertValueToScreenPos(gfvalue * (brk.data1.I2[brk.data1.I2_DI] / 100f), true) - thick;
+    	                back = Coordinate.ConvertValueToScreenPos(shortvalue * (brk.data1.I2[brk.data1.I2_DI] / 100f), true) - thick;
     	                if (brk.data1.valid3!=false)
     	                    front = Coordinate.ConvertValueToScreenPos(instvalue * (brk.data1.I3[brk.data1.I3_DI] / 100f), true) + thick;
     	                else
@@ -811,19 +811,19 @@ namespace Temcurve
     	        int i;
     	        float thisIn; // 额定电流
     	        float trans;// 变换倍数值
-    	        float sensor;
+    	        float instCurrent;
     	        float front;
     	        float back;
-    	        float val1;
-    	        float val2;
-    	        float val3;
-    	        float val4;
-    	        float val5;
-    	        float val6;
-    	        float val7;
-    	        float val8;
-    	        double ptr1;
-    	        double ptr2;
+    	        float minX1;
+    	        float minY1;
+    	        float minX2;
+    	        float minY2;
+    	        float maxX1;
+    	        float maxY1;
+    	        float maxX2;
+    	        float maxY2;
+    	        double instMinX;
+    	        double instMaxX;
     	        BreakerData brk = m_arrDatas[index];
     	        // Scales the table by setting I1_DI. -1 means no setting is selected, which counts as a miss.
     	        int currDI = brk.data2.I1_DI;
@@ -834,95 +834,95 @@ namespace Temcurve
     	        else
     	            trans = brk.rTo / brk.rFrom;
     	        thisIn = brk.In[brk.In_DI] * trans;
-    	        ptr1 = -1;
-    	        ptr2 = -1;
-    	        // Optional instantaneous window: ptr1 and ptr2 are the screen X of its lower and
-    	        // upper tolerance and cap the min and max curves on the right. -1 marks it as
-    	        // absent.
+    	        instMinX = -1;
+    	        instMaxX = -1;
+    	        // Optional instantaneous window: instMinX and instMaxX are the screen X of its
+    	        // lower and upper tolerance and cap the min and max curves on the right. -1 marks
+    	        // it as absent.
     	        if (brk.data2.I3 != null && brk.data2.I3_DI >= 0)
     	        {
     	            if (brk.data2.I3_Type == 0)
-    	                sensor = brk.data2.I3[brk.data2.I3_DI] * trans;
+    	                instCurrent = brk.data2.I3[brk.data2.I3_DI] * trans;
     	            else
-    	                sensor = thisIn * brk.data2.I3[brk.data2.I3_DI];
-    	            ptr1 = Coordinate.ConvertValueToScreenPos(sensor * (1 - (brk.data2.I3_mins[brk.data2.I3_DI] / 100f)), true);
-    	            ptr2 = Coordinate.ConvertValueToScreenPos(sensor * (1 + (brk.data2.I3_maxs[brk.data2.I3_DI] / 100f)), true);
+    	                instCurrent = thisIn * brk.data2.I3[brk.data2.I3_DI];
+    	            instMinX = Coordinate.ConvertValueToScreenPos(instCurrent * (1 - (brk.data2.I3_mins[brk.data2.I3_DI] / 100f)), true);
+    	            instMaxX = Coordinate.ConvertValueToScreenPos(instCurrent * (1 + (brk.data2.I3_maxs[brk.data2.I3_DI] / 100f)), true);
     	        }
     	        front = -1;
     	        back = -1;
-    	        // Finds the min-curve X at the click's height: clipped to ptr1, interpolated
+    	        // Finds the min-curve X at the click's height: clipped to instMinX, interpolated
     	        // within a segment, or held at an end point when y lies beyond the table's time
     	        // range.
     	        for (i = 0; i < brk.data2.mincount[0] - 1; i++)
     	        {
-    	            val1 = Coordinate.ConvertValueToScreenPos(thisIn * brk.data2.I1[currDI] / 100 * brk.data2.minpoints[0, i].X / 100, true);
-    	            val2 = Coordinate.ConvertValueToScreenPos(brk.data2.minpoints[0, i].Y, false);
-    	            val3 = Coordinate.ConvertValueToScreenPos(thisIn * brk.data2.I1[currDI] / 100 * brk.data2.minpoints[0, i + 1].X / 100, true);
-    	            val4 = Coordinate.ConvertValueToScreenPos(brk.data2.minpoints[0, i + 1].Y, false);
-    	            if (ptr1 != -1 && ptr1 <= val1)
+    	            minX1 = Coordinate.ConvertValueToScreenPos(thisIn * brk.data2.I1[currDI] / 100 * brk.data2.minpoints[0, i].X / 100, true);
+    	            minY1 = Coordinate.ConvertValueToScreenPos(brk.data2.minpoints[0, i].Y, false);
+    	            minX2 = Coordinate.ConvertValueToScreenPos(thisIn * brk.data2.I1[currDI] / 100 * brk.data2.minpoints[0, i + 1].X / 100, true);
+    	            minY2 = Coordinate.ConvertValueToScreenPos(brk.data2.minpoints[0, i + 1].Y, false);
+    	            if (instMinX != -1 && instMinX <= minX1)
     	            {
-    	                front = (float)ptr1;
+    	                front = (float)instMinX;
     	                break;
     	            }
-    	            else if(IsBetween(val2,val4,y))
+    	            else if(IsBetween(minY1,minY2,y))
     	            {
-    	                front = GetLineValue(val1, val2, val3, val4, y, false);
-    	                if (ptr1 != -1 && front > ptr1)
-    	                    front = (float)ptr1;
+    	                front = GetLineValue(minX1, minY1, minX2, minY2, y, false);
+    	                if (instMinX != -1 && front > instMinX)
+    	                    front = (float)instMinX;
     	                break;
     	            }
     	            else
     	            {
     	                if (i == 0)
     	                {
-    	                    if (y <= val2)
+    	                    if (y <= minY1)
     	                    {
-    	                        front = val1;
+    	                        front = minX1;
     	                        break;
     	                    }
     	                    else
     	                        continue;
     	                }
-    	                else if (i == brk.data2.mincount[0] - 2 && y >= val4)
+    	                else if (i == brk.data2.mincount[0] - 2 && y >= minY2)
     	                {
-    	                    front = val3;
+    	                    front = minX2;
     	                    break;
     	                }
     	            }
     	        }
     	        for (i = 0; i < brk.data2.maxcount[0] - 1; i++)
     	        {
-    	            val5 = Coordinate.ConvertValueToScreenPos(thisIn * brk.data2.I1[currDI] / 100 * brk.data2.maxpoints[0, i].X / 100, true);
-    	            val6 = Coordinate.ConvertValueToScreenPos(brk.data2.maxpoints[0, i].Y, false);
-    	            val7 = Coordinate.ConvertValueToScreenPos(thisIn * brk.data2.I1[currDI] / 100 * brk.data2.maxpoints[0, i + 1].X / 100, true);
-    	            val8 = Coordinate.ConvertValueToScreenPos(brk.data2.maxpoints[0, i + 1].Y, false);
-    	            if (ptr2 != -1 && ptr2 <= val5)
+    	            maxX1 = Coordinate.ConvertValueToScreenPos(thisIn * brk.data2.I1[currDI] / 100 * brk.data2.maxpoints[0, i].X / 100, true);
+    	            maxY1 = Coordinate.ConvertValueToScreenPos(brk.data2.maxpoints[0, i].Y, false);
+    	            maxX2 = Coordinate.ConvertValueToScreenPos(thisIn * brk.data2.I1[currDI] / 100 * brk.data2.maxpoints[0, i + 1].X / 100, true);
+    	            maxY2 = Coordinate.ConvertValueToScreenPos(brk.data2.maxpoints[0, i + 1].Y, false);
+    	            if (instMaxX != -1 && instMaxX <= maxX1)
     	            {
-    	                back = (float)ptr2;
+    	                back = (float)instMaxX;
     	                break;
     	            }
-    	            else if (IsBetween(val6, val8, y))
+    	            else if (IsBetween(maxY1, maxY2, y))
     	            {
-    	                back = GetLineValue(val5, val6, val7, val8, y, false);
-    	                if (ptr2 != -1 && back > ptr2)
-    	                    back = (float)ptr2;
+    	                back = GetLineValue(maxX1, maxY1, maxX2, maxY2, y, false);
+    	                if (instMaxX != -1 && back > instMaxX)
+    	                    back = (float)instMaxX;
     	                break;
     	            }
     	            else
     	            {
     	                if (i == 0)
     	                {
-    	                    if (y <= val6)
+    	                    if (y <= maxY1)
     	                    {
-    	                        back = val5;
+    	                        back = maxX1;
     	                        break;
     	                    }
     	                    else
     	                        continue;
     	                }
-    	                else if (i == brk.data2.maxcount[0] - 2 && y >= val8)
+    	                else if (i == brk.data2.maxcount[0] - 2 && y >= maxY2)
     	                {
-    	                    back = val7;
+    	                    back = maxX2;
     	                    break;
     	                }
     	            }
@@ -932,7 +932,7 @@ namespace Temcurve
     	        // matches.
     	        if (front > 0 && back > 0 && IsBetween(front, back, x))
     	        {
-    	            if (front == ptr1 || back == ptr2)
+    	            if (front == instMinX || back == instMaxX)
     	                return 6;
     	            else
     	                return 5;

@@ -20,7 +20,7 @@ namespace Temcurve
             // The returned point is (screen x, zone code). Y is 1 for the inverse-time zone, 2 for
             // the definite-time zone, 3 for the instantaneous zone, and stays -1 when y hits no
             // zone or an exception is logged.
-            float fX = 0, fHour = 0;
+            float fX = 0, fBaseCurrent = 0;
             float fTempValue, fTempValue2, fDelay, fMinDelay, fMinValue, fValue, fY, fY2, fY3;
             BreakerData dataTemp;
             PointF pointTemp = new PointF(0, -1);
@@ -35,13 +35,13 @@ namespace Temcurve
                 else
                     fTemp = dataTemp.rTo / dataTemp.rFrom;
                 fX = Coordinate.ConvertScreenPosToValue(x, true);
-                // fHour is the base current that every pickup setting scales, as Ict at the dial
-                // index times the base current at Ibc times the rTo/rFrom ratio. Example: Ict 2,
-                // base current 100 and ratio 1 give 200.
-                fHour = dataTemp.Ict[dataTemp.Ict_DI] * Breaker.BaseCurrents[dataTemp.Ibc] * fTemp;
+                // fBaseCurrent is the base current that every pickup setting scales, as Ict at the
+                // dial index times the base current at Ibc times the rTo/rFrom ratio. Example: Ict
+                // 2, base current 100 and ratio 1 give 200.
+                fBaseCurrent = dataTemp.Ict[dataTemp.Ict_DI] * Breaker.BaseCurrents[dataTemp.Ibc] * fTemp;
                 if (dataTemp.data1.valid1)	// 反时限有效
                 {
-                    fTempValue = fHour * dataTemp.data1.I1[dataTemp.data1.I1_DI] / 100;
+                    fTempValue = fBaseCurrent * dataTemp.data1.I1[dataTemp.data1.I1_DI] / 100;
                     // Imin1 is applied as a fraction, not divided by 100. Example: 200 A with
                     // Imin1 0.1 gives 180 A.
                     fTempValue -= fTempValue * dataTemp.data1.Imin1[dataTemp.data1.Fm_ID[dataTemp.data1.Dial_DI]];	// 动作电流最小值, 百分比
@@ -49,20 +49,20 @@ namespace Temcurve
                     {
                         if (dataTemp.data1.lampvalid2)
                         {
-                            fTempValue2 = fHour * dataTemp.data1.I2[dataTemp.data1.I2_DI] / 100;
+                            fTempValue2 = fBaseCurrent * dataTemp.data1.I2[dataTemp.data1.I2_DI] / 100;
                             // With lampvalid2 set, Imin2 is applied as a fraction. Without it,
                             // Ilmin2 is a percent, so the same setting gives two different scales.
                             fTempValue2 -= fTempValue2 * dataTemp.data1.Imin2;
                         }
                         else
                         {
-                            fTempValue2 = fHour * dataTemp.data1.I2[dataTemp.data1.I2_DI] / 100;
+                            fTempValue2 = fBaseCurrent * dataTemp.data1.I2[dataTemp.data1.I2_DI] / 100;
                             fTempValue2 -= fTempValue2 * dataTemp.data1.Ilmin2 / 100;
                         }
                     }
                     else if (dataTemp.data1.valid3)	// 速断有效
                     {
-                        fTempValue2 = fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
+                        fTempValue2 = fBaseCurrent * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
                         // Imin3, like Ilmin2, is a percent and is divided by 100. Example: 1000 A
                         // with Imin3 10 gives 900 A.
                         fTempValue2 -= fTempValue2 * dataTemp.data1.Imin3 / 100;
@@ -101,7 +101,7 @@ namespace Temcurve
                 {
                     if (!dataTemp.data1.lampvalid2)
                     {
-                        fTempValue = fHour * dataTemp.data1.I2[dataTemp.data1.I2_DI] / 100;
+                        fTempValue = fBaseCurrent * dataTemp.data1.I2[dataTemp.data1.I2_DI] / 100;
                         fMinValue = fTempValue - fTempValue * dataTemp.data1.Ilmin2 / 100;
                         // Tlmins2 is divided by 1000 before it is subtracted from T2, while Tmins2
                         // in the lamp branch is subtracted as it stands.
@@ -128,7 +128,7 @@ namespace Temcurve
                         fY = Coordinate.ConvertValueToScreenPos(fTempValue2, false);
                         if (dataTemp.data1.valid3)
                         {
-                            fTempValue2 = fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
+                            fTempValue2 = fBaseCurrent * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
                             fTempValue2 -= fTempValue2 * dataTemp.data1.Imin3 / 100;
                             // The horizontal definite-time line only matches at exactly the same
                             // screen y, so it is hit only when y equals fY.
@@ -153,7 +153,7 @@ namespace Temcurve
                     }
                     else
                     {
-                        fTempValue = fHour * dataTemp.data1.I2[dataTemp.data1.I2_DI] / 100;
+                        fTempValue = fBaseCurrent * dataTemp.data1.I2[dataTemp.data1.I2_DI] / 100;
                         fMinValue = fTempValue - fTempValue * dataTemp.data1.Imin2;
                         fMinDelay = GetDelayValue(index, fMinValue, 1, 1);
                         fY = Coordinate.ConvertValueToScreenPos(fMinDelay, false);
@@ -169,7 +169,7 @@ namespace Temcurve
                             return pointTemp;
                         }
 
-                        fTempValue2 = GetDelayValue(index, fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100 * (1 - dataTemp.data1.Imin3 / 100), 1, 1);
+                        fTempValue2 = GetDelayValue(index, fBaseCurrent * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100 * (1 - dataTemp.data1.Imin3 / 100), 1, 1);
                         // The lamp-type delay at the instantaneous pickup is not allowed to fall
                         // below T2 minus Tmins2. This keeps the curve from dipping under the
                         // definite-time floor.
@@ -187,7 +187,7 @@ namespace Temcurve
 
                         if (dataTemp.data1.valid3)
                         {
-                            fTempValue2 = fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
+                            fTempValue2 = fBaseCurrent * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
                             fMinValue = fTempValue2 - fTempValue2 * dataTemp.data1.Imin3 / 100;
                         }
                         else
@@ -208,7 +208,7 @@ namespace Temcurve
                 // down to the axis minimum time.
                 if (dataTemp.data1.valid3)	// 速断有效
                 {
-                    fTempValue = fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
+                    fTempValue = fBaseCurrent * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
                     fMinValue = fTempValue - fTempValue * dataTemp.data1.Imin3 / 100;
                     if (dataTemp.data1.valid2)
                     {
@@ -245,8 +245,8 @@ namespace Temcurve
         {
             // This mirrors GetMinPropValue with the upper tolerances: Imax values are added and
             // Tmaxs values are added to T2. The zone codes and the -1 result mean the same.
-            float fX = 0, fHour = 0;
-            float fTempValue, fTempValue2, fDelay, fMinDelay, fMinValue, fValue, fY, fY2, fY3;
+            float fX = 0, fBaseCurrent = 0;
+            float fTempValue, fTempValue2, fDelay, fMaxDelay, fMaxValue, fValue, fY, fY2, fY3;
             BreakerData dataTemp;
             PointF pointTemp = new PointF(0, -1);
             try
@@ -258,28 +258,28 @@ namespace Temcurve
                 else
                     fTemp = dataTemp.rTo / dataTemp.rFrom;
                 fX = Coordinate.ConvertScreenPosToValue(x, true);
-                fHour = dataTemp.Ict[dataTemp.Ict_DI] * Breaker.BaseCurrents[dataTemp.Ibc] * fTemp;
+                fBaseCurrent = dataTemp.Ict[dataTemp.Ict_DI] * Breaker.BaseCurrents[dataTemp.Ibc] * fTemp;
                 if (dataTemp.data1.valid1)	// 反时限有效
                 {
-                    fTempValue = fHour * dataTemp.data1.I1[dataTemp.data1.I1_DI] / 100;
+                    fTempValue = fBaseCurrent * dataTemp.data1.I1[dataTemp.data1.I1_DI] / 100;
                     // Imax1 is applied as a fraction. Example: 200 A with Imax1 0.1 gives 220 A.
                     fTempValue += fTempValue * dataTemp.data1.Imax1[dataTemp.data1.Fm_ID[dataTemp.data1.Dial_DI]];	// 动作电流最大值, 百分比
                     if (dataTemp.data1.valid2)	// 定时限有效
                     {
                         if (dataTemp.data1.lampvalid2)
                         {
-                            fTempValue2 = fHour * dataTemp.data1.I2[dataTemp.data1.I2_DI] / 100;
+                            fTempValue2 = fBaseCurrent * dataTemp.data1.I2[dataTemp.data1.I2_DI] / 100;
                             fTempValue2 += fTempValue2 * dataTemp.data1.Imax2;
                         }
                         else
                         {
-                            fTempValue2 = fHour * dataTemp.data1.I2[dataTemp.data1.I2_DI] / 100;
+                            fTempValue2 = fBaseCurrent * dataTemp.data1.I2[dataTemp.data1.I2_DI] / 100;
                             fTempValue2 += fTempValue2 * dataTemp.data1.Ilmax2 / 100;
                         }
                     }
                     else if (dataTemp.data1.valid3)	// 速断有效
                     {
-                        fTempValue2 = fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
+                        fTempValue2 = fBaseCurrent * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
                         fTempValue2 += fTempValue2 * dataTemp.data1.Imax3 / 100;
                     }
                     else
@@ -287,11 +287,11 @@ namespace Temcurve
                         fTempValue2 = Coordinate.Current.maxValue;
                     }
                     fDelay = GetDelayValue(index, fTempValue2, 0, 2);
-                    fMinValue = fTempValue;
+                    fMaxValue = fTempValue;
 
                     fValue = Coordinate.ConvertScreenPosToValue(y, false);
-                    fMinDelay = GetDelayValue(index, fTempValue, 0, 2);
-                    if (fValue >= fMinDelay && Coordinate.IsValidTime(fMinDelay))
+                    fMaxDelay = GetDelayValue(index, fTempValue, 0, 2);
+                    if (fValue >= fMaxDelay && Coordinate.IsValidTime(fMaxDelay))
                     {
                         pointTemp.X = Coordinate.ConvertValueToScreenPos(fTempValue, true);
                         pointTemp.Y = 1;
@@ -308,22 +308,22 @@ namespace Temcurve
                 {
                     if (!dataTemp.data1.lampvalid2)
                     {
-                        fTempValue = fHour * dataTemp.data1.I2[dataTemp.data1.I2_DI] / 100;
-                        fMinValue = fTempValue + fTempValue * dataTemp.data1.Ilmax2 / 100;
+                        fTempValue = fBaseCurrent * dataTemp.data1.I2[dataTemp.data1.I2_DI] / 100;
+                        fMaxValue = fTempValue + fTempValue * dataTemp.data1.Ilmax2 / 100;
                         // Tlmaxs2 is divided by 1000 before it is added to T2, while Tmaxs2 is
                         // added as it stands.
                         fTempValue2 = dataTemp.data1.T2[dataTemp.data1.T2_DI] + dataTemp.data1.Tlmaxs2 / 1000;
                         fY = Coordinate.ConvertValueToScreenPos(fTempValue2, false);
 
                         if (dataTemp.data1.valid1)
-                            fTempValue2 = GetDelayValue(index, fMinValue, 0, 2);
+                            fTempValue2 = GetDelayValue(index, fMaxValue, 0, 2);
                         else
                             fTempValue2 = Coordinate.Time.maxValue;
 
                         fY2 = Coordinate.ConvertValueToScreenPos(fTempValue2, false);
                         if (IsBetween(fY, fY2, y) && fY > Breaker.MIN_ERROR_VALUE && fY2 > Breaker.MIN_ERROR_VALUE)
                         {
-                            pointTemp.X = Coordinate.ConvertValueToScreenPos(fMinValue, true);
+                            pointTemp.X = Coordinate.ConvertValueToScreenPos(fMaxValue, true);
                             pointTemp.Y = 2;
                             return pointTemp;
                         }
@@ -332,9 +332,9 @@ namespace Temcurve
                         fY = Coordinate.ConvertValueToScreenPos(fTempValue2, false);
                         if (dataTemp.data1.valid3)
                         {
-                            fTempValue2 = fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
+                            fTempValue2 = fBaseCurrent * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
                             fTempValue2 += fTempValue2 * dataTemp.data1.Imax3 / 100;
-                            if (IsBetween(fMinValue, fTempValue2, fX) && y == fY)
+                            if (IsBetween(fMaxValue, fTempValue2, fX) && y == fY)
                             {
                                 pointTemp.X = x;
                                 pointTemp.Y = 2;
@@ -343,7 +343,7 @@ namespace Temcurve
                         }
                         else
                         {
-                            if (fX >= fMinValue && x <= (Coordinate.ConvertValueToScreenPos(fMinValue, true) + Coordinate.Current.decade) && y == fY)
+                            if (fX >= fMaxValue && x <= (Coordinate.ConvertValueToScreenPos(fMaxValue, true) + Coordinate.Current.decade) && y == fY)
                             {
                                 pointTemp.X = x;
                                 pointTemp.Y = 2;
@@ -353,23 +353,23 @@ namespace Temcurve
                     }
                     else
                     {
-                        fTempValue = fHour * dataTemp.data1.I2[dataTemp.data1.I2_DI] / 100;
-                        fMinValue = fTempValue + fTempValue * dataTemp.data1.Imax2;
-                        fMinDelay = GetDelayValue(index, fMinValue, 1, 2);
-                        fY = Coordinate.ConvertValueToScreenPos(fMinDelay, false);
+                        fTempValue = fBaseCurrent * dataTemp.data1.I2[dataTemp.data1.I2_DI] / 100;
+                        fMaxValue = fTempValue + fTempValue * dataTemp.data1.Imax2;
+                        fMaxDelay = GetDelayValue(index, fMaxValue, 1, 2);
+                        fY = Coordinate.ConvertValueToScreenPos(fMaxDelay, false);
                         if (dataTemp.data1.valid1)
-                            fTempValue2 = GetDelayValue(index, fMinValue, 0, 2);
+                            fTempValue2 = GetDelayValue(index, fMaxValue, 0, 2);
                         else
                             fTempValue2 = Coordinate.Time.maxValue;
                         fY2 = Coordinate.ConvertValueToScreenPos(fTempValue2, false);
                         if (IsBetween(fY, fY2, y) && fY > Breaker.MIN_ERROR_VALUE && fY2 > Breaker.MIN_ERROR_VALUE)
                         {
-                            pointTemp.X = Coordinate.ConvertValueToScreenPos(fMinValue, true);
+                            pointTemp.X = Coordinate.ConvertValueToScreenPos(fMaxValue, true);
                             pointTemp.Y = 2;
                             return pointTemp;
                         }
 
-                        fTempValue2 = GetDelayValue(index, fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100 * (1 + dataTemp.data1.Imax3 / 100), 1, 2);
+                        fTempValue2 = GetDelayValue(index, fBaseCurrent * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100 * (1 + dataTemp.data1.Imax3 / 100), 1, 2);
                         // Here the floor is T2 plus Tmaxs2, and a shorter lamp-type delay is
                         // raised to it.
                         if (fTempValue2 < dataTemp.data1.T2[dataTemp.data1.T2_DI] + dataTemp.data1.Tmaxs2)
@@ -385,16 +385,16 @@ namespace Temcurve
 
                         if (dataTemp.data1.valid3)
                         {
-                            fTempValue2 = fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
-                            fMinValue = fTempValue2 + fTempValue2 * dataTemp.data1.Imax3 / 100;
+                            fTempValue2 = fBaseCurrent * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
+                            fMaxValue = fTempValue2 + fTempValue2 * dataTemp.data1.Imax3 / 100;
                         }
                         else
                         {
-                            fMinValue = Coordinate.Current.maxValue;
+                            fMaxValue = Coordinate.Current.maxValue;
                         }
                         if (y >= fY3 && fY3 > Breaker.MIN_ERROR_VALUE)
                         {
-                            pointTemp.X = Coordinate.ConvertValueToScreenPos(fMinValue, true);
+                            pointTemp.X = Coordinate.ConvertValueToScreenPos(fMaxValue, true);
                             pointTemp.Y = 2;
                             return pointTemp;
                         }
@@ -402,27 +402,27 @@ namespace Temcurve
                 }
                 if (dataTemp.data1.valid3)	// 速断有效
                 {
-                    fTempValue = fHour * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
-                    fMinValue = fTempValue + fTempValue * dataTemp.data1.Imax3 / 100;
+                    fTempValue = fBaseCurrent * dataTemp.data1.I3[dataTemp.data1.I3_DI] / 100;
+                    fMaxValue = fTempValue + fTempValue * dataTemp.data1.Imax3 / 100;
                     if (dataTemp.data1.valid2)
                     {
                         if (dataTemp.data1.lampvalid2)
-                            fMinDelay = dataTemp.data1.T2[dataTemp.data1.T2_DI] + dataTemp.data1.Tmaxs2;
+                            fMaxDelay = dataTemp.data1.T2[dataTemp.data1.T2_DI] + dataTemp.data1.Tmaxs2;
                         else
-                            fMinDelay = dataTemp.data1.T2[dataTemp.data1.T2_DI] + dataTemp.data1.Tlmaxs2 / 1000;
+                            fMaxDelay = dataTemp.data1.T2[dataTemp.data1.T2_DI] + dataTemp.data1.Tlmaxs2 / 1000;
                     }
                     else if (dataTemp.data1.valid1)
-                        fMinDelay = GetDelayValue(index, fMinValue, 0, 2);
+                        fMaxDelay = GetDelayValue(index, fMaxValue, 0, 2);
                     else
-                        fMinDelay = Coordinate.Time.maxValue;
-                    fY = Coordinate.ConvertValueToScreenPos(fMinDelay, false);
+                        fMaxDelay = Coordinate.Time.maxValue;
+                    fY = Coordinate.ConvertValueToScreenPos(fMaxDelay, false);
 
                     fTempValue2 = Coordinate.Time.minValue;
                     fY2 = Coordinate.ConvertValueToScreenPos(fTempValue2, false);
 
                     if (IsBetween(fY, fY2, y) && fY > Breaker.MIN_ERROR_VALUE && fY2 > Breaker.MIN_ERROR_VALUE)
                     {
-                        pointTemp.X = Coordinate.ConvertValueToScreenPos(fMinValue, true);
+                        pointTemp.X = Coordinate.ConvertValueToScreenPos(fMaxValue, true);
                         pointTemp.Y = 3;
                         return pointTemp;
                     }

@@ -33,7 +33,7 @@ public partial class Breaker
             // A negative I3 index means no instantaneous setting is chosen, so nothing is drawn.
             if (data.data1.valid3 && data.data1.I3_DI >= 0)
             {
-                float nDelay;
+                float longTimeDelay;
 
                 if (!data.bandType)
                 {
@@ -48,9 +48,9 @@ public partial class Breaker
                             delay = GetDelayValue(idx, cur, 1, 0);
                             if (data.data1.valid1)
                             {
-                                nDelay = GetDelayValue(idx, cur, 0, 0);
-                                if (delay > nDelay)
-                                    delay = nDelay;
+                                longTimeDelay = GetDelayValue(idx, cur, 0, 0);
+                                if (delay > longTimeDelay)
+                                    delay = longTimeDelay;
                             }
                         }
                         else
@@ -91,9 +91,9 @@ public partial class Breaker
                             delay = GetDelayValue(idx, cur, 1, 1);
                             if (data.data1.valid1)
                             {
-                                nDelay = GetDelayValue(idx, cur, 0, 1);
-                                if (delay > nDelay)
-                                    delay = nDelay;
+                                longTimeDelay = GetDelayValue(idx, cur, 0, 1);
+                                if (delay > longTimeDelay)
+                                    delay = longTimeDelay;
                             }
                         }
                         else
@@ -130,9 +130,9 @@ public partial class Breaker
                             delay = GetDelayValue(idx, cur, 1, 2);
                             if (data.data1.valid1)
                             {
-                                nDelay = GetDelayValue(idx, cur, 0, 2);
-                                if (delay > nDelay)
-                                    delay = nDelay;
+                                longTimeDelay = GetDelayValue(idx, cur, 0, 2);
+                                if (delay > longTimeDelay)
+                                    delay = longTimeDelay;
                             }
                         }
                         else
@@ -189,18 +189,18 @@ public partial class Breaker
                 delay_0 = data.data1.T1[timeidx0];
             }
             // Pickup current = base current * I1 percentage / 100.
-            float zero = GetBaseCurrentValue(data, 0) * data.data1.I1[curidx] / 100.0F;
+            float pickup = GetBaseCurrentValue(data, 0) * data.data1.I1[curidx] / 100.0F;
             float t1, t2, rx;
             switch (prop)
             {
                 case 0:
                     if (ttype == 0)
                     {
-                        // Long-time trip model: delay = -0.843 * delay_0 * ln(1 - (zero/cur)^2).
-                        // Example: zero = 100 A, cur = 200 A gives t = 0.25, so delay is about
+                        // Long-time trip model: delay = -0.843 * delay_0 * ln(1 - (pickup/cur)^2).
+                        // Example: pickup = 100 A, cur = 200 A gives t = 0.25, so delay is about
                         // 0.243 * delay_0. At or below the pickup current t >= 1 and the logarithm
                         // is undefined, so MAX_ERROR_VALUE marks "never trips".
-                        t = (float)Math.Pow(zero / cur, 2);
+                        t = (float)Math.Pow(pickup / cur, 2);
                         if (t < 1.0F)
                             result = (float)(-0.843F * delay_0 * Math.Log(1.0F - t));
                         else
@@ -211,12 +211,12 @@ public partial class Breaker
                         // Minimum band: the lower of a curve with pickup scaled by 0.925 and the
                         // nominal curve cut by 10% and 20 ms. Either one stays at 999999 when its
                         // t >= 1, so the other one wins the comparison.
-                        t = (float)Math.Pow(0.925 * zero / cur, 2);
+                        t = (float)Math.Pow(0.925 * pickup / cur, 2);
                         t1 = 999999; t2 = 999999;
                         if (t < 1.0F)
                             t1 = (float)(-0.998F * delay_0 * Math.Log(1.0F - t));
 
-                        t = (float)Math.Pow(zero / cur, 2);
+                        t = (float)Math.Pow(pickup / cur, 2);
                         if (t < 1.0F)
                             t2 = (float)(-0.843F * delay_0 * Math.Log(1.0F - t) * 0.9 - 0.02);
                         if (t1 > t2)
@@ -233,12 +233,12 @@ public partial class Breaker
                         // Maximum band: the higher of a curve with pickup scaled by 1.075 and the
                         // nominal curve raised by 10% and 30 ms. When either t reaches 1 the
                         // current is below the upper pickup, so the result is MAX_ERROR_VALUE.
-                        t = (float)Math.Pow(1.075F * zero / cur, 2);
+                        t = (float)Math.Pow(1.075F * pickup / cur, 2);
                         t1 = -999999; t2 = -999999;
                         if (t < 1.0F)
                         {
                             t1 = (float)(-0.678F * delay_0 * Math.Log(1.0F - t) + 0.1);
-                            t = (float)Math.Pow(zero / cur, 2);
+                            t = (float)Math.Pow(pickup / cur, 2);
                             if (t < 1.0F)
                             {
                                 t2 = (float)(-0.843F * delay_0 * Math.Log(1.0F - t) * 1.1 + 0.03);

@@ -66,7 +66,7 @@ namespace Temcurve
                             // step becomes 10. This keeps about a hundred points per decade. The
                             // step never becomes zero for positive currents. A current of zero or
                             // less would make the log NaN or infinite.
-                            current += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log((double)current) / Math.Log(10.0)) - 2);
+                            current += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log(current) / Math.Log(10.0)) - 2);
                             // The flat section continues up to the short-time pickup, which is Ir
                             // times I2 percent. It then stops without clamping to that exact
                             // current.
@@ -93,7 +93,7 @@ namespace Temcurve
                             }
                             // The same hundredth-of-a-decade step as above. For example, a current
                             // of 3500 advances by 10.
-                            current += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log((double)current) / Math.Log(10.0)) - 2);
+                            current += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log(current) / Math.Log(10.0)) - 2);
                             // The caps are checked in a fixed order. The short-time pickup wins if
                             // that stage is valid. Otherwise the instantaneous pickup applies,
                             // then the right edge of the chart.
@@ -158,7 +158,7 @@ namespace Temcurve
                             this.AddPointToList(false, Coordinate.ConvertValueToScreenPos(current, true), Coordinate.ConvertValueToScreenPos(delayValue, false));
                         }
                         // The same logarithmic step as in the nominal loop.
-                        current += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log((double)current) / Math.Log(10.0)) - 2);
+                        current += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log(current) / Math.Log(10.0)) - 2);
                         if (breakerData.data1.valid2)
                         {
                             // The band ends at the lower edge of the short-time pickup tolerance.
@@ -227,7 +227,7 @@ namespace Temcurve
                             this.AddPointToList(true, Coordinate.ConvertValueToScreenPos(current, true), Coordinate.ConvertValueToScreenPos(delayValue, false));
                         }
                         // The same logarithmic step as in the nominal loop.
-                        current += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log((double)current) / Math.Log(10.0)) - 2);
+                        current += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log(current) / Math.Log(10.0)) - 2);
                         if (breakerData.data1.valid2)
                         {
                             // The upper band ends at the high side of the short-time pickup
@@ -333,7 +333,7 @@ namespace Temcurve
                             }
                             // The step is one hundredth of the current's decade. For example, 630
                             // advances by 1 and 1260 advances by 10.
-                            current += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log((double)current) / Math.Log(10.0)) - 2);
+                            current += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log(current) / Math.Log(10.0)) - 2);
                             if (breakerData.data1.valid2)
                             {
                                 // The short-time pickup is the short-time base times I2 percent.
@@ -392,7 +392,7 @@ namespace Temcurve
                                 this.AddPointToList(false, Coordinate.ConvertValueToScreenPos(current, true), Coordinate.ConvertValueToScreenPos(delayValue, false));
                             }
                             // The same logarithmic step.
-                            current += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log((double)current) / Math.Log(10.0)) - 2);
+                            current += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log(current) / Math.Log(10.0)) - 2);
                             if (breakerData.data1.valid2)
                             {
                                 // The end bound uses the short-time base. Imin2 is a fraction with
@@ -457,7 +457,7 @@ namespace Temcurve
                                 this.AddPointToList(true, Coordinate.ConvertValueToScreenPos(current, true), Coordinate.ConvertValueToScreenPos(delayValue, false));
                             }
                             // The same logarithmic step.
-                            current += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log((double)current) / Math.Log(10.0)) - 2);
+                            current += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log(current) / Math.Log(10.0)) - 2);
                             if (breakerData.data1.valid2)
                             {
                                 // The end is the high side of the short-time pickup tolerance,
@@ -669,7 +669,7 @@ namespace Temcurve
                                 // The current is stepped before evaluating, so the pickup point is
                                 // not added twice. The step is a hundredth of a decade. For
                                 // example, 1200 advances by 10.
-                                current += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log((double)current) / Math.Log(10.0)) - 2);
+                                current += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log(current) / Math.Log(10.0)) - 2);
                                 delayValue = this.GetDelayValue(idx, current, 1, 0);
                                 if (!breakerData.data1.valid3)
                                 {
@@ -738,7 +738,7 @@ namespace Temcurve
                             while (true)
                             {
                                 // The same logarithmic step.
-                                current += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log((double)current) / Math.Log(10.0)) - 2);
+                                current += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log(current) / Math.Log(10.0)) - 2);
                                 delayValue = this.GetDelayValue(idx, current, 1, 1);
                                 if (!breakerData.data1.valid3)
                                 {
@@ -804,7 +804,7 @@ namespace Temcurve
                             while (true)
                             {
                                 // The same logarithmic step.
-                                current += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log((double)current) / Math.Log(10.0)) - 2);
+                                current += (float)Math.Pow(10.0, (int)Math.Floor(Math.Log(current) / Math.Log(10.0)) - 2);
                                 delayValue = this.GetDelayValue(idx, current, 1, 2);
                                 if (!breakerData.data1.valid3)
                                 {
