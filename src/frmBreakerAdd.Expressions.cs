@@ -121,35 +121,35 @@ namespace Temcurve
             {
                 // The second constructor argument selects the property: 0, 1, 2 and 3 stand for
                 // properties 1 to 4 throughout this form.
-                frmExpressionAddTPLong longx = new frmExpressionAddTPLong(this.m_tmpBreaker, 0);
-                longx.ShowDialog();
+                frmExpressionAddTPLong tpLongAdd = new frmExpressionAddTPLong(this.m_tmpBreaker, 0);
+                tpLongAdd.ShowDialog();
                 // Values are stored only when the dialog reports a save. On cancel, m_tmpBreaker
                 // keeps its previous data.
-                if (longx.SavedState)
+                if (tpLongAdd.SavedState)
                 {
                     this.m_tmpBreaker.data1.Fm_Count = 1;
                     this.m_tmpBreaker.data1.Dial_Count = 1;
                     this.m_tmpBreaker.data1.Fm_ID[0] = 0;
                     this.m_tmpBreaker.data1.Dial_DI = 0;
-                    this.m_tmpBreaker.data1.f11[0] = longx.Values[0];
-                    this.m_tmpBreaker.data1.f12[0] = longx.Values[1];
-                    this.m_tmpBreaker.data1.Imin1[0] = longx.Values[2];
-                    this.m_tmpBreaker.data1.Tmin1[0] = longx.Values[3];
-                    this.m_tmpBreaker.data1.Tmins1[0] = longx.Values[4];
-                    this.m_tmpBreaker.data1.Imax1[0] = longx.Values[5];
+                    this.m_tmpBreaker.data1.f11[0] = tpLongAdd.Values[0];
+                    this.m_tmpBreaker.data1.f12[0] = tpLongAdd.Values[1];
+                    this.m_tmpBreaker.data1.Imin1[0] = tpLongAdd.Values[2];
+                    this.m_tmpBreaker.data1.Tmin1[0] = tpLongAdd.Values[3];
+                    this.m_tmpBreaker.data1.Tmins1[0] = tpLongAdd.Values[4];
+                    this.m_tmpBreaker.data1.Imax1[0] = tpLongAdd.Values[5];
                     // Type 1 subtypes 2 to 5 use a different layout. Their values 0..3 fill the
                     // first row and values 8..11 fill the second, so each row has a stride of 8.
                     // Values 4..7 are never read.
-                    this.m_tmpBreaker.data1.Tmax1[0] = longx.Values[6];
-                    this.m_tmpBreaker.data1.Tmaxs1[0] = longx.Values[7];
+                    this.m_tmpBreaker.data1.Tmax1[0] = tpLongAdd.Values[6];
+                    this.m_tmpBreaker.data1.Tmaxs1[0] = tpLongAdd.Values[7];
                 }
-                longx.Dispose();
+                tpLongAdd.Dispose();
             }
             else
             {
-                frmExpressionAdd add2 = new frmExpressionAdd(this.m_tmpBreaker, 0);
-                add2.ShowDialog();
-                if (add2.SavedState)
+                frmExpressionAdd add = new frmExpressionAdd(this.m_tmpBreaker, 0);
+                add.ShowDialog();
+                if (add.SavedState)
                 {
                     // Only type 0 subtypes 0 to 6 and type 1 subtypes 0 to 9 are mapped. For any
                     // other combination, the dialog's values are discarded even when it was saved.
@@ -166,14 +166,14 @@ namespace Temcurve
                                     this.m_tmpBreaker.data1.Dial_Count = 1;
                                     this.m_tmpBreaker.data1.Fm_ID[0] = 0;
                                     this.m_tmpBreaker.data1.Dial_DI = 0;
-                                    this.m_tmpBreaker.data1.f11[0] = add2.Values[0];
-                                    this.m_tmpBreaker.data1.f12[0] = add2.Values[1];
-                                    this.m_tmpBreaker.data1.Imin1[0] = add2.Values[2];
-                                    this.m_tmpBreaker.data1.Tmin1[0] = add2.Values[3];
-                                    this.m_tmpBreaker.data1.Tmins1[0] = add2.Values[4];
-                                    this.m_tmpBreaker.data1.Imax1[0] = add2.Values[5];
-                                    this.m_tmpBreaker.data1.Tmax1[0] = add2.Values[6];
-                                    this.m_tmpBreaker.data1.Tmaxs1[0] = add2.Values[7];
+                                    this.m_tmpBreaker.data1.f11[0] = add.Values[0];
+                                    this.m_tmpBreaker.data1.f12[0] = add.Values[1];
+                                    this.m_tmpBreaker.data1.Imin1[0] = add.Values[2];
+                                    this.m_tmpBreaker.data1.Tmin1[0] = add.Values[3];
+                                    this.m_tmpBreaker.data1.Tmins1[0] = add.Values[4];
+                                    this.m_tmpBreaker.data1.Imax1[0] = add.Values[5];
+                                    this.m_tmpBreaker.data1.Tmax1[0] = add.Values[6];
+                                    this.m_tmpBreaker.data1.Tmaxs1[0] = add.Values[7];
                                     break;
 
                                 case 2:
@@ -192,41 +192,41 @@ namespace Temcurve
                                         this.m_tmpBreaker.data1.Fm_ID[i] = i;
                                     }
                                     this.m_tmpBreaker.data1.Dial_DI = 0;
-                                    this.m_tmpBreaker.data1.f11[0] = add2.Values[0];
-                                    this.m_tmpBreaker.data1.Imin1[0] = add2.Values[1];
-                                    this.m_tmpBreaker.data1.Tmin1[0] = add2.Values[2];
-                                    this.m_tmpBreaker.data1.Tmins1[0] = add2.Values[3];
-                                    this.m_tmpBreaker.data1.Imax1[0] = add2.Values[4];
-                                    this.m_tmpBreaker.data1.Tmax1[0] = add2.Values[5];
-                                    this.m_tmpBreaker.data1.Tmaxs1[0] = add2.Values[6];
-                                    this.m_tmpBreaker.data1.f11[1] = add2.Values[8];
-                                    this.m_tmpBreaker.data1.Imin1[1] = add2.Values[9];
-                                    this.m_tmpBreaker.data1.Tmin1[1] = add2.Values[10];
-                                    this.m_tmpBreaker.data1.Tmins1[1] = add2.Values[11];
-                                    this.m_tmpBreaker.data1.Imax1[1] = add2.Values[12];
-                                    this.m_tmpBreaker.data1.Tmax1[1] = add2.Values[13];
-                                    this.m_tmpBreaker.data1.Tmaxs1[1] = add2.Values[14];
-                                    this.m_tmpBreaker.data1.f11[2] = add2.Values[16];
-                                    this.m_tmpBreaker.data1.Imin1[2] = add2.Values[17];
-                                    this.m_tmpBreaker.data1.Tmin1[2] = add2.Values[18];
-                                    this.m_tmpBreaker.data1.Tmins1[2] = add2.Values[19];
-                                    this.m_tmpBreaker.data1.Imax1[2] = add2.Values[20];
-                                    this.m_tmpBreaker.data1.Tmax1[2] = add2.Values[21];
-                                    this.m_tmpBreaker.data1.Tmaxs1[2] = add2.Values[22];
-                                    this.m_tmpBreaker.data1.f11[3] = add2.Values[24];
-                                    this.m_tmpBreaker.data1.Imin1[3] = add2.Values[25];
-                                    this.m_tmpBreaker.data1.Tmin1[3] = add2.Values[26];
-                                    this.m_tmpBreaker.data1.Tmins1[3] = add2.Values[27];
-                                    this.m_tmpBreaker.data1.Imax1[3] = add2.Values[28];
-                                    this.m_tmpBreaker.data1.Tmax1[3] = add2.Values[29];
-                                    this.m_tmpBreaker.data1.Tmaxs1[3] = add2.Values[30];
-                                    this.m_tmpBreaker.data1.f11[4] = add2.Values[32];
-                                    this.m_tmpBreaker.data1.Imin1[4] = add2.Values[33];
-                                    this.m_tmpBreaker.data1.Tmin1[4] = add2.Values[34];
-                                    this.m_tmpBreaker.data1.Tmins1[4] = add2.Values[35];
-                                    this.m_tmpBreaker.data1.Imax1[4] = add2.Values[36];
-                                    this.m_tmpBreaker.data1.Tmax1[4] = add2.Values[37];
-                                    this.m_tmpBreaker.data1.Tmaxs1[4] = add2.Values[38];
+                                    this.m_tmpBreaker.data1.f11[0] = add.Values[0];
+                                    this.m_tmpBreaker.data1.Imin1[0] = add.Values[1];
+                                    this.m_tmpBreaker.data1.Tmin1[0] = add.Values[2];
+                                    this.m_tmpBreaker.data1.Tmins1[0] = add.Values[3];
+                                    this.m_tmpBreaker.data1.Imax1[0] = add.Values[4];
+                                    this.m_tmpBreaker.data1.Tmax1[0] = add.Values[5];
+                                    this.m_tmpBreaker.data1.Tmaxs1[0] = add.Values[6];
+                                    this.m_tmpBreaker.data1.f11[1] = add.Values[8];
+                                    this.m_tmpBreaker.data1.Imin1[1] = add.Values[9];
+                                    this.m_tmpBreaker.data1.Tmin1[1] = add.Values[10];
+                                    this.m_tmpBreaker.data1.Tmins1[1] = add.Values[11];
+                                    this.m_tmpBreaker.data1.Imax1[1] = add.Values[12];
+                                    this.m_tmpBreaker.data1.Tmax1[1] = add.Values[13];
+                                    this.m_tmpBreaker.data1.Tmaxs1[1] = add.Values[14];
+                                    this.m_tmpBreaker.data1.f11[2] = add.Values[16];
+                                    this.m_tmpBreaker.data1.Imin1[2] = add.Values[17];
+                                    this.m_tmpBreaker.data1.Tmin1[2] = add.Values[18];
+                                    this.m_tmpBreaker.data1.Tmins1[2] = add.Values[19];
+                                    this.m_tmpBreaker.data1.Imax1[2] = add.Values[20];
+                                    this.m_tmpBreaker.data1.Tmax1[2] = add.Values[21];
+                                    this.m_tmpBreaker.data1.Tmaxs1[2] = add.Values[22];
+                                    this.m_tmpBreaker.data1.f11[3] = add.Values[24];
+                                    this.m_tmpBreaker.data1.Imin1[3] = add.Values[25];
+                                    this.m_tmpBreaker.data1.Tmin1[3] = add.Values[26];
+                                    this.m_tmpBreaker.data1.Tmins1[3] = add.Values[27];
+                                    this.m_tmpBreaker.data1.Imax1[3] = add.Values[28];
+                                    this.m_tmpBreaker.data1.Tmax1[3] = add.Values[29];
+                                    this.m_tmpBreaker.data1.Tmaxs1[3] = add.Values[30];
+                                    this.m_tmpBreaker.data1.f11[4] = add.Values[32];
+                                    this.m_tmpBreaker.data1.Imin1[4] = add.Values[33];
+                                    this.m_tmpBreaker.data1.Tmin1[4] = add.Values[34];
+                                    this.m_tmpBreaker.data1.Tmins1[4] = add.Values[35];
+                                    this.m_tmpBreaker.data1.Imax1[4] = add.Values[36];
+                                    this.m_tmpBreaker.data1.Tmax1[4] = add.Values[37];
+                                    this.m_tmpBreaker.data1.Tmaxs1[4] = add.Values[38];
                                     break;
 
                                 // Seven values, with no f12. Index 1 is therefore Imin1, not f12.
@@ -235,13 +235,13 @@ namespace Temcurve
                                     this.m_tmpBreaker.data1.Dial_Count = 1;
                                     this.m_tmpBreaker.data1.Fm_ID[0] = 0;
                                     this.m_tmpBreaker.data1.Dial_DI = 0;
-                                    this.m_tmpBreaker.data1.f11[0] = add2.Values[0];
-                                    this.m_tmpBreaker.data1.Imin1[0] = add2.Values[1];
-                                    this.m_tmpBreaker.data1.Tmin1[0] = add2.Values[2];
-                                    this.m_tmpBreaker.data1.Tmins1[0] = add2.Values[3];
-                                    this.m_tmpBreaker.data1.Imax1[0] = add2.Values[4];
-                                    this.m_tmpBreaker.data1.Tmax1[0] = add2.Values[5];
-                                    this.m_tmpBreaker.data1.Tmaxs1[0] = add2.Values[6];
+                                    this.m_tmpBreaker.data1.f11[0] = add.Values[0];
+                                    this.m_tmpBreaker.data1.Imin1[0] = add.Values[1];
+                                    this.m_tmpBreaker.data1.Tmin1[0] = add.Values[2];
+                                    this.m_tmpBreaker.data1.Tmins1[0] = add.Values[3];
+                                    this.m_tmpBreaker.data1.Imax1[0] = add.Values[4];
+                                    this.m_tmpBreaker.data1.Tmax1[0] = add.Values[5];
+                                    this.m_tmpBreaker.data1.Tmaxs1[0] = add.Values[6];
                                     break;
 
                                 // Five values, with no f12, Tmins1 or Tmaxs1. Those fields keep
@@ -252,11 +252,11 @@ namespace Temcurve
                                     this.m_tmpBreaker.data1.Dial_Count = 1;
                                     this.m_tmpBreaker.data1.Fm_ID[0] = 0;
                                     this.m_tmpBreaker.data1.Dial_DI = 0;
-                                    this.m_tmpBreaker.data1.f11[0] = add2.Values[0];
-                                    this.m_tmpBreaker.data1.Imin1[0] = add2.Values[1];
-                                    this.m_tmpBreaker.data1.Tmin1[0] = add2.Values[2];
-                                    this.m_tmpBreaker.data1.Imax1[0] = add2.Values[3];
-                                    this.m_tmpBreaker.data1.Tmax1[0] = add2.Values[4];
+                                    this.m_tmpBreaker.data1.f11[0] = add.Values[0];
+                                    this.m_tmpBreaker.data1.Imin1[0] = add.Values[1];
+                                    this.m_tmpBreaker.data1.Tmin1[0] = add.Values[2];
+                                    this.m_tmpBreaker.data1.Imax1[0] = add.Values[3];
+                                    this.m_tmpBreaker.data1.Tmax1[0] = add.Values[4];
                                     break;
                             }
                             break;
@@ -272,12 +272,12 @@ namespace Temcurve
                                     this.m_tmpBreaker.data1.Dial_Count = 1;
                                     this.m_tmpBreaker.data1.Fm_ID[0] = 0;
                                     this.m_tmpBreaker.data1.Dial_DI = 0;
-                                    this.m_tmpBreaker.data1.f11[0] = add2.Values[0];
-                                    this.m_tmpBreaker.data1.f12[0] = add2.Values[1];
-                                    this.m_tmpBreaker.data1.Imin1[0] = add2.Values[2];
-                                    this.m_tmpBreaker.data1.Tmin1[0] = add2.Values[3];
-                                    this.m_tmpBreaker.data1.Imax1[0] = add2.Values[4];
-                                    this.m_tmpBreaker.data1.Tmax1[0] = add2.Values[5];
+                                    this.m_tmpBreaker.data1.f11[0] = add.Values[0];
+                                    this.m_tmpBreaker.data1.f12[0] = add.Values[1];
+                                    this.m_tmpBreaker.data1.Imin1[0] = add.Values[2];
+                                    this.m_tmpBreaker.data1.Tmin1[0] = add.Values[3];
+                                    this.m_tmpBreaker.data1.Imax1[0] = add.Values[4];
+                                    this.m_tmpBreaker.data1.Tmax1[0] = add.Values[5];
                                     break;
 
                                 case 2:
@@ -290,14 +290,14 @@ namespace Temcurve
                                     this.m_tmpBreaker.data1.Fm_Count = 2;
                                     this.m_tmpBreaker.data1.Dial_Count = 7;
                                     this.m_tmpBreaker.data1.Dial_DI = 0;
-                                    this.m_tmpBreaker.data1.f11[0] = add2.Values[0];
-                                    this.m_tmpBreaker.data1.f12[0] = add2.Values[1];
-                                    this.m_tmpBreaker.data1.Tmin1[0] = add2.Values[2];
-                                    this.m_tmpBreaker.data1.Tmax1[0] = add2.Values[3];
-                                    this.m_tmpBreaker.data1.f11[1] = add2.Values[8];
-                                    this.m_tmpBreaker.data1.f12[1] = add2.Values[9];
-                                    this.m_tmpBreaker.data1.Tmin1[1] = add2.Values[10];
-                                    this.m_tmpBreaker.data1.Tmax1[1] = add2.Values[11];
+                                    this.m_tmpBreaker.data1.f11[0] = add.Values[0];
+                                    this.m_tmpBreaker.data1.f12[0] = add.Values[1];
+                                    this.m_tmpBreaker.data1.Tmin1[0] = add.Values[2];
+                                    this.m_tmpBreaker.data1.Tmax1[0] = add.Values[3];
+                                    this.m_tmpBreaker.data1.f11[1] = add.Values[8];
+                                    this.m_tmpBreaker.data1.f12[1] = add.Values[9];
+                                    this.m_tmpBreaker.data1.Tmin1[1] = add.Values[10];
+                                    this.m_tmpBreaker.data1.Tmax1[1] = add.Values[11];
                                     break;
 
                                 // Same eight-value order as type 0 subtypes 0 and 1.
@@ -309,14 +309,14 @@ namespace Temcurve
                                     this.m_tmpBreaker.data1.Dial_Count = 1;
                                     this.m_tmpBreaker.data1.Fm_ID[0] = 0;
                                     this.m_tmpBreaker.data1.Dial_DI = 0;
-                                    this.m_tmpBreaker.data1.f11[0] = add2.Values[0];
-                                    this.m_tmpBreaker.data1.f12[0] = add2.Values[1];
-                                    this.m_tmpBreaker.data1.Imin1[0] = add2.Values[2];
-                                    this.m_tmpBreaker.data1.Tmin1[0] = add2.Values[3];
-                                    this.m_tmpBreaker.data1.Tmins1[0] = add2.Values[4];
-                                    this.m_tmpBreaker.data1.Imax1[0] = add2.Values[5];
-                                    this.m_tmpBreaker.data1.Tmax1[0] = add2.Values[6];
-                                    this.m_tmpBreaker.data1.Tmaxs1[0] = add2.Values[7];
+                                    this.m_tmpBreaker.data1.f11[0] = add.Values[0];
+                                    this.m_tmpBreaker.data1.f12[0] = add.Values[1];
+                                    this.m_tmpBreaker.data1.Imin1[0] = add.Values[2];
+                                    this.m_tmpBreaker.data1.Tmin1[0] = add.Values[3];
+                                    this.m_tmpBreaker.data1.Tmins1[0] = add.Values[4];
+                                    this.m_tmpBreaker.data1.Imax1[0] = add.Values[5];
+                                    this.m_tmpBreaker.data1.Tmax1[0] = add.Values[6];
+                                    this.m_tmpBreaker.data1.Tmaxs1[0] = add.Values[7];
                                     break;
                             }
                             break;
@@ -325,7 +325,7 @@ namespace Temcurve
                             break;
                     }
                 }
-                add2.Dispose();
+                add.Dispose();
             }
         }
 
@@ -412,71 +412,71 @@ namespace Temcurve
                         // f21, Imin2, Tmins2, Imax2, Tmaxs2.
                         if (this.m_tmpBreaker.subtype >= 11 && this.m_tmpBreaker.subtype <= 13)
                         {
-                            frmExpressionAddTPShort tmpParamAdd3 = new frmExpressionAddTPShort(this.m_tmpBreaker, 1);
-                            tmpParamAdd3.ShowDialog();
-                            if (tmpParamAdd3.SavedState)
+                            frmExpressionAddTPShort tpShortAdd = new frmExpressionAddTPShort(this.m_tmpBreaker, 1);
+                            tpShortAdd.ShowDialog();
+                            if (tpShortAdd.SavedState)
                             {
-                                this.m_tmpBreaker.data1.f21 = tmpParamAdd3.Values[0];
-                                this.m_tmpBreaker.data1.Imin2 = tmpParamAdd3.Values[1];
-                                this.m_tmpBreaker.data1.Tmins2 = tmpParamAdd3.Values[2];
-                                this.m_tmpBreaker.data1.Imax2 = tmpParamAdd3.Values[3];
-                                this.m_tmpBreaker.data1.Tmaxs2 = tmpParamAdd3.Values[4];
+                                this.m_tmpBreaker.data1.f21 = tpShortAdd.Values[0];
+                                this.m_tmpBreaker.data1.Imin2 = tpShortAdd.Values[1];
+                                this.m_tmpBreaker.data1.Tmins2 = tpShortAdd.Values[2];
+                                this.m_tmpBreaker.data1.Imax2 = tpShortAdd.Values[3];
+                                this.m_tmpBreaker.data1.Tmaxs2 = tpShortAdd.Values[4];
                             }
-                            tmpParamAdd3.Dispose();
+                            tpShortAdd.Dispose();
                         }
                         else if (this.m_tmpBreaker.subtype >= 14 && this.m_tmpBreaker.subtype <= 15)
                         {
-                            frmExpressionAddShort tmpParamAdd4 = new frmExpressionAddShort(this.m_tmpBreaker, 1);
-                            tmpParamAdd4.ShowDialog();
-                            if (tmpParamAdd4.SavedState)
+                            frmExpressionAddShort shortAdd = new frmExpressionAddShort(this.m_tmpBreaker, 1);
+                            shortAdd.ShowDialog();
+                            if (shortAdd.SavedState)
                             {
-                                this.m_tmpBreaker.data1.f21 = tmpParamAdd4.Values[0];
-                                this.m_tmpBreaker.data1.Imin2 = tmpParamAdd4.Values[1];
-                                this.m_tmpBreaker.data1.Tmins2 = tmpParamAdd4.Values[2];
-                                this.m_tmpBreaker.data1.Imax2 = tmpParamAdd4.Values[3];
-                                this.m_tmpBreaker.data1.Tmaxs2 = tmpParamAdd4.Values[4];
+                                this.m_tmpBreaker.data1.f21 = shortAdd.Values[0];
+                                this.m_tmpBreaker.data1.Imin2 = shortAdd.Values[1];
+                                this.m_tmpBreaker.data1.Tmins2 = shortAdd.Values[2];
+                                this.m_tmpBreaker.data1.Imax2 = shortAdd.Values[3];
+                                this.m_tmpBreaker.data1.Tmaxs2 = shortAdd.Values[4];
                             }
-                            tmpParamAdd4.Dispose();
+                            shortAdd.Dispose();
                         }
                         else
                         {
-                            frmExpressionAdd add2 = new frmExpressionAdd(this.m_tmpBreaker, 1);
-                            add2.ShowDialog();
-                            if (add2.SavedState)
+                            frmExpressionAdd add = new frmExpressionAdd(this.m_tmpBreaker, 1);
+                            add.ShowDialog();
+                            if (add.SavedState)
                             {
-                                this.m_tmpBreaker.data1.f21 = add2.Values[0];
-                                this.m_tmpBreaker.data1.Imin2 = add2.Values[1];
-                                this.m_tmpBreaker.data1.Tmins2 = add2.Values[2];
-                                this.m_tmpBreaker.data1.Imax2 = add2.Values[3];
-                                this.m_tmpBreaker.data1.Tmaxs2 = add2.Values[4];
+                                this.m_tmpBreaker.data1.f21 = add.Values[0];
+                                this.m_tmpBreaker.data1.Imin2 = add.Values[1];
+                                this.m_tmpBreaker.data1.Tmins2 = add.Values[2];
+                                this.m_tmpBreaker.data1.Imax2 = add.Values[3];
+                                this.m_tmpBreaker.data1.Tmaxs2 = add.Values[4];
                             }
-                            add2.Dispose();
+                            add.Dispose();
                         }
                     }
                     else
                     {
-                        frmParamAdd tmpParamAdd2 = new frmParamAdd(this.m_tmpBreaker, 1);
+                        frmParamAdd tmpParamAdd = new frmParamAdd(this.m_tmpBreaker, 1);
                         // The enclosing case already requires type 1, so only the subtype decides
                         // the size. Subtypes below 11 and from 14 up get the 300x220 dialog.
                         // Subtypes 11 to 13 get the 450x240 one. The size must be set before
                         // ShowDialog to take effect.
                         if (this.m_tmpBreaker.type == 1 && (this.m_tmpBreaker.subtype < 11 || this.m_tmpBreaker.subtype >= 14))
                         {
-                            tmpParamAdd2.Height = 220;
-                            tmpParamAdd2.Width = 300;
+                            tmpParamAdd.Height = 220;
+                            tmpParamAdd.Width = 300;
                         }
                         else
                         {
-                            tmpParamAdd2.Height = 240;
-                            tmpParamAdd2.Width = 450;
+                            tmpParamAdd.Height = 240;
+                            tmpParamAdd.Width = 450;
                         }
-                        tmpParamAdd2.ShowDialog();
-                        if (tmpParamAdd2.SavedState)
+                        tmpParamAdd.ShowDialog();
+                        if (tmpParamAdd.SavedState)
                         {
-                            this.m_tmpBreaker.data1.Ilmin2 = tmpParamAdd2.Values[0];
-                            this.m_tmpBreaker.data1.Ilmax2 = tmpParamAdd2.Values[1];
-                            this.m_tmpBreaker.data1.Tlmins2 = tmpParamAdd2.Values[2];
-                            this.m_tmpBreaker.data1.Tlmaxs2 = tmpParamAdd2.Values[3];
+                            this.m_tmpBreaker.data1.Ilmin2 = tmpParamAdd.Values[0];
+                            this.m_tmpBreaker.data1.Ilmax2 = tmpParamAdd.Values[1];
+                            this.m_tmpBreaker.data1.Tlmins2 = tmpParamAdd.Values[2];
+                            this.m_tmpBreaker.data1.Tlmaxs2 = tmpParamAdd.Values[3];
                             if (this.m_tmpBreaker.type == 1)
                             {
                                 // The second parameter set (Values2) is copied for subtypes 11 to
@@ -484,14 +484,14 @@ namespace Temcurve
                                 // larger dialog above.
                                 if (this.m_tmpBreaker.subtype >= 11 && this.m_tmpBreaker.subtype <= 15)
                                 {
-                                    this.m_tmpBreaker.data1.Ilmin2_2 = tmpParamAdd2.Values2[0];
-                                    this.m_tmpBreaker.data1.Ilmax2_2 = tmpParamAdd2.Values2[1];
-                                    this.m_tmpBreaker.data1.Tlmins2_2 = tmpParamAdd2.Values2[2];
-                                    this.m_tmpBreaker.data1.Tlmaxs2_2 = tmpParamAdd2.Values2[3];
+                                    this.m_tmpBreaker.data1.Ilmin2_2 = tmpParamAdd.Values2[0];
+                                    this.m_tmpBreaker.data1.Ilmax2_2 = tmpParamAdd.Values2[1];
+                                    this.m_tmpBreaker.data1.Tlmins2_2 = tmpParamAdd.Values2[2];
+                                    this.m_tmpBreaker.data1.Tlmaxs2_2 = tmpParamAdd.Values2[3];
                                 }
                             }
                         }
-                        tmpParamAdd2.Dispose();
+                        tmpParamAdd.Dispose();
                     }
                     break;
 
@@ -578,19 +578,19 @@ namespace Temcurve
                             case 7:
                             case 9:
                                 {
-                                    frmExpressionAdd add3 = new frmExpressionAdd(this.m_tmpBreaker, 3);
-                                    add3.ShowDialog();
-                                    if (add3.SavedState)
+                                    frmExpressionAdd add = new frmExpressionAdd(this.m_tmpBreaker, 3);
+                                    add.ShowDialog();
+                                    if (add.SavedState)
                                     {
-                                        this.m_tmpBreaker.data1.f41 = add3.Values[0];
-                                        this.m_tmpBreaker.data1.Imin4 = add3.Values[1];
-                                        this.m_tmpBreaker.data1.Tmin4 = add3.Values[2];
-                                        this.m_tmpBreaker.data1.Tmins4 = add3.Values[3];
-                                        this.m_tmpBreaker.data1.Imax4 = add3.Values[4];
-                                        this.m_tmpBreaker.data1.Tmax4 = add3.Values[5];
-                                        this.m_tmpBreaker.data1.Tmaxs4 = add3.Values[6];
+                                        this.m_tmpBreaker.data1.f41 = add.Values[0];
+                                        this.m_tmpBreaker.data1.Imin4 = add.Values[1];
+                                        this.m_tmpBreaker.data1.Tmin4 = add.Values[2];
+                                        this.m_tmpBreaker.data1.Tmins4 = add.Values[3];
+                                        this.m_tmpBreaker.data1.Imax4 = add.Values[4];
+                                        this.m_tmpBreaker.data1.Tmax4 = add.Values[5];
+                                        this.m_tmpBreaker.data1.Tmaxs4 = add.Values[6];
                                     }
-                                    add3.Dispose();
+                                    add.Dispose();
                                     break;
                                 }
                             case 8:
@@ -601,19 +601,19 @@ namespace Temcurve
                             case 12:
                             case 13:
                                 {
-                                    frmExpressionAddTPGF fadd2 = new frmExpressionAddTPGF(this.m_tmpBreaker, 3);
-                                    fadd2.ShowDialog();
-                                    if (fadd2.SavedState)
+                                    frmExpressionAddTPGF tpGfAdd = new frmExpressionAddTPGF(this.m_tmpBreaker, 3);
+                                    tpGfAdd.ShowDialog();
+                                    if (tpGfAdd.SavedState)
                                     {
-                                        this.m_tmpBreaker.data1.f41 = fadd2.Values[0];
-                                        this.m_tmpBreaker.data1.Imin4 = fadd2.Values[1];
-                                        this.m_tmpBreaker.data1.Tmin4 = fadd2.Values[2];
-                                        this.m_tmpBreaker.data1.Tmins4 = fadd2.Values[3];
-                                        this.m_tmpBreaker.data1.Imax4 = fadd2.Values[4];
-                                        this.m_tmpBreaker.data1.Tmax4 = fadd2.Values[5];
-                                        this.m_tmpBreaker.data1.Tmaxs4 = fadd2.Values[6];
+                                        this.m_tmpBreaker.data1.f41 = tpGfAdd.Values[0];
+                                        this.m_tmpBreaker.data1.Imin4 = tpGfAdd.Values[1];
+                                        this.m_tmpBreaker.data1.Tmin4 = tpGfAdd.Values[2];
+                                        this.m_tmpBreaker.data1.Tmins4 = tpGfAdd.Values[3];
+                                        this.m_tmpBreaker.data1.Imax4 = tpGfAdd.Values[4];
+                                        this.m_tmpBreaker.data1.Tmax4 = tpGfAdd.Values[5];
+                                        this.m_tmpBreaker.data1.Tmaxs4 = tpGfAdd.Values[6];
                                     }
-                                    fadd2.Dispose();
+                                    tpGfAdd.Dispose();
                                     break;
                                 }
                             default:

@@ -625,10 +625,10 @@ namespace Temcurve
 		{
 			int i;
 			int r = 0;
-			string[] a = new string[1] {","};
-			string[] b = str.Split(a, StringSplitOptions.None);
+			string[] separators = new string[1] {","};
+			string[] fields = str.Split(separators, StringSplitOptions.None);
 
-			r = b.Length;
+			r = fields.Length;
 
 			for (i = 0; i < r; i++)
 			{
@@ -638,7 +638,7 @@ namespace Temcurve
 				{
 					try
 					{
-						points[i/2].X = Convert.ToSingle(b[i]);
+						points[i/2].X = Convert.ToSingle(fields[i]);
 					}
 					catch (Exception e)
 					{
@@ -649,7 +649,7 @@ namespace Temcurve
 				{
 					try
 					{
-						points[i / 2].Y = Convert.ToSingle(b[i]);
+						points[i / 2].Y = Convert.ToSingle(fields[i]);
 					}
 					catch (Exception e)
 					{

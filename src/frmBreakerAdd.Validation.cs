@@ -545,7 +545,7 @@ namespace Temcurve
 
                 oWindow = new frmParamAreaWithAuto();
                 // 選択したＩＣＴのインデックス
-                int nICTatkID = cmbICT.SelectedIndex;
+                int nIctIndex = cmbICT.SelectedIndex;
                 // INのパターンを格納する配列を初期化
                 if (m_tmpBreaker.data1.Ict_In_Count == null)
                 {
@@ -559,8 +559,8 @@ namespace Temcurve
                 }
 
                 ((frmParamAreaWithAuto)oWindow).InitializeControls(
-                    m_tmpBreaker.data1.Ict_In_Count[nICTatkID],
-                    m_tmpBreaker.data1.Ict_In[nICTatkID],
+                    m_tmpBreaker.data1.Ict_In_Count[nIctIndex],
+                    m_tmpBreaker.data1.Ict_In[nIctIndex],
                     m_tmpBreaker.type,
                     m_tmpBreaker.subtype,
                     2,
@@ -579,14 +579,14 @@ namespace Temcurve
                         // copied, so the displayed items and the stored array are rebuilt from the
                         // same dialog result.
                         cmbIn.Items.Clear();
-                        m_tmpBreaker.data1.Ict_In_Count[nICTatkID] = ((frmParamAreaWithAuto)oWindow).Count;
+                        m_tmpBreaker.data1.Ict_In_Count[nIctIndex] = ((frmParamAreaWithAuto)oWindow).Count;
                         // Each save replaces this rating's pattern with a new MAX_PATTERN_SIZE
                         // array, so no values from an earlier, longer list are left behind.
-                        m_tmpBreaker.data1.Ict_In[nICTatkID] = new float[BreakerData.MAX_PATTERN_SIZE];
+                        m_tmpBreaker.data1.Ict_In[nIctIndex] = new float[BreakerData.MAX_PATTERN_SIZE];
                         for (int i = 0; i < ((frmParamAreaWithAuto)oWindow).Count; ++i)
                         {
                             cmbIn.Items.Add(((frmParamAreaWithAuto)oWindow).Values[i]);
-                            m_tmpBreaker.data1.Ict_In[nICTatkID][i] = ((frmParamAreaWithAuto)oWindow).Values[i];
+                            m_tmpBreaker.data1.Ict_In[nIctIndex][i] = ((frmParamAreaWithAuto)oWindow).Values[i];
                         }
 
                         if (((frmParamAreaWithAuto)oWindow).Count > 0)
