@@ -1522,8 +1522,7 @@ namespace Temcurve
 				{
 					grbDial_L.Visible = true;
 					// A Dial_DI outside 0–4 leaves every button unchecked.
-					int dial = m_Breaker.data1.Dial_DI;
-					switch (dial)
+					switch (m_Breaker.data1.Dial_DI)
 					{
 						case 0:
 							rdbDial_L1.Checked = true;
@@ -1634,8 +1633,7 @@ namespace Temcurve
 				rdbDial_6.Enabled = false;
 				rdbDial_7.Enabled = false;
 
-				int dialCount = m_Breaker.data1.Dial_Count;
-				switch (dialCount)
+				switch (m_Breaker.data1.Dial_Count)
 				{
 					case 1:
 						rdbDial_1.Enabled = true;
