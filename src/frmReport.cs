@@ -895,9 +895,9 @@ namespace Temcurve
 			float nTable_HEIGHT = 35f;
 			float nTable_RECT = 25f;
 			float nTable_LEFT = 60f;
-			float mnTable_RECT = 10f;
+			float fTable_ONE_LINE_Y = 10f;
 			float fTable_RECT_Y = 3f;
-			float fDrift = 17;
+			float fTable_DESC_Y = 17;
 
 			float fSymbolWidth = this.SYMBOL_WIDTH;
 			float fSymbolHeight = this.SYMBOL_HEIGHT;
@@ -909,9 +909,9 @@ namespace Temcurve
 				nTable_HEIGHT = (float)(35 / 3.78);
 				nTable_RECT = (float)(25 / 3.78);
 				nTable_LEFT = (float)(60 / 3.78);
-				mnTable_RECT = (float)(10 / 3.78);
+				fTable_ONE_LINE_Y = (float)(10 / 3.78);
 				fTable_RECT_Y = (float)(3 / 3.78);
-				fDrift = (float)(17 / 3.78);
+				fTable_DESC_Y = (float)(17 / 3.78);
 
 				fSymbolWidth = this.SYMBOL_WIDTH / 3.78f;
 				fSymbolHeight = this.SYMBOL_HEIGHT / 3.78f;
@@ -1021,12 +1021,12 @@ namespace Temcurve
 					// go at 3 and 17.
 					if (LT == "")
 					{
-						DrawObject.DrawText(grp, L + nTable_LEFT, T + mnTable_RECT, "Generator", Color.Black);
+						DrawObject.DrawText(grp, L + nTable_LEFT, T + fTable_ONE_LINE_Y, "Generator", Color.Black);
 					}
 					else
 					{
 						DrawObject.DrawText(grp, L + nTable_LEFT, T + fTable_RECT_Y, "Generator", Color.Black);
-						DrawObject.DrawText(grp, L + nTable_LEFT, T + fDrift, LT, Color.Black);
+						DrawObject.DrawText(grp, L + nTable_LEFT, T + fTable_DESC_Y, LT, Color.Black);
 					}
 
 					T += nTable_HEIGHT;
@@ -1059,12 +1059,12 @@ namespace Temcurve
 
 					if (LT == "")
 					{
-						DrawObject.DrawText(grp, L + nTable_LEFT, T + mnTable_RECT, "Transformer", Color.Black);
+						DrawObject.DrawText(grp, L + nTable_LEFT, T + fTable_ONE_LINE_Y, "Transformer", Color.Black);
 					}
 					else
 					{
 						DrawObject.DrawText(grp, L + nTable_LEFT, T + fTable_RECT_Y, "Transformer", Color.Black);
-						DrawObject.DrawText(grp, L + nTable_LEFT, T + fDrift, LT, Color.Black);
+						DrawObject.DrawText(grp, L + nTable_LEFT, T + fTable_DESC_Y, LT, Color.Black);
 					}
 
 					T += nTable_HEIGHT;
@@ -1105,12 +1105,12 @@ namespace Temcurve
 					}
 					if (LT == "")
 					{
-						DrawObject.DrawText(grp, L + nTable_LEFT, T + mnTable_RECT, m_Circuit.Breakers.Datas[i].name + "   " + m_Circuit.Breakers.Datas[i].rTo + "V        " + rate, Color.Black);
+						DrawObject.DrawText(grp, L + nTable_LEFT, T + fTable_ONE_LINE_Y, m_Circuit.Breakers.Datas[i].name + "   " + m_Circuit.Breakers.Datas[i].rTo + "V        " + rate, Color.Black);
 					}
 					else
 					{
 						DrawObject.DrawText(grp, L + nTable_LEFT, T + fTable_RECT_Y, m_Circuit.Breakers.Datas[i].name + "   " + m_Circuit.Breakers.Datas[i].rTo + "V        " + rate, Color.Black);
-						DrawObject.DrawText(grp, L + nTable_LEFT, T + fDrift, LT, Color.Black);
+						DrawObject.DrawText(grp, L + nTable_LEFT, T + fTable_DESC_Y, LT, Color.Black);
 					}
 
 					T += nTable_HEIGHT;
