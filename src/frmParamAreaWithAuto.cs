@@ -121,21 +121,21 @@ namespace Temcurve
             }
             try
             {
-                int nFlag;
+                int nIndex;
                 float value = Convert.ToSingle(this.txtValue.Text);
                 // Inserts before the first larger value, so the list stays ascending and an equal
                 // value goes after the ones already there.
-                for (nFlag = 0; nFlag < this.lstValue.Items.Count; nFlag++)
+                for (nIndex = 0; nIndex < this.lstValue.Items.Count; nIndex++)
                 {
-                    float comparedValue = Convert.ToSingle(this.lstValue.Items[nFlag]);
+                    float comparedValue = Convert.ToSingle(this.lstValue.Items[nIndex]);
                     if (comparedValue > value)
                     {
-                        this.lstValue.Items.Insert(nFlag, value);
+                        this.lstValue.Items.Insert(nIndex, value);
                         break;
                     }
                 }
                 // No larger value was found, so the new value is the largest and goes at the end.
-                if (nFlag >= this.lstValue.Items.Count)
+                if (nIndex >= this.lstValue.Items.Count)
                 {
                     this.lstValue.Items.Add(this.txtValue.Text);
                 }
@@ -203,16 +203,16 @@ namespace Temcurve
 
             // Counted in decimal, so a step of 0.1 reaches the end exactly and a small step still
             // advances a large start; the list stops at the MAX_PATTERN_SIZE values the caller holds.
-            decimal intStart = this.txtStart.Value;
+            decimal decValue = this.txtStart.Value;
             decimal decSTEP = (decimal)valSTEP;
-            while (intStart <= this.txtEnd.Value && this.lstValue.Items.Count < BreakerData.MAX_PATTERN_SIZE)
+            while (decValue <= this.txtEnd.Value && this.lstValue.Items.Count < BreakerData.MAX_PATTERN_SIZE)
             {
                 // Formats with the start box's decimal places, or the step's where it has more, so
                 // DecimalPlaces 2 turns 1.5 into "1.50" and a step of 0.1 gives "0.1", not "0".
-                this.lstValue.Items.Add(intStart.ToString("N" + Math.Max(this.txtStart.DecimalPlaces, (decimal.GetBits(decSTEP)[3] >> 16) & 0xFF)));
-                intStart += decSTEP;
+                this.lstValue.Items.Add(decValue.ToString("N" + Math.Max(this.txtStart.DecimalPlaces, (decimal.GetBits(decSTEP)[3] >> 16) & 0xFF)));
+                decValue += decSTEP;
             }
-            if (intStart <= this.txtEnd.Value)
+            if (decValue <= this.txtEnd.Value)
             {
                 MessageBox.Show(Main.ResManager.GetString("MB_HANDINPUT_COUNTEXCEED"));
             }

@@ -177,9 +177,9 @@ namespace Temcurve
                 // ヒートエレメント呼での昇順に挿入
                 for (i=0; i<dgvData.Rows.Count-1; i++) {
 
-                    float num1 = Breaker.ConvertStringToFloat(dgvData.Rows[i].Cells["OCR2Hito"].Value.ToString());
+                    float rowValue = Breaker.ConvertStringToFloat(dgvData.Rows[i].Cells["OCR2Hito"].Value.ToString());
 
-                    if (num1 > inputValue) {
+                    if (rowValue > inputValue) {
                         dgvData.Rows.Insert(i, 1);
                         break;
                     }
@@ -313,9 +313,9 @@ namespace Temcurve
                 // ヒートエレメント呼での昇順に挿入
                 for (i=0; i<dgvData.Rows.Count-1; i++) {
 
-                    float num1 = Breaker.ConvertStringToFloat(dgvData.Rows[i].Cells["OCR2Hito"].Value.ToString());
+                    float rowValue = Breaker.ConvertStringToFloat(dgvData.Rows[i].Cells["OCR2Hito"].Value.ToString());
 
-                    if (num1 > inputValue) {
+                    if (rowValue > inputValue) {
                         dgvData.Rows.Insert(i, 1);
                         break;
                     }
