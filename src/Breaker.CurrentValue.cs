@@ -424,7 +424,7 @@ namespace Temcurve
 								switch (prop)
 								{
 									case 0: // S1
-										float tmpv = 0;
+										float exponent = 0;
 										// The dial index selects the exponent n of the curve t =
 										// f11 * T1 / ((I / Ir)^n - 1). Index pairs 2/3, 4/5, 6/7,
 										// 8/9 and 10/11 map to 0.02, 1, 2, 3 and 4.
@@ -432,23 +432,23 @@ namespace Temcurve
 										{
 											case 2:
 											case 3:
-												tmpv = 0.02f;
+												exponent = 0.02f;
 												break;
 											case 4:
 											case 5:
-												tmpv = 1f;
+												exponent = 1f;
 												break;
 											case 6:
 											case 7:
-												tmpv = 2f;
+												exponent = 2f;
 												break;
 											case 8:
 											case 9:
-												tmpv = 3f;
+												exponent = 3f;
 												break;
 											case 10:
 											case 11:
-												tmpv = 4f;
+												exponent = 4f;
 												break;
 										}
 
@@ -459,19 +459,19 @@ namespace Temcurve
 											// This is the inverse of that curve: I = Ir * (f11 *
 											// T1 / t + 1)^(1 / n). Example: n = 2, f11 * T1 = 3
 											// and t = 1 gives Ir * sqrt(4) = 2 * Ir.
-											result = cur * data.data1.I1[curidx] / 100 * (float)Math.Pow(result + 1, 1 / tmpv);
+											result = cur * data.data1.I1[curidx] / 100 * (float)Math.Pow(result + 1, 1 / exponent);
 										}
 										else if (ttype == 1)
 										{
 											// 电流偏移
 											result = data.data1.f11[data.data1.Fm_ID[data.data1.Dial_DI]] * data.data1.T1[timeidx] * data.data1.Tmin1[data.data1.Fm_ID[data.data1.Dial_DI]] / (time + data.data1.Tmins1[data.data1.Fm_ID[data.data1.Dial_DI]]);
-											result = cur * data.data1.I1[curidx] / 100 * (float)Math.Pow(result + 1, 1 / tmpv) - cur * data.data1.I1[curidx] / 100 * data.data1.Imin1[data.data1.Fm_ID[data.data1.Dial_DI]];
+											result = cur * data.data1.I1[curidx] / 100 * (float)Math.Pow(result + 1, 1 / exponent) - cur * data.data1.I1[curidx] / 100 * data.data1.Imin1[data.data1.Fm_ID[data.data1.Dial_DI]];
 										}
 										else if (ttype == 2)
 										{
 											// 电流偏移
 											result = data.data1.f11[data.data1.Fm_ID[data.data1.Dial_DI]] * data.data1.T1[timeidx] * data.data1.Tmax1[data.data1.Fm_ID[data.data1.Dial_DI]] / (time - data.data1.Tmaxs1[data.data1.Fm_ID[data.data1.Dial_DI]]);
-											result = cur * data.data1.I1[curidx] / 100 * (float)Math.Pow(result + 1, 1 / tmpv) + cur * data.data1.I1[curidx] / 100 * data.data1.Imax1[data.data1.Fm_ID[data.data1.Dial_DI]];
+											result = cur * data.data1.I1[curidx] / 100 * (float)Math.Pow(result + 1, 1 / exponent) + cur * data.data1.I1[curidx] / 100 * data.data1.Imax1[data.data1.Fm_ID[data.data1.Dial_DI]];
 										}
 										break;
 									case 1: // S2

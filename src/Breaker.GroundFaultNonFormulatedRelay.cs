@@ -582,7 +582,7 @@ namespace Temcurve
         /// <summary>
         /// Draws the relay curve as a single line or as min/max band edges. Each is a delay curve
         /// from the start current CT2 to CT4, and for subtype 0 with valid1 it adds a flat part up
-        /// to T4. Errors are logged.
+        /// to 100 x the start current. Errors are logged.
         /// </summary>
         private void DrawRelay(int idx)
         {
@@ -592,7 +592,7 @@ namespace Temcurve
                 float X;
                 float CT2;
                 float CT4;
-                float T4 = 0.0f;
+                float CTFlatEnd = 0.0f;
                 float Y;
                 float BaseCur;
 
@@ -615,10 +615,9 @@ namespace Temcurve
                 else
                     CT4 = BaseCur * data.data1.T2[0];
 
-                // T4 here is a current (100 x the start current), not a time. It is the end of the
-                // flat part that follows CT4.
+                // CTFlatEnd, 100 x the start current, is the end of the flat part that follows CT4.
                 if (data.subtype == 0)
-                    T4 = BaseCur * data.data1.I1[data.data1.I1_DI] * 100;
+                    CTFlatEnd = BaseCur * data.data1.I1[data.data1.I1_DI] * 100;
                 /////////////////////////////////////////////////////////////////////
 
                 /////////////////////////////////////////////////////////////////////
@@ -667,14 +666,14 @@ namespace Temcurve
                     // For IEC, from the point of (T2,Tx) to (I'max,Tx)
                     if (data.subtype == 0 && data.data1.valid1)
                     {
-                        // The flat extension keeps the last Y and runs on to T4 or the axis edge.
-                        // Its final X may pass T4 by up to one step.
+                        // The flat extension keeps the last Y and runs on to CTFlatEnd or the axis
+                        // edge. Its final X may pass CTFlatEnd by up to one step.
                         do
                         {
                             AddPointToList(false, Coordinate.ConvertValueToScreenPos(X, true), Coordinate.ConvertValueToScreenPos(Y, false));
                             X += (float)Math.Pow(10, Math.Floor(Math.Log(X) / Math.Log(10)) - 2);
 
-                            if (X >= T4)
+                            if (X >= CTFlatEnd)
                             {
                                 AddPointToList(false, Coordinate.ConvertValueToScreenPos(X, true), Coordinate.ConvertValueToScreenPos(Y, false));
                                 break;
@@ -696,7 +695,7 @@ namespace Temcurve
                 if (data.bandType && (data.showType & 2) == 2)
                 {
                     // Band edges scale the start current by the fraction f12[0] in both
-                    // directions. CT4 and T4 get no such scaling.
+                    // directions. CT4 and CTFlatEnd get no such scaling.
                     X = CT2 * (1 - data.data1.f12[0]);
 
                     bFirst = true;
@@ -739,7 +738,7 @@ namespace Temcurve
                             AddPointToList(false, Coordinate.ConvertValueToScreenPos(X, true), Coordinate.ConvertValueToScreenPos(Y, false));
                             X += (float)Math.Pow(10, Math.Floor(Math.Log(X) / Math.Log(10)) - 2);
 
-                            if (X >= T4)
+                            if (X >= CTFlatEnd)
                             {
                                 AddPointToList(false, Coordinate.ConvertValueToScreenPos(X, true), Coordinate.ConvertValueToScreenPos(Y, false));
                                 break;
@@ -802,7 +801,7 @@ namespace Temcurve
                             AddPointToList(true, Coordinate.ConvertValueToScreenPos(X, true), Coordinate.ConvertValueToScreenPos(Y, false));
                             X += (float)Math.Pow(10, Math.Floor(Math.Log(X) / Math.Log(10)) - 2);
 
-                            if (X >= T4)
+                            if (X >= CTFlatEnd)
                             {
                                 AddPointToList(true, Coordinate.ConvertValueToScreenPos(X, true), Coordinate.ConvertValueToScreenPos(Y, false));
                                 break;

@@ -18,7 +18,7 @@ public partial class Breaker
 
     public static float[] BaseCurrents = new[] { 0.5F, 0.63F, 0.8F, 1.0F };
 
-    #region DrawM
+    #region DrawInst
     /// <summary>
     /// Draws the vertical instantaneous step at the I3 current, from the delay where the curve
     /// reaches it down to the bottom of the time axis. Without a band it draws one nominal line.

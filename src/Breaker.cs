@@ -457,10 +457,10 @@ namespace Temcurve
         /// <summary>
         /// Get the base current of breaker
         /// </summary>
-        /// <param name="mm_brkData">Breaker</param>
+        /// <param name="brkData">Breaker</param>
         /// <param name="prop">Property of the current, 0 is Ir, 1 is Isd, 2 is Ii, 3 is Ig</param>
         /// <returns>Base current</returns>
-        public static float GetBaseCurrentValue(BreakerData mm_brkData, int prop)
+        public static float GetBaseCurrentValue(BreakerData brkData, int prop)
         {
             // Any type, subtype or prop that no case handles returns 0.
             float val = 0;
@@ -468,21 +468,21 @@ namespace Temcurve
             // change scales a current from the rFrom side to the rTo side, and it falls back to 1
             // when rFrom is 0 to avoid dividing by zero. For example, rFrom 5 and rTo 10 give a
             // change of 2, so an In of 400 becomes 800.
-            if (mm_brkData.rFrom == 0)
+            if (brkData.rFrom == 0)
             {
                 change = 1.0f;
             }
             else
             {
-                change = mm_brkData.rTo / mm_brkData.rFrom;
+                change = brkData.rTo / brkData.rFrom;
             }
             switch (prop)
             {
                 case 0:  // Ir
-                    switch (mm_brkData.type)
+                    switch (brkData.type)
                     {
                         case 0: // CB
-                            switch (mm_brkData.subtype)
+                            switch (brkData.subtype)
                             {
                                 case 0:
                                 case 1:
@@ -491,19 +491,19 @@ namespace Temcurve
                                     // For these subtypes the base current is the CT rating times a
                                     // factor picked from BaseCurrents by Ibc, and then it is
                                     // scaled by change.
-                                    val = mm_brkData.Ict[mm_brkData.Ict_DI] * BaseCurrents[mm_brkData.Ibc] * change;
+                                    val = brkData.Ict[brkData.Ict_DI] * BaseCurrents[brkData.Ibc] * change;
                                     break;
                                 case 4:
                                 case 5:
                                 case 6:
                                     {
-                                        val = mm_brkData.In[mm_brkData.In_DI] * change;
+                                        val = brkData.In[brkData.In_DI] * change;
                                         break;
                                     }
                             }
                             break;
                         case 1:  // ACB
-                            switch (mm_brkData.subtype)
+                            switch (brkData.subtype)
                             {
                                 case 0:
                                 case 1:
@@ -513,12 +513,12 @@ namespace Temcurve
                                 case 5:
                                 case 6:
                                 case 7:
-                                    val = mm_brkData.In[mm_brkData.In_DI] * change;
+                                    val = brkData.In[brkData.In_DI] * change;
                                     break;
                                 case 8:
                                 case 9:
                                     {
-                                        val = mm_brkData.Ict[mm_brkData.Ict_DI] * BaseCurrents[mm_brkData.Ibc] * change;
+                                        val = brkData.Ict[brkData.Ict_DI] * BaseCurrents[brkData.Ibc] * change;
                                         break;
                                     }
                                 case 11:  // 1200S
@@ -527,12 +527,12 @@ namespace Temcurve
                                         // For subtypes 11 to 13, Ir returns the stored data1.Ir as
                                         // it is, with no change factor. The other properties of
                                         // the same subtypes do apply change.
-                                        val = mm_brkData.data1.Ir;
+                                        val = brkData.data1.Ir;
                                     }
                                     break;
                                 case 13:  // S8
                                     {
-                                        val = mm_brkData.data1.Ir;
+                                        val = brkData.data1.Ir;
                                     }
                                     break;
                                 case 14:  // ICB
@@ -541,46 +541,46 @@ namespace Temcurve
                                         // Subtypes 14 and 15 read the current from the In list
                                         // that belongs to the selected CT. change is not applied
                                         // here, and the same value is returned for every prop.
-                                        int ctIndex = mm_brkData.Ict_DI;
-                                        val = mm_brkData.data1.Ict_In[ctIndex][mm_brkData.data1.Ict_In_DI[ctIndex]];
+                                        int ctIndex = brkData.Ict_DI;
+                                        val = brkData.data1.Ict_In[ctIndex][brkData.data1.Ict_In_DI[ctIndex]];
                                     }
                                     break;
                                 case 16:  // 7SD
                                 case 17:  // 7SD OCR
                                     {
-                                        val = mm_brkData.In[mm_brkData.In_DI] * change;
+                                        val = brkData.In[brkData.In_DI] * change;
                                     }
                                     break;
                             }
                             break;
                         case 4:  // Relay
-                            val = mm_brkData.In[mm_brkData.In_DI] * change;
+                            val = brkData.In[brkData.In_DI] * change;
                             break;
                     }
                     break;
                 case 1:  // Isd
-                    switch (mm_brkData.type)
+                    switch (brkData.type)
                     {
                         case 0: // CB
-                            switch (mm_brkData.subtype)
+                            switch (brkData.subtype)
                             {
                                 case 0:
                                 case 1:
                                 case 2:
                                 case 3:
-                                    val = mm_brkData.Ict[mm_brkData.Ict_DI] * BaseCurrents[mm_brkData.Ibc] * change;
+                                    val = brkData.Ict[brkData.Ict_DI] * BaseCurrents[brkData.Ibc] * change;
                                     break;
                                 case 4:
                                 case 5:
                                 case 6:
                                     {
-                                        val = mm_brkData.In[mm_brkData.In_DI] * change;
+                                        val = brkData.In[brkData.In_DI] * change;
                                         break;
                                     }
                             }
                             break;
                         case 1:  // ACB
-                            switch (mm_brkData.subtype)
+                            switch (brkData.subtype)
                             {
                                 case 0:
                                 case 1:
@@ -591,36 +591,36 @@ namespace Temcurve
                                     // For these subtypes Isd is based on a percentage of In. For
                                     // example, an In of 400, a change of 1 and an I1 of 80 give
                                     // 400 * 80 / 100 = 320.
-                                    val = mm_brkData.In[mm_brkData.In_DI] * change * mm_brkData.data1.I1[mm_brkData.data1.I1_DI] / 100.0f;
+                                    val = brkData.In[brkData.In_DI] * change * brkData.data1.I1[brkData.data1.I1_DI] / 100.0f;
                                     break;
                                 case 6:
                                 case 7:
-                                    val = mm_brkData.In[mm_brkData.In_DI] * change;
+                                    val = brkData.In[brkData.In_DI] * change;
                                     break;
                                 case 8:
                                 case 9:
-                                    val = mm_brkData.Ict[mm_brkData.Ict_DI] * BaseCurrents[mm_brkData.Ibc] * change;
+                                    val = brkData.Ict[brkData.Ict_DI] * BaseCurrents[brkData.Ibc] * change;
                                     break;
                                 case 11:  // 1200S
                                 case 12:  // 1600S
-                                    val = mm_brkData.In[mm_brkData.In_DI] * change;
+                                    val = brkData.In[brkData.In_DI] * change;
                                     break;
                                 case 13:  // S8
                                     {
-                                        val = mm_brkData.In[mm_brkData.In_DI] * change;
+                                        val = brkData.In[brkData.In_DI] * change;
                                     }
                                     break;
                                 case 14:  // ICB
                                 case 15:  // MS
                                     {
-                                        int ctIndex = mm_brkData.Ict_DI;
-                                        val = mm_brkData.data1.Ict_In[ctIndex][mm_brkData.data1.Ict_In_DI[ctIndex]];
+                                        int ctIndex = brkData.Ict_DI;
+                                        val = brkData.data1.Ict_In[ctIndex][brkData.data1.Ict_In_DI[ctIndex]];
                                     }
                                     break;
                                 case 16:  // 7SD
                                 case 17:  // 7SD OCR
                                     {
-                                        val = mm_brkData.In[mm_brkData.In_DI] * change;
+                                        val = brkData.In[brkData.In_DI] * change;
                                     }
                                     break;
                             }
@@ -628,34 +628,34 @@ namespace Temcurve
                     }
                     break;
                 case 2:  // Ii
-                    switch (mm_brkData.type)
+                    switch (brkData.type)
                     {
                         case 0: // CB
-                            switch (mm_brkData.subtype)
+                            switch (brkData.subtype)
                             {
                                 case 0:
                                 case 1:
                                 case 2:
                                 case 3:
-                                    val = mm_brkData.Ict[mm_brkData.Ict_DI] * BaseCurrents[mm_brkData.Ibc] * change;
+                                    val = brkData.Ict[brkData.Ict_DI] * BaseCurrents[brkData.Ibc] * change;
                                     break;
                                 case 4:
                                 case 5:
                                 case 6:
                                     {
-                                        val = mm_brkData.In[mm_brkData.In_DI] * change;
+                                        val = brkData.In[brkData.In_DI] * change;
                                         break;
                                     }
                             }
                             break;
                         case 1:  // ACB
-                            switch (mm_brkData.subtype)
+                            switch (brkData.subtype)
                             {
                                 case 0:
                                 case 1:
                                     // Here Ii uses the CT rating scaled by change, without any
                                     // BaseCurrents factor.
-                                    val = mm_brkData.Ict[mm_brkData.Ict_DI] * change;
+                                    val = brkData.Ict[brkData.Ict_DI] * change;
                                     break;
                                 case 2:
                                 case 3:
@@ -663,36 +663,36 @@ namespace Temcurve
                                 case 5:
                                     // Ii for subtypes 2 to 5 takes the same percentage of In that
                                     // Isd uses for them.
-                                    val = mm_brkData.In[mm_brkData.In_DI] * change * mm_brkData.data1.I1[mm_brkData.data1.I1_DI] / 100.0f;
+                                    val = brkData.In[brkData.In_DI] * change * brkData.data1.I1[brkData.data1.I1_DI] / 100.0f;
                                     break;
                                 case 6:
                                 case 7:
-                                    val = mm_brkData.In[mm_brkData.In_DI] * change;
+                                    val = brkData.In[brkData.In_DI] * change;
                                     break;
                                 case 8:
                                 case 9:
-                                    val = mm_brkData.Ict[mm_brkData.Ict_DI] * BaseCurrents[mm_brkData.Ibc] * change;
+                                    val = brkData.Ict[brkData.Ict_DI] * BaseCurrents[brkData.Ibc] * change;
                                     break;
                                 case 11:  // 1200S
                                 case 12:  // 1600S
-                                    val = mm_brkData.In[mm_brkData.In_DI] * change;
+                                    val = brkData.In[brkData.In_DI] * change;
                                     break;
                                 case 13:  // S8
                                     {
-                                        val = mm_brkData.In[mm_brkData.In_DI] * change;
+                                        val = brkData.In[brkData.In_DI] * change;
                                     }
                                     break;
                                 case 14:  // ICB
                                 case 15:  // MS
                                     {
-                                        int ctIndex = mm_brkData.Ict_DI;
-                                        val = mm_brkData.data1.Ict_In[ctIndex][mm_brkData.data1.Ict_In_DI[ctIndex]];
+                                        int ctIndex = brkData.Ict_DI;
+                                        val = brkData.data1.Ict_In[ctIndex][brkData.data1.Ict_In_DI[ctIndex]];
                                     }
                                     break;
                                 case 16:  // 7SD
                                 case 17:  // 7SD OCR
                                     {
-                                        val = mm_brkData.In[mm_brkData.In_DI] * change;
+                                        val = brkData.In[brkData.In_DI] * change;
                                     }
                                     break;
                             }
@@ -702,48 +702,48 @@ namespace Temcurve
                 // Ig is defined only for the subtypes listed here. Other CB or ACB subtypes, and
                 // relays, return 0.
                 case 3:  // Ig
-                    switch (mm_brkData.type)
+                    switch (brkData.type)
                     {
                         case 0: // CB
-                            switch (mm_brkData.subtype)
+                            switch (brkData.subtype)
                             {
                                 case 1:
                                 case 3:
-                                    val = mm_brkData.Ict[mm_brkData.Ict_DI] * change;
+                                    val = brkData.Ict[brkData.Ict_DI] * change;
                                     break;
                             }
                             break;
                         case 1:  // ACB
-                            switch (mm_brkData.subtype)
+                            switch (brkData.subtype)
                             {
                                 case 1:
                                 case 3:
                                 case 7:
                                 case 9:
-                                    val = mm_brkData.Ict[mm_brkData.Ict_DI] * change;
+                                    val = brkData.Ict[brkData.Ict_DI] * change;
                                     break;
                                 case 5:
-                                    val = mm_brkData.In[mm_brkData.In_DI] * change;
+                                    val = brkData.In[brkData.In_DI] * change;
                                     break;
                                 case 12:  // 1600S
-                                    val = mm_brkData.In[mm_brkData.In_DI] * change;
+                                    val = brkData.In[brkData.In_DI] * change;
                                     break;
                                 case 13:  // S8
                                     {
-                                        val = mm_brkData.In[mm_brkData.In_DI] * change;
+                                        val = brkData.In[brkData.In_DI] * change;
                                     }
                                     break;
                                 case 14:  // ICB
                                 case 15:  // MS
                                     {
-                                        int ctIndex = mm_brkData.Ict_DI;
-                                        val = mm_brkData.data1.Ict_In[ctIndex][mm_brkData.data1.Ict_In_DI[ctIndex]];
+                                        int ctIndex = brkData.Ict_DI;
+                                        val = brkData.data1.Ict_In[ctIndex][brkData.data1.Ict_In_DI[ctIndex]];
                                     }
                                     break;
                                 case 16:  // 7SD
                                 case 17:  // 7SD OCR
                                     {
-                                        val = mm_brkData.In[mm_brkData.In_DI] * change;
+                                        val = brkData.In[brkData.In_DI] * change;
                                     }
                                     break;
                             }
@@ -760,51 +760,51 @@ namespace Temcurve
         /// <param name="m_brkData">The breaker</param>
         /// <param name="di">Index of I3</param>
         /// <returns>real I3 current</returns>
-        public static float getRealI3Current(BreakerData m_brkData, int di)
+        public static float getRealI3Current(BreakerData brkData, int di)
         {
 	        float val = 0;
-	        float ca = 0.0f, cb = 0.0f;
+	        float change = 0.0f, limit = 0.0f;
 	        float curi3 = 0;
 
 	        // The instantaneous pickup is the Ii base times the I3 setting, which is a percentage.
 	        // For example, a base of 800 with an I3 of 1000 gives 8000.
-	        float baseCrnt = GetBaseCurrentValue(m_brkData, 2);	// Ii
+	        float baseCrnt = GetBaseCurrentValue(brkData, 2);	// Ii
 	        // No setting chosen (an entry saved with instantaneous off and no list): no pickup.
 	        if (di < 0) return 0;
-            curi3 = (float)(baseCrnt * m_brkData.data1.I3[di] / 100.0f);
+            curi3 = (float)(baseCrnt * brkData.data1.I3[di] / 100.0f);
 
 	        // Only type 1 subtypes 2 to 9 have an upper limit. All others return the pickup
 	        // unchanged.
-	        if (m_brkData.type == 1 && m_brkData.subtype >= 2 && m_brkData.subtype <= 9)
+	        if (brkData.type == 1 && brkData.subtype >= 2 && brkData.subtype <= 9)
 	        {
 		        // The ratio is worked out the same way as change in GetBaseCurrentValue, including
 		        // the fallback to 1 when rFrom is 0.
-		        if (m_brkData.rFrom == 0)
+		        if (brkData.rFrom == 0)
 		        {
-			        ca = 1.0f;
+			        change = 1.0f;
 		        }
 		        else
 		        {
-			        ca = m_brkData.rTo / m_brkData.rFrom;
+			        change = brkData.rTo / brkData.rFrom;
 		        }
 
 		        // Subtypes 4 and 5 set the limit from In, and the rest set it from the CT rating.
 		        // In both cases I3max is a percentage.
-		        if (m_brkData.subtype == 4 || m_brkData.subtype == 5)
+		        if (brkData.subtype == 4 || brkData.subtype == 5)
 		        {
-			        cb = (float)(ca * m_brkData.In[m_brkData.In_DI] 
-				    * m_brkData.data1.I3max / 100.0f);
+			        limit = (float)(change * brkData.In[brkData.In_DI] 
+				    * brkData.data1.I3max / 100.0f);
 		        }
 		        else
 		        {
-			        cb = (float)(ca * m_brkData.Ict[m_brkData.Ict_DI]
-				    * m_brkData.data1.I3max / 100.0f);
+			        limit = (float)(change * brkData.Ict[brkData.Ict_DI]
+				    * brkData.data1.I3max / 100.0f);
 		        }
                 // The result is clamped to the limit. For example, a pickup of 8000 with a limit
                 // of 6000 returns 6000.
-                if (curi3 > cb)
+                if (curi3 > limit)
                 {
-                    val = cb;
+                    val = limit;
                 }
                 else
                 {
