@@ -704,7 +704,7 @@ namespace Temcurve
 			}
 
 			// Project Details
-			int PRINT_DETAIL_WIDTH = 15;
+			int PRINT_DETAIL_LINE_HEIGHT = 15;
 			int PRINT_DETAIL_HEIGHT = 0;
 			int nTop = 0;
 			if (this.m_nPageNumber == 0)
@@ -727,7 +727,7 @@ namespace Temcurve
 							nTop = m_Circuit.Breakers.Count * 50;
 						}
 					}
-					nTop += Coordinate.WindowRect.Y + PRINT_DETAIL_HEIGHT + PRINT_DETAIL_WIDTH * 5 + 20;
+					nTop += Coordinate.WindowRect.Y + PRINT_DETAIL_HEIGHT + PRINT_DETAIL_LINE_HEIGHT * 5 + 20;
 				}
 				else
 				{
@@ -745,17 +745,17 @@ namespace Temcurve
 			string date = DateTime.Now.Year.ToString() + "/" + DateTime.Now.Month.ToString() + "/" + DateTime.Now.Day.ToString();
 
 			DXFObject.Layer = "REPORT";
-			DrawObject.DrawText(grp, this.PRINT_LEFT, nTop - PRINT_DETAIL_HEIGHT - PRINT_DETAIL_WIDTH * 5, date, Color.Black);
+			DrawObject.DrawText(grp, this.PRINT_LEFT, nTop - PRINT_DETAIL_HEIGHT - PRINT_DETAIL_LINE_HEIGHT * 5, date, Color.Black);
 
 			DXFObject.Layer = "USER_ID";
-			DrawObject.DrawText(grp, this.PRINT_LEFT, nTop - PRINT_DETAIL_HEIGHT - PRINT_DETAIL_WIDTH * 4, Main.m_Project.Data.details1, Color.Black);
-			DrawObject.DrawText(grp, this.PRINT_LEFT, nTop - PRINT_DETAIL_HEIGHT - PRINT_DETAIL_WIDTH * 3, Main.m_Project.Data.details2, Color.Black);
-			DrawObject.DrawText(grp, this.PRINT_LEFT, nTop - PRINT_DETAIL_HEIGHT - PRINT_DETAIL_WIDTH * 2, Main.m_Project.Data.details3, Color.Black);
-			DrawObject.DrawText(grp, this.PRINT_LEFT, nTop - PRINT_DETAIL_HEIGHT - PRINT_DETAIL_WIDTH, Main.m_Project.Data.details4, Color.Black);
+			DrawObject.DrawText(grp, this.PRINT_LEFT, nTop - PRINT_DETAIL_HEIGHT - PRINT_DETAIL_LINE_HEIGHT * 4, Main.m_Project.Data.details1, Color.Black);
+			DrawObject.DrawText(grp, this.PRINT_LEFT, nTop - PRINT_DETAIL_HEIGHT - PRINT_DETAIL_LINE_HEIGHT * 3, Main.m_Project.Data.details2, Color.Black);
+			DrawObject.DrawText(grp, this.PRINT_LEFT, nTop - PRINT_DETAIL_HEIGHT - PRINT_DETAIL_LINE_HEIGHT * 2, Main.m_Project.Data.details3, Color.Black);
+			DrawObject.DrawText(grp, this.PRINT_LEFT, nTop - PRINT_DETAIL_HEIGHT - PRINT_DETAIL_LINE_HEIGHT, Main.m_Project.Data.details4, Color.Black);
 
 			if (Main.DetailData.name_show)
 			{
-				DrawObject.DrawText(grp, Coordinate.ClientRect.Left, nTop - PRINT_DETAIL_HEIGHT - PRINT_DETAIL_WIDTH * 2, Main.DetailData.name, Color.Black);
+				DrawObject.DrawText(grp, Coordinate.ClientRect.Left, nTop - PRINT_DETAIL_HEIGHT - PRINT_DETAIL_LINE_HEIGHT * 2, Main.DetailData.name, Color.Black);
 			}
 
 			// date is reused to collect the address fields. Each shown field is followed by one
@@ -803,7 +803,7 @@ namespace Temcurve
 			}
 			if (date != "")
 			{
-				DrawObject.DrawText(grp, Coordinate.ClientRect.Left, nTop - PRINT_DETAIL_HEIGHT - PRINT_DETAIL_WIDTH, date, Color.Black);
+				DrawObject.DrawText(grp, Coordinate.ClientRect.Left, nTop - PRINT_DETAIL_HEIGHT - PRINT_DETAIL_LINE_HEIGHT, date, Color.Black);
 			}
 
 			// Logo Image
