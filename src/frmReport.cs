@@ -1130,7 +1130,7 @@ namespace Temcurve
 			float TABLE40_WIDTH = 150f;
 			float TABLE30_WIDTH = 100f;
 			float TABLE60_WIDTH = 300f;
-			float TABLE_HEIGHT = 25f;
+			float TABLE_NUMBER_WIDTH = 25f;
 			float HTABLE_HEIGHT = 50f;
 			float fTableHeight;
 			
@@ -1145,7 +1145,7 @@ namespace Temcurve
 				TABLE40_WIDTH /= 1.89f;
 				TABLE30_WIDTH /= 1.89f;
 				TABLE60_WIDTH /= 1.89f;
-				TABLE_HEIGHT /= 1.89f;
+				TABLE_NUMBER_WIDTH /= 1.89f;
 				HTABLE_HEIGHT /= 3.78f;
 
 				fSymbolWidth = this.SYMBOL_WIDTH / 3.78f;
@@ -1214,17 +1214,17 @@ namespace Temcurve
 					// no settings columns.
 					float L = PRINT_LEFT;
 					string num = (i + 1).ToString();
-					DrawObject.DrawRectWH(grp, L, T, TABLE_HEIGHT, HTABLE_HEIGHT, Color.Black);
+					DrawObject.DrawRectWH(grp, L, T, TABLE_NUMBER_WIDTH, HTABLE_HEIGHT, Color.Black);
 					if (frmReport.IsDXFPrinting)
 					{
-						DrawObject.DrawText(grp, L + TABLE_HEIGHT / 2, T + HTABLE_HEIGHT / 2, num, Color.Black);
+						DrawObject.DrawText(grp, L + TABLE_NUMBER_WIDTH / 2, T + HTABLE_HEIGHT / 2, num, Color.Black);
 					}
 					else
 					{
-						DrawObject.DrawText(grp, L, T, TABLE_HEIGHT, HTABLE_HEIGHT, num, Color.Black, TEXTHALIGN.MIDDLE, TEXTVALIGN.MIDDLE);
+						DrawObject.DrawText(grp, L, T, TABLE_NUMBER_WIDTH, HTABLE_HEIGHT, num, Color.Black, TEXTHALIGN.MIDDLE, TEXTVALIGN.MIDDLE);
 					}
 
-					L += TABLE_HEIGHT;
+					L += TABLE_NUMBER_WIDTH;
 
 					DXFObject.ImageColor = Color.FromArgb(0, 0, 0);
 					this.DrawSymbol(grp, 5, L + 2, T + (HTABLE_HEIGHT - fSymbolHeight) / 2, this.SYMBOL_WIDTH, this.SYMBOL_HEIGHT);
@@ -1246,7 +1246,7 @@ namespace Temcurve
 					{
 						if (frmReport.IsDXFPrinting)
 						{
-							DrawObject.DrawText(grp, L + TABLE_HEIGHT + 2, T, "Generator", Color.Black);
+							DrawObject.DrawText(grp, L + TABLE_NUMBER_WIDTH + 2, T, "Generator", Color.Black);
 						}
 						else
 						{
@@ -1257,8 +1257,8 @@ namespace Temcurve
 					{
 						if (frmReport.IsDXFPrinting)
 						{
-							DrawObject.DrawText(grp, L + TABLE_HEIGHT + 2, T + HTABLE_HEIGHT / 4, "Generator", Color.Black);
-							DrawObject.DrawText(grp, L + TABLE_HEIGHT + 2, T + HTABLE_HEIGHT * 2 / 4, TABLE60_WIDTH, HTABLE_HEIGHT / 4, LT, Color.Black, TEXTHALIGN.MIDDLE, TEXTVALIGN.MIDDLE);
+							DrawObject.DrawText(grp, L + TABLE_NUMBER_WIDTH + 2, T + HTABLE_HEIGHT / 4, "Generator", Color.Black);
+							DrawObject.DrawText(grp, L + TABLE_NUMBER_WIDTH + 2, T + HTABLE_HEIGHT * 2 / 4, TABLE60_WIDTH, HTABLE_HEIGHT / 4, LT, Color.Black, TEXTHALIGN.MIDDLE, TEXTVALIGN.MIDDLE);
 						}
 						else
 						{
@@ -1273,17 +1273,17 @@ namespace Temcurve
 				{
 					float L = PRINT_LEFT;
 					string num = (i + 1).ToString();
-					DrawObject.DrawRectWH(grp, L, T, TABLE_HEIGHT, HTABLE_HEIGHT, Color.Black);
+					DrawObject.DrawRectWH(grp, L, T, TABLE_NUMBER_WIDTH, HTABLE_HEIGHT, Color.Black);
 					if (frmReport.IsDXFPrinting)
 					{
-						DrawObject.DrawText(grp, L + TABLE_HEIGHT / 2, T + HTABLE_HEIGHT / 2, num, Color.Black);
+						DrawObject.DrawText(grp, L + TABLE_NUMBER_WIDTH / 2, T + HTABLE_HEIGHT / 2, num, Color.Black);
 					}
 					else
 					{
-						DrawObject.DrawText(grp, L, T, TABLE_HEIGHT, HTABLE_HEIGHT, num, Color.Black, TEXTHALIGN.MIDDLE, TEXTVALIGN.MIDDLE);
+						DrawObject.DrawText(grp, L, T, TABLE_NUMBER_WIDTH, HTABLE_HEIGHT, num, Color.Black, TEXTHALIGN.MIDDLE, TEXTVALIGN.MIDDLE);
 					}
 
-					L += TABLE_HEIGHT;
+					L += TABLE_NUMBER_WIDTH;
 
 					DXFObject.ImageColor = Color.FromArgb(0, 0, 0);
 					this.DrawSymbol(grp, 7, L + 2, T + (HTABLE_HEIGHT - fSymbolHeight) / 2, this.SYMBOL_WIDTH, this.SYMBOL_HEIGHT);
@@ -1303,7 +1303,7 @@ namespace Temcurve
 					{
 						if (frmReport.IsDXFPrinting)
 						{
-							DrawObject.DrawText(grp, L + TABLE_HEIGHT + 2, T, "Transformer", Color.Black);
+							DrawObject.DrawText(grp, L + TABLE_NUMBER_WIDTH + 2, T, "Transformer", Color.Black);
 						}
 						else
 						{
@@ -1314,8 +1314,8 @@ namespace Temcurve
 					{
 						if (frmReport.IsDXFPrinting)
 						{
-							DrawObject.DrawText(grp, L + TABLE_HEIGHT + 2, T + HTABLE_HEIGHT / 4, "Transformer", Color.Black);
-							DrawObject.DrawText(grp, L + TABLE_HEIGHT + 2, T + HTABLE_HEIGHT * 2 / 4, TABLE60_WIDTH, HTABLE_HEIGHT / 4, LT, Color.Black, TEXTHALIGN.MIDDLE, TEXTVALIGN.MIDDLE);
+							DrawObject.DrawText(grp, L + TABLE_NUMBER_WIDTH + 2, T + HTABLE_HEIGHT / 4, "Transformer", Color.Black);
+							DrawObject.DrawText(grp, L + TABLE_NUMBER_WIDTH + 2, T + HTABLE_HEIGHT * 2 / 4, TABLE60_WIDTH, HTABLE_HEIGHT / 4, LT, Color.Black, TEXTHALIGN.MIDDLE, TEXTVALIGN.MIDDLE);
 						}
 						else
 						{
@@ -1330,17 +1330,17 @@ namespace Temcurve
 				{
 					float L = PRINT_LEFT;
 					string num = (i + 1).ToString();
-					DrawObject.DrawRectWH(grp, L, T, TABLE_HEIGHT, HTABLE_HEIGHT, Color.Black);
+					DrawObject.DrawRectWH(grp, L, T, TABLE_NUMBER_WIDTH, HTABLE_HEIGHT, Color.Black);
 					if (frmReport.IsDXFPrinting)
 					{
-						DrawObject.DrawText(grp, L + TABLE_HEIGHT / 2, T + HTABLE_HEIGHT / 2, TABLE_HEIGHT, HTABLE_HEIGHT, num, Color.Black, TEXTHALIGN.MIDDLE, TEXTVALIGN.MIDDLE);
+						DrawObject.DrawText(grp, L + TABLE_NUMBER_WIDTH / 2, T + HTABLE_HEIGHT / 2, TABLE_NUMBER_WIDTH, HTABLE_HEIGHT, num, Color.Black, TEXTHALIGN.MIDDLE, TEXTVALIGN.MIDDLE);
 					}
 					else
 					{
-						DrawObject.DrawText(grp, L, T, TABLE_HEIGHT, HTABLE_HEIGHT, num, Color.Black, TEXTHALIGN.MIDDLE, TEXTVALIGN.MIDDLE);
+						DrawObject.DrawText(grp, L, T, TABLE_NUMBER_WIDTH, HTABLE_HEIGHT, num, Color.Black, TEXTHALIGN.MIDDLE, TEXTVALIGN.MIDDLE);
 					}
 
-					L += TABLE_HEIGHT;
+					L += TABLE_NUMBER_WIDTH;
 
 					DXFObject.ImageColor = stBreakerData.color;
 					this.DrawSymbol(grp, stBreakerData.type, L + 2, T + (HTABLE_HEIGHT - fSymbolHeight) / 2, this.SYMBOL_WIDTH, this.SYMBOL_HEIGHT);
@@ -1389,7 +1389,7 @@ namespace Temcurve
 						{
 							if (frmReport.IsDXFPrinting)
 							{
-								DrawObject.DrawText(grp, L + TABLE_HEIGHT + 2, T, stBreakerData.name + "        " + rate, Color.Black);
+								DrawObject.DrawText(grp, L + TABLE_NUMBER_WIDTH + 2, T, stBreakerData.name + "        " + rate, Color.Black);
 							}
 							else
 							{
@@ -1400,8 +1400,8 @@ namespace Temcurve
 						{
 							if (frmReport.IsDXFPrinting)
 							{
-								DrawObject.DrawText(grp, L + TABLE_HEIGHT + 2, T + HTABLE_HEIGHT / 4, stBreakerData.name + "        " + rate, Color.Black);
-								DrawObject.DrawText(grp, L + TABLE_HEIGHT + 2, T + HTABLE_HEIGHT * 2 / 4, TABLE60_WIDTH, HTABLE_HEIGHT / 4, LT, Color.Black, TEXTHALIGN.MIDDLE, TEXTVALIGN.MIDDLE);
+								DrawObject.DrawText(grp, L + TABLE_NUMBER_WIDTH + 2, T + HTABLE_HEIGHT / 4, stBreakerData.name + "        " + rate, Color.Black);
+								DrawObject.DrawText(grp, L + TABLE_NUMBER_WIDTH + 2, T + HTABLE_HEIGHT * 2 / 4, TABLE60_WIDTH, HTABLE_HEIGHT / 4, LT, Color.Black, TEXTHALIGN.MIDDLE, TEXTVALIGN.MIDDLE);
 							}
 							else
 							{
@@ -2084,7 +2084,7 @@ namespace Temcurve
 						{
 							if (frmReport.IsDXFPrinting)
 							{
-								DrawObject.DrawText(grp, L + TABLE_HEIGHT + 2, T, TABLE60_WIDTH, HTABLE_HEIGHT, stBreakerData.name, Color.Black, TEXTHALIGN.MIDDLE, TEXTVALIGN.MIDDLE);
+								DrawObject.DrawText(grp, L + TABLE_NUMBER_WIDTH + 2, T, TABLE60_WIDTH, HTABLE_HEIGHT, stBreakerData.name, Color.Black, TEXTHALIGN.MIDDLE, TEXTVALIGN.MIDDLE);
 							}
 							else
 							{
@@ -2095,8 +2095,8 @@ namespace Temcurve
 						{
 							if (frmReport.IsDXFPrinting)
 							{
-								DrawObject.DrawText(grp, L + TABLE_HEIGHT + 2, T + HTABLE_HEIGHT / 4, TABLE60_WIDTH, HTABLE_HEIGHT / 4, stBreakerData.name, Color.Black, TEXTHALIGN.MIDDLE, TEXTVALIGN.MIDDLE);
-								DrawObject.DrawText(grp, L + TABLE_HEIGHT + 2, T + HTABLE_HEIGHT * 2 / 4, TABLE60_WIDTH, HTABLE_HEIGHT / 4, N, Color.Black, TEXTHALIGN.MIDDLE, TEXTVALIGN.MIDDLE);
+								DrawObject.DrawText(grp, L + TABLE_NUMBER_WIDTH + 2, T + HTABLE_HEIGHT / 4, TABLE60_WIDTH, HTABLE_HEIGHT / 4, stBreakerData.name, Color.Black, TEXTHALIGN.MIDDLE, TEXTVALIGN.MIDDLE);
+								DrawObject.DrawText(grp, L + TABLE_NUMBER_WIDTH + 2, T + HTABLE_HEIGHT * 2 / 4, TABLE60_WIDTH, HTABLE_HEIGHT / 4, N, Color.Black, TEXTHALIGN.MIDDLE, TEXTVALIGN.MIDDLE);
 							}
 							else
 							{
